@@ -1,0 +1,10 @@
+namespace BrateTec.Class
+{
+    public enum ButtonStyle
+    {
+        ButtonNormal,
+        ButtonFocuse,
+        ButtonPress
+
+    }
+}
