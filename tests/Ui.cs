@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>Drives the programs' screens: a fresh device folder for the stand-ins, controls by
+    /// name, and message boxes answered and recorded as they open.</summary>
+    public static class Ui
+    {
+        public static readonly List<string> Messages = new List<string>();
+        static Timer timer;
+
+        /// <summary>A new empty tester's folder for the device stand-ins.</summary>
+        public static string Device()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("DEVICE_DIR", dir);
+            Messages.Clear();
+            OnDialog = null;
+            if (timer == null)
+            {
+                timer = new Timer { Interval = 50 };
+                timer.Tick += delegate { CloseBoxes(); };
+                timer.Start();
+            }
+            return dir;
+        }
+
+        public static void Put(string dir, string file, string text)
+        {
+            string path = Path.Combine(dir, file);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+        }
+
+        /// <summary>What to do with the next dialog that a screen opens with ShowDialog.</summary>
+        public static Action<Form> OnDialog;
+
+        static void CloseBoxes()
+        {
+            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    Messages.Add((string)Get(f, "msgbox_text"));
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f.Modal && OnDialog != null)
+                {
+                    Action<Form> act = OnDialog;
+                    OnDialog = null;
+                    act(f);
+                }
+        }
+
+        static IEnumerable<Form> Cast(this FormCollection c) { foreach (Form f in c) yield return f; }
+
+        public static object Get(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (fi != null) return fi.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        public static T Get<T>(object o, string name) { return (T)Get(o, name); }
+
+        public static void Click(object form, string button)
+        {
+            Get<Control>(form, button).Focus();
+            MethodInfo m = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+            m.Invoke(Get(form, button), new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Runs the screen's message loop until the condition holds or the time is up.</summary>
+        public static bool Wait(Func<bool> done, int ms = 5000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!done() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+            return done();
+        }
+    }
+}
