@@ -22,6 +22,9 @@ namespace Tests
             string dir = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("DEVICE_DIR", dir);
+            // the device's registry (Mono keeps HKLM in files under this folder)
+            if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "registry-" + Guid.NewGuid().ToString("N")));
             Messages.Clear();
             OnDialog = null;
             if (timer == null)
