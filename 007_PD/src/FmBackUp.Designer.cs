@@ -5,8 +5,8 @@ namespace PD
 {
     partial class FmBackUp
     {
-        public string Database = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\Database.db";
-        private string check = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\out\check.txt";
+        public string Database = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\Database.db";
+        private string check = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\out\check.txt";
         /// <summary>
         /// Required designer variable.
         /// </summary>

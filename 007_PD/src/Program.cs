@@ -44,10 +44,10 @@ namespace PD
             String fun_configDataFile = "\\Flash Disk\\fun_config.ini";
             if (!File.Exists(fun_configDataFile))
             {
-                File.Copy(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\fun_config.ini", fun_configDataFile, true);
+                File.Copy(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\fun_config.ini", fun_configDataFile, true);
             }
 
-            string file = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\DeviceAPI.dll";
+            string file = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\DeviceAPI.dll";
             // Each file is unpacked from embedded resources only if missing. CreateNew would throw
             // if the file appeared in between.
             if (!File.Exists(file))
@@ -60,7 +60,7 @@ namespace PD
 
             // The native SQLite library must exist before any SQLite call, hence unpacking before
             // the main form runs.
-            file = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\SQLite.Interop.DLL";
+            file = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\SQLite.Interop.DLL";
             if (!File.Exists(file))
             {
                 FileStream fs = new FileStream(file, FileMode.CreateNew, FileAccess.Write);
@@ -71,7 +71,7 @@ namespace PD
 
             // The bundled database is written only when absent, so recorded counts are never
             // overwritten at startup.
-            file = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\DataBase.db";
+            file = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\DataBase.db";
             if (!File.Exists(file))
             {
                 FileStream fs = new FileStream(file, FileMode.CreateNew, FileAccess.Write);

@@ -27,7 +27,7 @@ namespace DorvaTor.DataAccessLayer
             // The .sdf file is looked up next to the assembly's CodeBase directory and opened with
             // the password given in this string.
             _connectionstring = "Data Source=" + string.Format(@"{0}\data.sdf;PassWord = YOUR_DATABASE_PASSWORD",
-                                                 Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase));
+                                                 Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
             _conn = new SqlCeConnection(_connectionstring);
         }
 

@@ -32,7 +32,7 @@ namespace DorvaTor.DataAccessLayer
             // The database file is looked up in the directory that CodeBase reports for this
             // assembly, not the process working directory.
             _connectionstring = "Data Source=" + string.Format(@"{0}\eParkPos.db;",
-                                                 Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase));
+                                                 Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
             _conn = new SQLiteConnection(_connectionstring);
         }
 

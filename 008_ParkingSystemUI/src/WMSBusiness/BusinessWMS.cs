@@ -22,7 +22,7 @@ namespace ParkingSystemUI.WMSBusiness
         /// The database file is looked up next to the executing assembly, so WMS.db must be
         /// deployed in the program folder.
         /// </summary>
-        private static string conn = @"Data Source=" + string.Format("{0}\\WMS.db;", Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase));
+        private static string conn = @"Data Source=" + string.Format("{0}\\WMS.db;", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
 
         private static SqliteClient sqlite = null;
         /// <summary>

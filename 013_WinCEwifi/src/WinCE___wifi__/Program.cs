@@ -15,7 +15,7 @@ namespace WinCE品质部wifi工具
         //输入默认值，不改变wifiConfig.ini
         static bool defaultKeyInput = false;
 
-        private static string wifiConfig = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()) + "\\wifiConfig.ini"; //获取wificonfig文件路径
+        private static string wifiConfig = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location.ToString()) + "\\wifiConfig.ini"; //获取wificonfig文件路径
 
         static string wifiName = "JAGUARGSP1";
         //开机自运行调第几个wifi

@@ -40,7 +40,7 @@ namespace FingerMng
         private const Keys ActionKey = (Keys)238;
 
         string zwRecorPath = @"\Flash Disk\zwRecors";
-        string imgpath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()) + @"\tempImae.bmp";
+        string imgpath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location.ToString()) + @"\tempImae.bmp";
         string picPath = @"\Flash Disk\Finger_Image";
         string name = string.Empty;
         string id = string.Empty;

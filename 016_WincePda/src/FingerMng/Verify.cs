@@ -45,7 +45,7 @@ namespace FingerMng
         /// <summary>
         /// 缩略图目录
         /// </summary>
-        private string imgpath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\tempImae.bmp";
+        private string imgpath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\tempImae.bmp";
 
         /// <summary>
         /// 图片保存目录

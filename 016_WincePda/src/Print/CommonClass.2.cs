@@ -17,7 +17,7 @@ namespace Print
             EN,
             Unknown,
         }
-        public static string applicationPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+        public static string applicationPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
         public static LanguageType languaeType = LanguageType.Unknown;
 
         [DllImport("DeviceAPI.dll")]

@@ -61,7 +61,7 @@ namespace PDA_Common
 
         public static string getCurPath()
         {
-            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         }
 
         private static string filePath = getCurPath() + "\\Barcodebeep.wav";

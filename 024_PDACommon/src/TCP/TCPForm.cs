@@ -67,7 +67,7 @@ namespace TCP
                                        "|*After the rain,a difficult spider to the wall has been fragmented network,due to damp walls,it must climb the height,it will fall, which one to climb, repeatedly falling and... No. a person to see,and he sighed to himself:my life as this spider is not it? busy and no income. Thus, he increasingly depressed.See the second person,he said: this spider really stupid,why do not dry place from the next to climb up to look around? I'll be as stupid as it can not. Thus,he becomes wise up.See the third person, he immediately spiders keep the spirit of war touched.So he has become strong.he Feast of Christmas It is not easy to pin-point the origins of the Christmas feast, today the more important feastof the Christmas season in most western Christian churches. One can only say for certain that the birth of JesusChristaaa^|"};
         byte[] buff = new byte[1024];
         private int c = 0;
-        string path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Error.txt";
+        string path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Error.txt";
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>

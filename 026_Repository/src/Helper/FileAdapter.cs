@@ -19,7 +19,7 @@ namespace Repository.Helper
         /// </summary>
         private string GetFolder(string folderPath)
         {
-            string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             folderPath = strPath + folderPath;
             if (!Directory.Exists(folderPath))
                 Directory.CreateDirectory(folderPath);//创建目录

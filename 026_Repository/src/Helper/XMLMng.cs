@@ -17,7 +17,7 @@ namespace Repository.Helper
             {
                 fileName = "\\" + fileName;
             }
-            string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + fileName;
+            string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + fileName;
             return strPath;
         }
 

@@ -19,7 +19,7 @@ namespace wince.chinese.zhiwen
         /// This is the bitmap file that EMUpImage writes and the picture boxes load, kept next to
         /// the executable.
         /// </summary>
-        string imgpath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()) + "\\tempImae.bmp";
+        string imgpath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location.ToString()) + "\\tempImae.bmp";
         string picPath = "\\Flash Disk\\Finger_Image";//指纹图像存放路径
         WincePda.UIInfo.ControlName controlName = new WincePda.UIInfo.ControlName();
         string txtname = string.Empty;

@@ -21,7 +21,7 @@ namespace WincePda.Chinese
             // The directory comes from the assembly's CodeBase, so a bare "AppConfig.xml" becomes
             // that directory followed by "\AppConfig.xml"; the prefix added above keeps the
             // separator from being lost.
-            string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + fileName;
+            string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + fileName;
             return path;
         }
         //获取当前modelName

@@ -14,7 +14,7 @@ namespace WincePda.Chinese.Barcode2D
         /// <summary>
         /// 应用程序路径
         /// </summary>
-        public static string Path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+        public static string Path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
         /// <summary>
         /// 提示声音存储路径

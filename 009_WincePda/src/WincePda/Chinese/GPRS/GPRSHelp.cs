@@ -775,7 +775,7 @@ namespace WincePda.Chinese.GPRS
             if (Environment.TickCount - beginTick > 1000 * 20)
             {
                 pcSqlite.myFile.testlog_at_csq = this.textBox1.Text;
-                string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Data record\\GPRS";
+                string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\Data record\\GPRS";
                 if (Directory.Exists(path) == false)
                 {
                     Directory.CreateDirectory(path);

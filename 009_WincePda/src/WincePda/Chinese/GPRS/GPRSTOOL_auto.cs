@@ -849,7 +849,7 @@ namespace WincePda.Chinese.GPRS
                         btnExit.Enabled = true;
                         pictureBox1.Visible = true;
                         progressBarEx1.Visible = false;
-                        Win32.PlaySound(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)+"\\connectfaile.wav");
+                        Win32.PlaySound(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)+"\\connectfaile.wav");
                         txtInitial.Text = string.Format("本机IMEI:{2};\r\n连接失败\r\n已经拨号{0}次，成功{1}次", connectTime, connetSuceessTime, Win32.getIMEI());
                         Thread.Sleep(500);
                         // A failed dial retries immediately while attempts remain. StartDialThread

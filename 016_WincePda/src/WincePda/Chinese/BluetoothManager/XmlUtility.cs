@@ -22,7 +22,7 @@ namespace WincePda.Chinese.BluetoothManager
         /// <summary>
         /// XML文件名称
         /// </summary>
-        private static string fileName = String.Format("{0}\\data.xml", Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString()));
+        private static string fileName = String.Format("{0}\\data.xml", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location.ToString()));
         /// <summary>
         /// 用于在加载数据后保存XML中数据的对象
         /// </summary>

@@ -1,0 +1,62 @@
+using System;
+using System.Runtime.InteropServices;
+using Microsoft.Win32;
+
+namespace WincePda.Chinese
+{
+    /// <summary>
+    /// 本机信息：MAC、IMEI，自检结果是否上传
+    /// </summary>
+    public class Win32
+    {
+        /// <summary>
+        /// 最近一次上传自检日志是否成功
+        /// </summary>
+        public static bool TestActivate = false;
+
+        [DllImport("coredll.dll")]
+        static extern int PlaySound(string szSound, IntPtr hMod, int flags);
+
+        /// <summary>
+        /// WiFi网卡MAC
+        /// </summary>
+        public static string getMac()
+        {
+            try
+            {
+                RegistryKey key = Registry.LocalMachine.OpenSubKey("Comm\\WiFiMacAddress");
+                string mac = key.GetValue("value").ToString();
+                key.Close();
+                return mac;
+            }
+            catch (Exception)
+            {
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// 本机IMEI（模块读出后保存在注册表）
+        /// </summary>
+        public static string getIMEI()
+        {
+            object imei = Registry.GetValue("HKEY_LOCAL_MACHINE\\Ident", "IMEI", "");
+            return imei == null ? string.Empty : imei.ToString();
+        }
+
+        public static void setIMEI(string imei)
+        {
+            Registry.SetValue("HKEY_LOCAL_MACHINE\\Ident", "IMEI", imei);
+        }
+
+        public static void PlaySound()
+        {
+            PlaySound("\\Windows\\beep.wav");
+        }
+
+        public static void PlaySound(string file)
+        {
+            PlaySound(file, IntPtr.Zero, 0x00020001);
+        }
+    }
+}
