@@ -1,9 +1,13 @@
 #!/bin/bash
 # Starts one program of the suite from out/ under Mono:  ./run.sh SerialPort
-# The device stand-ins read and write the tester's folder $DEVICE_DIR (default out/device).
+# The device stand-ins read and write the tester's folder $DEVICE_DIR (default out/device);
+# the device's registry is $MONO_REGISTRY_PATH (default out/registry, seeded from stubs/registry).
 # Xvfb is started as the display when none is set.
 cd "$(dirname "$0")/out" || exit 1
 export MONO_IOMAP=all DEVICE_DIR="${DEVICE_DIR:-$PWD/device}"
+# the device's registry (HKLM), seeded from stubs/registry on the first start
+export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$PWD/registry}"
+[ -d "$MONO_REGISTRY_PATH" ] || cp -r ../stubs/registry "$MONO_REGISTRY_PATH"
 if [ -z "$DISPLAY" ]; then
     Xvfb :97 -screen 0 1024x768x24 >/dev/null 2>&1 &
     export DISPLAY=:97

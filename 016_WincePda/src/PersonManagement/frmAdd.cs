@@ -10,7 +10,7 @@ namespace PersonManagement
     public frmAdd()
     {
       InitializeComponent();
-      PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+      PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
       txtXingBie.SelectedIndex = 0;
     }
     int timecount = 1;

@@ -92,7 +92,7 @@ namespace PersonManagement
             // Windows CE 要求 .NET Compact Framework 设计器用此
             // 调用支持窗体自动缩放。
             InitializeComponent();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             pictureBox3.Focus();
         }
 

@@ -59,7 +59,7 @@ namespace PingTest
         public FormMain()
         {
             InitializeComponent();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
 
             mySer.setUrlByIP(WincePda.Service.baseweb.webSerIP_in + ":" + WincePda.Service.baseweb.webSerPort);
 

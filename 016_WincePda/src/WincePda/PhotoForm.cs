@@ -40,7 +40,7 @@ namespace WincePda
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             this.textBox1.Focus();
             // yyyyMMddHHmmss contains only digits, so the conversion to long always succeeds.
             PhotoName = Convert.ToInt64( DateTime.Now.ToString("yyyyMMddHHmmss"));

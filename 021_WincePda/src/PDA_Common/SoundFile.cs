@@ -29,6 +29,14 @@ namespace PDA_Common
             /// 悦耳声音
             /// </summary>
             Sound_Finish,
+            // 成功类提示音
+            Success, success, Ok, Correct, IOSuccess, right, yes, Comfirm, NewCpd, Info, Message,
+            // 扫描提示音
+            Laser, ScanSuccess, ScanSucess,
+            // 完成提示音
+            done,
+            // 失败类提示音
+            Error, Fail, Warning, asterisk,
         }
 
 
@@ -162,7 +170,22 @@ namespace PDA_Common
                     soundFilePath = fileSuccess;
                     break;
                 case SoundType.Sound_Finish:
+                case SoundType.done:
                     soundFilePath = filePingfinish;
+                    break;
+                case SoundType.Laser:
+                case SoundType.ScanSuccess:
+                case SoundType.ScanSucess:
+                    soundFilePath = filePath;
+                    break;
+                case SoundType.Error:
+                case SoundType.Fail:
+                case SoundType.Warning:
+                case SoundType.asterisk:
+                    soundFilePath = fileFailure;
+                    break;
+                default:
+                    soundFilePath = fileSuccess;
                     break;
             }
             return Play(soundFilePath);

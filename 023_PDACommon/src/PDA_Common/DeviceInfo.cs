@@ -423,7 +423,12 @@ namespace PDA_Common
             C2000,
             C5050,
             C5000_3G,
-            Unknown
+            Unknown,
+            // 其他机型
+            AI610, BSM, C6000, Cakcom_MT970, DA280, DORVATOR_C1_C66, DORVATOR_S2, Dorvator_PDA_R5000,
+            GOSUNCE001, IData40E, JUNDA_D60_D66, MC9090T, MT22, NetCF_PDA, Optimus, PDA43, PDA43block,
+            PDA_2100, PDA_2200, PDA_2300, PDA_2500, PTB50, PTMall, SYBT_23, SYBT_24, Smart6, T2M10,
+            UHF01R, UHF115, WINCEPDA, WM2005, X6, X6C, Zebra_TC50, other, pda2, yaxon
         }
 
         public enum LanguageType
@@ -442,6 +447,8 @@ namespace PDA_Common
             CN01,//"zh-CN"
             SP01,
             Unknown,
+            // 简体中文的其他叫法
+            CN = CN01, Chinese = CN01, Chinese_Simplified = CN01, CHINESE_SIMPLIFIED = CN01, ZH_CN = CN01,
         }
 
         /// <summary>

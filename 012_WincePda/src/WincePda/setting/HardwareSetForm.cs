@@ -22,7 +22,7 @@ namespace WincePda.setting
             SetControlsLanguage();
             // Controls are rescaled after the captions are set, so any later Location change (such
             // as the JUNDA shift in readTypeEnable) is applied to the rescaled position.
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             comboBox_gprs.SelectedIndex = 0;
             // Order matters. readTypeEnable adds the extra modem entries before GetHardwareInfo
             // selects them by index, and GetHardwareInfo runs last so the stored flags override

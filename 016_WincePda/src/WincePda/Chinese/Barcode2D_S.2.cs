@@ -14,7 +14,7 @@ namespace WincePda.Chinese
             InitializeComponent();
 
             //便携式终端分辨率适配
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
 
             ui = Repository.ModelAdapter.ToModel<ModelForUI.barcode_2D.m_fmBarcode2D_S>();
             SetControlsLanguage();

@@ -100,7 +100,7 @@ namespace WincePda.Chinese
         public Barcode2D_S()
         {
             this.InitializeComponent();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             this.ui = Repository.ModelAdapter.ToModel<ModelForUI.barcode_2D.m_fmBarcode2D_S>();
             this.SetControlsLanguage();
         }

@@ -7,7 +7,7 @@ namespace WincePda.Chinese
         public Fm_Numcs(ListViewItem listitem)
         {
             InitializeComponent();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             oldItem = listitem;
             ui = Repository.ModelAdapter.ToModel<ModelForUI.barcode_1D.m_fmNumcs>();
         }

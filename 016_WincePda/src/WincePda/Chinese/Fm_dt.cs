@@ -25,7 +25,7 @@ namespace WincePda.Chinese
         {
             InitializeComponent();
             ui = Repository.ModelAdapter.ToModel<m_fmDt>();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             dt_show = dt_in;
             init_listView(dt_show);
             isOK = false;

@@ -46,7 +46,7 @@ namespace WincePda.Chinese.BluetoothManager
             InitializeComponent();
             ui = Repository.ModelAdapter.ToModel<ModelForUI.Bluetooth.m_fmFrmMainBT>();
             SetControlsLanguage();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
         }
 
 

@@ -46,7 +46,7 @@ namespace WincePda.Chinese.BluetoothManager
             lblName.Text = strName + "|" + strAddress;
 
             //动态调整控件大小和位置
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
         }
         #endregion
 

@@ -129,7 +129,7 @@ namespace WincePda.Chinese.GPS
             InitializeComponent();
             // Only this constructor rescales the controls; the one that takes a communication type
             // skips this step.
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             initGpsData();
             myGPS = new CLR_AGPS();
             //开启电源：

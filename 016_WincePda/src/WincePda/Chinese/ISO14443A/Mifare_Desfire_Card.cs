@@ -9,7 +9,7 @@ namespace WincePda.Chinese.ISO14443A
         {
             InitializeComponent();
 
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);            
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);            
 
             cbCpySel.SelectedIndex = 1;   //默认为DES
             // ui is replaced here with the model from the adapter, so every text lookup below

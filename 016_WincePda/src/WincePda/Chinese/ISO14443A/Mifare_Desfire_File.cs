@@ -26,7 +26,7 @@ namespace WincePda.Chinese.ISO14443A
             Size = new Size(240, 295);
             tabControl3.Location = new Point(3, (30 + 6));
 
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             ui = Repository.ModelAdapter.ToModel<ModelForUI.RFID_14443A.m_fmMifare_Desfire_File>();
             SetControlsLanguage();
             // This device type gets a taller form, 78 pixels more than the base height.

@@ -49,7 +49,7 @@ namespace WincePda.Chinese.ISO14443A
             // SetControlsLanguage reads its strings.
             ui = Repository.ModelAdapter.ToModel<ModelForUI.RFID_14443A.m_fmTestCardForm>();
             SetControlsLanguage();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             // The demo entry is removed on MC9090T devices; SetControlsLanguage may also remove it
             // for non-Chinese languages, and removing an item that is already gone does nothing.
             if (PDA_Common.DeviceInfo.DeviceType.MC9090T == PDA_Common.DeviceInfo.CurrentDeviceType)

@@ -16,7 +16,7 @@ namespace WincePda.Chinese.ISO14443A
             ui = Repository.ModelAdapter.ToModel<ModelForUI.RFID_14443A.m_fmultra_light>();
             SetControlsLanguage();
             // Runs after the captions are set, so any resizing sees the final control texts.
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             initFormText();
         }
 

@@ -25,7 +25,7 @@ namespace WincePda.Chinese.ISO15693
             // Must run after the model is loaded on the line above, or the texts would come from
             // the field's initial instance.
             SetControlsLanguage();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
         }
 
         //根据语言设置窗口内控件的文字

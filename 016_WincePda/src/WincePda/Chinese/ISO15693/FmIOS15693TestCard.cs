@@ -26,7 +26,7 @@ namespace WincePda.Chinese.ISO15693
         {
             InitializeComponent();
             ui = ModelAdapter.ToModel<ModelForUI.RFID_15693.m_fmFmIOS15693TestCard>();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             SetControlsLanguage();
         }
         /// <summary>

@@ -61,7 +61,7 @@ namespace WincePda.Chinese.LF
             menu_ID.Checked= true;
 
             //根据字体大小调整控件大小
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
         }
 
         private void btnScan_Click(object sender, EventArgs e)

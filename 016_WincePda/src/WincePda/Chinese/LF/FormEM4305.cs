@@ -200,7 +200,7 @@ namespace WincePda.Chinese.LF
             // ui is replaced after InitializeComponent, but its text reaches the controls only
             // when Load calls SetControlsLanguage.
             ui = Repository.ModelAdapter.ToModel<ModelForUI.LF.m_fmFormEM4305>();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
         }
 
         /// 
@@ -211,7 +211,7 @@ namespace WincePda.Chinese.LF
             this.key = key;
             InitializeComponent();
             ui = Repository.ModelAdapter.ToModel<ModelForUI.LF.m_fmFormEM4305>();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
         }
 
         /// 

@@ -39,7 +39,7 @@ namespace WincePda.Chinese.SysInfo
             //控制控件语言
             SetControlsLanguage();
             //按分辨率设置控件大小
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
 
             comboBox1.SelectedIndex = 0;
             textBox_num.Focus();

@@ -10,12 +10,12 @@ namespace WincePda.Chinese.Update
         public FmListDown2()
         {
             InitializeComponent();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
         }
         public FmListDown2(string pdatype)
         {
             InitializeComponent();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
 
             userName = pdatype;
             pwd = pdatype;

@@ -120,7 +120,7 @@ namespace WincePda.Chinese.Update
 
             // Runs after InitializeComponent and the caption changes, so it receives the form with
             // all five controls already added.
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
         }
 
         public LoginFm(int isEnglish)

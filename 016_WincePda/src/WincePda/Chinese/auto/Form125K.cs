@@ -47,7 +47,7 @@ namespace WincePda.Chinese.auto
             //
             InitializeComponent();
             //根据不同分辨率，控件大小不会变形
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
 
             // The language model must be loaded before SetControlsLanguage, which reads its texts.
             ui = Repository.ModelAdapter.ToModel<ModelForUI.Auto.LF.m_fmLF_Demo>();

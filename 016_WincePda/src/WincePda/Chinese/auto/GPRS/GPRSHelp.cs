@@ -43,7 +43,7 @@ namespace WincePda.Chinese.auto.GPRS
         public GPRSHelp()
         {
             InitializeComponent();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             this.comboBox1.SelectedIndex = 0;
             
             UIInfo.GetControlName("GPRS", "GPRSHelp");

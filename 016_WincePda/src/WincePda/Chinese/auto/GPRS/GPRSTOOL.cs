@@ -191,7 +191,7 @@ namespace WincePda.Chinese.auto.GPRS
             
             InitializeComponent();
             //屏蔽操作系统缩放比例的影响
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             initMode();//初始化(加载API)//
             UIInfo.GetControlName("GPRS", "GPRS");//第二步根据语言种类读取对应文本文件中控件的名称
             InitializationControlsName();//第三步初始化当前UI界面上控件的名称

@@ -270,7 +270,7 @@ namespace WincePda.Chinese.auto.ISO14443A
             InitializeComponent();
             ui = Repository.ModelAdapter.ToModel<ModelForUI.Auto.RFID_14443A.m_fmTestCardForm>();
             SetControlsLanguage();
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             SetNumber = this.WebSetNumber.Read_Test_Number("14443A");
             lblSetNumber.Text = SetNumber.ToString();
         }

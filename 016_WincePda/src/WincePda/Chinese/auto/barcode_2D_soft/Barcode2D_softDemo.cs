@@ -54,7 +54,7 @@ namespace WincePda.Chinese.auto.barcode_2D_soft
 
             lblSuccess.Text = ui.lblSuccess;
 
-            PDA_Controls.ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
 
             Enabled2D();
         }
