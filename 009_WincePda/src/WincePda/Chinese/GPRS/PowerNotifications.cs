@@ -8,7 +8,7 @@ namespace WincePda.Chinese.GPRS
     /// <summary>
     /// Notifications.
     /// </summary>
-    class PowerNotifications
+    public class PowerNotifications
     {
         /// <summary>
         /// Receives only the masked power-state bits, and DoWork passes on only POWER_STATE_SUSPEND
