@@ -6,7 +6,6 @@
 using CameraDevice;
 using System.Windows.Forms;
 using Repository;
-using PDA_Controls;
 
 namespace ModelForUI.RFID_14443A
 {

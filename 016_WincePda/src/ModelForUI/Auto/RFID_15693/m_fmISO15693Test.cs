@@ -6,7 +6,6 @@
  * uses these values fills them in and combines them with counts.
  */
 using InTheHand.Net.Sockets;
-using PDA_Common;
 using Common;
 namespace ModelForUI.Auto.RFID_15693
 {
