@@ -10,185 +10,317 @@ using Repository;
 namespace ModelForUI.Finger
 {
     /// <summary>
+    /// Each property holds one caption or message for the fingerprint verification screen; all are
+    /// plain strings with no validation, so any of them stays null until the repository assigns it
+    /// and a null caption reaches the screen unchanged.
+    /// </summary>
+    /// <summary>
     /// The marker attribute is resolved through the Repository namespace imported above. The class
     /// body itself never reads it.
     /// </summary>
-    [UIModelAttribute]
+    [Repository.UIModelAttribute]
     public class m_fmVerify
     {
         /// <summary>
-        /// Every property here pairs with a private field of the same name plus a trailing
+        /// Every property here pairs with a private field of the same name after a leading
         /// underscore. An empty string or null passes through unchanged.
         /// </summary>
-        private string btnBegin_; 
-        public string btnBegin 
+        /// <summary>
+        /// 测试
+        /// </summary>
+        private string _btnBegin;
+        /// <summary>
+        /// The existing summary above the backing field describes this property; the remaining
+        /// summaries in this class also sit on fields rather than on the public properties.
+        /// </summary>
+        public string btnBegin
         {
-            get { return btnBegin_; }
-            set { btnBegin_ = value; }
+            get { return this._btnBegin; }
+            set { this._btnBegin = value; }
         }
-        private string btnStop_;
+
+        private string _btnStop;
         public string btnStop
         {
-            get { return btnStop_; }
-            set { btnStop_ = value; }
+            get { return this._btnStop; }
+            set { this._btnStop = value; }
         }
-        private string chkMulti_; 
+
+        /// <summary>
+        /// 连续验证
+        /// </summary>
+        private string _chkMulti;
         public string chkMulti
         {
-            get { return chkMulti_; }
-            set { chkMulti_ = value; }
+            get { return this._chkMulti; }
+            set { this._chkMulti = value; }
         }
-        private string chkShowImg_;
+
+        /// <summary>
+        /// 显示图片
+        /// </summary>
+        private string _chkShowImg;
         public string chkShowImg
         {
-            get { return chkShowImg_; }
-            set { chkShowImg_ = value; }
+            get { return this._chkShowImg; }
+            set { this._chkShowImg = value; }
         }
-        private string Coll_stopAuto_;
+
+        /// <summary>
+        /// 停止采集后才能修改
+        /// </summary>
+        private string _Coll_stopAuto;
+        /// <summary>
+        /// Message shown when a setting is changed while collection is running; the existing note
+        /// says changes are allowed only after collection stops.
+        /// </summary>
         public string Coll_stopAuto
         {
-            get { return Coll_stopAuto_; }
-            set { Coll_stopAuto_ = value; }
+            get { return this._Coll_stopAuto; }
+            set { this._Coll_stopAuto = value; }
         }
+
         /// <summary>
         /// Init_F and Init_S are two separate fields, as are Pic_F and Pic_S, and Valid_Match_F and
         /// Valid_Match_S. Setting one member of a pair never changes the other.
         /// </summary>
-        private string Init_F_;
+        private string _Init_F;
         public string Init_F
         {
-            get { return Init_F_; }
-            set { Init_F_ = value; }
+            get { return this._Init_F; }
+            set { this._Init_F = value; }
         }
-        private string Init_S_;
+
+        /// <summary>
+        /// 初始化成功，等待手指录入
+        /// </summary>
+        private string _Init_S;
         public string Init_S
         {
-            get { return Init_S_; }
-            set { Init_S_ = value; }
+            get { return this._Init_S; }
+            set { this._Init_S = value; }
         }
-        private string lblID_;
+
+        /// <summary>
+        /// 编号：
+        /// </summary>
+        private string _lblID;
+        /// <summary>
+        /// Like lblname, this label text ends with a colon and the value follows it on the screen.
+        /// </summary>
         public string lblID
         {
-            get { return lblID_; }
-            set { lblID_ = value; }
+            get { return this._lblID; }
+            set { this._lblID = value; }
         }
-        private string lblname_;
+
+        /// <summary>
+        /// 姓名：
+        /// </summary>
+        private string _lblname;
         public string lblname
         {
-            get { return lblname_; }
-            set { lblname_ = value; }
+            get { return this._lblname; }
+            set { this._lblname = value; }
         }
-        private string menuCollect_; 
+
+        /// <summary>
+        /// 采集
+        /// </summary>
+        private string _menuCollect;
         public string menuCollect
         {
-            get { return menuCollect_; }
-            set { menuCollect_ = value; }
+            get { return this._menuCollect; }
+            set { this._menuCollect = value; }
         }
-        private string menuHelp_;
+
+
+
+        /// <summary>
+        /// 帮助
+        /// </summary>
+        private string _menuHelp;
         public string menuHelp
         {
-            get { return menuHelp_; }
-            set { menuHelp_ = value; }
+            get { return this._menuHelp; }
+            set { this._menuHelp = value; }
         }
-        private string menuImport_;
+
+        /// <summary>
+        /// 导入
+        /// </summary>
+        private string _menuImport;
         public string menuImport
         {
-            get { return menuImport_; }
-            set { menuImport_ = value; }
+            get { return this._menuImport; }
+            set { this._menuImport = value; }
         }
+
         /// <summary>
         /// The property name keeps the spelling OpenFaild. Renaming it would break any code that
         /// refers to the property by this exact name.
         /// </summary>
-        private string OpenFaild_; 
+        /// <summary>
+        /// 设备打开失败
+        /// </summary>
+        private string _OpenFaild;
+        /// <summary>
+        /// The property name is spelled OpenFaild; code that looks captions up by member name must
+        /// use this exact spelling.
+        /// </summary>
         public string OpenFaild
         {
-            get { return OpenFaild_; }
-            set { OpenFaild_ = value; }
+            get { return this._OpenFaild; }
+            set { this._OpenFaild = value; }
         }
-        private string Pic_Creating_;
+
+        /// <summary>
+        /// 正在生成手指特征
+        /// </summary>
+        private string _Pic_Creating;
         public string Pic_Creating
         {
-            get { return Pic_Creating_; }
-            set { Pic_Creating_ = value; }
+            get { return this._Pic_Creating; }
+            set { this._Pic_Creating = value; }
         }
-        private string Pic_F_;
+
+        /// <summary>
+        /// 提取特征失败
+        /// </summary>
+        private string _Pic_F;
         public string Pic_F
         {
-            get { return Pic_F_; }
-            set { Pic_F_ = value; }
+            get { return this._Pic_F; }
+            set { this._Pic_F = value; }
         }
-        private string Pic_S_;
+
+        /// <summary>
+        /// 提取特征成功
+        /// </summary>
+        private string _Pic_S;
         public string Pic_S
         {
-            get { return Pic_S_; }
-            set { Pic_S_ = value; }
+            get { return this._Pic_S; }
+            set { this._Pic_S = value; }
         }
-        private string title_valid_;
+
+        /// <summary>
+        /// 1.N比1验证
+        /// </summary>
+        private string _title_valid;
+        /// <summary>
+        /// The property name mixes lower case and an underscore like the other members; any lookup
+        /// by name must match the casing exactly.
+        /// </summary>
         public string title_valid
         {
-            get { return title_valid_; }
-            set { title_valid_ = value; }
+            get { return this._title_valid; }
+            set { this._title_valid = value; }
         }
-        private string Valid_GetInfo_F_;
+
+        /// <summary>
+        /// 获取验证用户列表失败，错误码：
+        /// </summary>
+        private string _Valid_GetInfo_F;
+        /// <summary>
+        /// The text ends with a colon after "error code", so callers are expected to append the
+        /// code after it.
+        /// </summary>
         public string Valid_GetInfo_F
         {
-            get { return Valid_GetInfo_F_; }
-            set { Valid_GetInfo_F_ = value; }
+            get { return this._Valid_GetInfo_F; }
+            set { this._Valid_GetInfo_F = value; }
         }
-        private string Valid_GetPic_F_;
+
+        /// <summary>
+        /// 获取指纹图像文件失败，请重试
+        /// </summary>
+        private string _Valid_GetPic_F;
         public string Valid_GetPic_F
         {
-            get { return Valid_GetPic_F_; }
-            set { Valid_GetPic_F_ = value; }
+            get { return this._Valid_GetPic_F; }
+            set { this._Valid_GetPic_F = value; }
         }
-        private string Valid_Match_F_;
+
+        /// <summary>
+        /// 验证失败
+        /// </summary>
+        private string _Valid_Match_F;
         public string Valid_Match_F
         {
-            get { return Valid_Match_F_; }
-            set { Valid_Match_F_ = value; }
+            get { return this._Valid_Match_F; }
+            set { this._Valid_Match_F = value; }
         }
-        private string Valid_Match_S_;
+
+        /// <summary>
+        /// 验证成功
+        /// </summary>
+        private string _Valid_Match_S;
         public string Valid_Match_S
         {
-            get { return Valid_Match_S_; }
-            set { Valid_Match_S_ = value; }
+            get { return this._Valid_Match_S; }
+            set { this._Valid_Match_S = value; }
         }
+
         /// <summary>
         /// Valid_Matching, Valid_Waiting and the other Valid_ texts are independent fields.
         /// Assigning one leaves the others as they were, including null if they were never set.
         /// </summary>
-        private string Valid_Matching_; 
+        /// <summary>
+        /// 正在验证...
+        /// </summary>
+        private string _Valid_Matching;
+        /// <summary>
+        /// Shown while matching is in progress; Valid_Match_S or Valid_Match_F replaces it once a
+        /// result is known.
+        /// </summary>
         public string Valid_Matching
         {
-            get { return Valid_Matching_; }
-            set { Valid_Matching_ = value; }
+            get { return this._Valid_Matching; }
+            set { this._Valid_Matching = value; }
         }
+
         /// <summary>
         /// Valid_score holds only a text. The class stores no score number and does no number
         /// formatting.
         /// </summary>
-        private string Valid_score_; 
+        /// <summary>
+        /// 分数：
+        /// </summary>
+        private string _Valid_score;
+        /// <summary>
+        /// The text ends with a colon, so the match score is expected to be appended after this
+        /// label.
+        /// </summary>
         public string Valid_score
         {
-            get { return Valid_score_; }
-            set { Valid_score_ = value; }
+            get { return this._Valid_score; }
+            set { this._Valid_score = value; }
         }
-        private string Valid_Waiting_;
+
+        /// <summary>
+        /// 等待指纹录入
+        /// </summary>
+        private string _Valid_Waiting;
         public string Valid_Waiting
         {
-            get { return Valid_Waiting_; }
-            set { Valid_Waiting_ = value; }
+            get { return this._Valid_Waiting; }
+            set { this._Valid_Waiting = value; }
         }
+
         /// <summary>
         /// The last property follows the same pass-through pattern. A new caption would need
         /// another field and property pair written in this form.
         /// </summary>
-        private string Stu_StopFingerprintMatching_;
+        private string _Stu_StopFingerprintMatching;
+        /// <summary>
+        /// This caption and btnStop are separate strings, so the stop button text and the status
+        /// after matching stops can be translated independently.
+        /// </summary>
         public string Stu_StopFingerprintMatching
         {
-            get { return Stu_StopFingerprintMatching_; }
-            set { Stu_StopFingerprintMatching_ = value; }
+            get { return this._Stu_StopFingerprintMatching; }
+            set { this._Stu_StopFingerprintMatching = value; }
         }
     }
 }

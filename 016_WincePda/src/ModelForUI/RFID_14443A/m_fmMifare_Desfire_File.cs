@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using HF_14443A;
-using HF_14443A.Mifare.Ultralight;
-using HF_14443A.Mifare.Desfire;
 
 namespace ModelForUI.RFID_14443A
 {

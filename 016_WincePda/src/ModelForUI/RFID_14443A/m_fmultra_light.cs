@@ -3,7 +3,6 @@
  * which ModelAdapter.ToModel fills in the same way as for the other UI models. They cover the
  * title, the read and write buttons, the labels and the result messages.
  */
-using CameraDevice;
 using System.Windows.Forms;
 using Repository;
 

@@ -5,8 +5,6 @@
  * class carries the Repository.UIModel attribute, and the class itself has no logic: the code that
  * uses these values fills them in and combines them with counts.
  */
-using InTheHand.Net.Sockets;
-using Common;
 namespace ModelForUI.Auto.RFID_15693
 {
     //ISO15693–协议测试
