@@ -5,6 +5,7 @@
  */
 using System.Windows.Forms;
 using Repository;
+using PDA_Controls;
 
 namespace ModelForUI.RFID_14443A
 {

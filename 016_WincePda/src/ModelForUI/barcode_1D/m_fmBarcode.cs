@@ -5,7 +5,9 @@
  * property into its control, as the USB screen does with its own model.
  */
 using System.Windows.Forms;
+using PDA_Common;
 using Repository;
+using PDA_Controls;
 
 namespace ModelForUI.barcode_1D
 {

@@ -5,6 +5,7 @@
  * class carries the Repository.UIModel attribute, and the class itself has no logic: the code that
  * uses these values fills them in and combines them with counts.
  */
+using PDA_Common;
 namespace ModelForUI.Auto.RFID_15693
 {
     //ISO15693–协议测试
