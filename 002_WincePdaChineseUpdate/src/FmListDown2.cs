@@ -32,14 +32,14 @@ namespace WincePda.Chinese.Update
             #region 获取内外网服务器地址
             if (string.IsNullOrEmpty(serIp))
             {
-                string serverip = GetData("http://192.168.100.3:9099/SSCC/checkip.ashx");//192.168.100.3:9099
+                string serverip = GetData("http://" + ServerAddress.Get("192.168.100.3") + ":9099/SSCC/checkip.ashx");//192.168.100.3:9099
                 if (serverip.StartsWith("1"))
                 {
-                    serIp = "192.168.100.3:9099";
+                    serIp = ServerAddress.Get("192.168.100.3") + ":9099";
                 }
                 else
                 {
-                    serIp = "203.0.113.10:9099";
+                    serIp = ServerAddress.Get("203.0.113.10") + ":9099";
                 }
             }
             #endregion

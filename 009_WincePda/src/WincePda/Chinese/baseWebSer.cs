@@ -3,11 +3,11 @@ using System.Windows.Forms;
 
 namespace WincePda.Chinese
 {
-    public class baseWebSer
+    public partial class baseWebSer
     {
         /// <summary>
-        /// One proxy is shared by all baseWebSer instances, so setUrl changes the endpoint for
-        /// every caller.
+        /// One proxy is shared by all baseWebSer instances. (setUrl, in the other half of this
+        /// class, sets the pdaYanShi endpoint; this proxy keeps the one its constructor sets.)
         /// </summary>
         static imeiSer.pda_test_log mySer = new imeiSer.pda_test_log();
 
@@ -26,11 +26,6 @@ namespace WincePda.Chinese
             {
                 return "";
             }
-        }
-
-        public void setUrl(string url)
-        {
-            mySer.Url = url;
         }
 
         public bool bangdingpda(string imei)

@@ -4,7 +4,7 @@ using WincePda.pdaYanShi;
 
 namespace WincePda.Chinese
 {
-    public class baseWebSer
+    public partial class baseWebSer
     {
         private static pdaYanShi.pdaYanShi baseSer = new WincePda.pdaYanShi.pdaYanShi();
 

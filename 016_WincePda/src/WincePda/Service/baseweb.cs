@@ -12,8 +12,8 @@ namespace WincePda.Service
     public   class baseweb
     {
         static pda_test_log webService = new pda_test_log();
-        public static string webSerIP = "203.0.113.10";
-        public static string webSerIP_in = "192.168.100.16";
+        public static string webSerIP = ServerAddress.Get("203.0.113.10");
+        public static string webSerIP_in = ServerAddress.Get("192.168.100.16");
         public static string webSerPort = "9099"; 
         //设置webservice
         public   void setUrl(string strUrl)

@@ -13,7 +13,7 @@ namespace WincePda.pdaService {
     public class pdaService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         public pdaService() {
-            this.Url = "http://203.0.113.10:9099/Services/pdaService.asmx";
+            this.Url = "http://" + ServerAddress.Get("203.0.113.10") + ":9099/Services/pdaService.asmx";
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://dorvator.org/Total_xf", RequestNamespace="http://dorvator.org/", ResponseNamespace="http://dorvator.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]

@@ -32,7 +32,7 @@ namespace WincePda.pdaYanShi
         {
             // Set per instance; SoapHttpClientProtocol keeps Url, Timeout and similar settings on
             // each instance, so reassigning Url on one proxy does not affect any other.
-            this.Url = "http://203.0.113.10:9099/Services/pdaYanShi.asmx";
+            this.Url = "http://" + ServerAddress.Get("203.0.113.10") + ":9099/Services/pdaYanShi.asmx";
         }
 
         /// <remarks/>

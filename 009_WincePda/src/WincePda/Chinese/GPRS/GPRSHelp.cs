@@ -149,7 +149,7 @@ namespace WincePda.Chinese.GPRS
             this.pdafiledownload1.RequestEncoding = null;
             this.pdafiledownload1.SoapVersion = System.Web.Services.Protocols.SoapProtocolVersion.Default;
             this.pdafiledownload1.Timeout = 100000;
-            this.pdafiledownload1.Url = "http://pdaserver.example:9099/Services/pdafiledownload.asmx";
+            this.pdafiledownload1.Url = "http://" + ServerAddress.Get("pdaserver.example") + ":9099/Services/pdafiledownload.asmx";
             this.pdafiledownload1.UserAgent = "Mozilla/4.0 (compatible; MSIE 6.0; MS Web Services Client Protocol 2.0.50727.5466)";
             // 
             // GPRSHelp

@@ -75,7 +75,7 @@ namespace WincePda.Chinese.pdaSer
         /// <remarks/>
         public pdafiledownload() {
             // Default endpoint. Callers can assign Url before a call to reach another server.
-            this.Url = "http://192.168.100.3:9099/Services/pdafiledownload.asmx";
+            this.Url = "http://" + ServerAddress.Get("192.168.100.3") + ":9099/Services/pdafiledownload.asmx";
         }
         
         /// <remarks/>

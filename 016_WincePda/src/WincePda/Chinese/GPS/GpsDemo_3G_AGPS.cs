@@ -519,7 +519,7 @@ namespace WincePda.Chinese.GPS
 
                                 try
                                 {
-                                    ip_str = getServerIP("agps.u-blox.com");
+                                    ip_str = getServerIP(ServerAddress.Get("agps.u-blox.com"));
 
                                     if (ip_str.Length > 0)
                                     {

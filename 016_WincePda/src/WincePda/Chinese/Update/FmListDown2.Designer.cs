@@ -140,7 +140,7 @@ namespace WincePda.Chinese.Update
         private byte passKey = 0; //是否透传SD卡给PC
         private string userName = "123";
         private string pwd = "123";
-        private string serIp = "203.0.113.81:9099";
+        private string serIp = ServerAddress.Get("203.0.113.81") + ":9099";
 
         private bool isLocal = false;  //是否使用局域网服务器
 

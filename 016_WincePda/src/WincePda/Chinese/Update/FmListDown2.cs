@@ -31,7 +31,7 @@ namespace WincePda.Chinese.Update
 
             if (string.IsNullOrEmpty(serIp))
             {
-                serIp = "203.0.113.81:9099";
+                serIp = ServerAddress.Get("203.0.113.81") + ":9099";
             }
             url = string.Format("http://{0}/Services/pdaService.asmx", serIp);
 
@@ -51,13 +51,13 @@ namespace WincePda.Chinese.Update
                 {
                     if (this.isLocal)
                     {
-                        serIp = "192.168.100.16:9099";
-                        pdaService1.Url = "http://192.168.100.16:9099/Services/pdaService.asmx";
+                        serIp = ServerAddress.Get("192.168.100.16") + ":9099";
+                        pdaService1.Url = "http://" + ServerAddress.Get("192.168.100.16") + ":9099/Services/pdaService.asmx";
                     }
                     else
                     {
-                        serIp = "203.0.113.81:9099";
-                        pdaService1.Url = "http://203.0.113.81:9099/Services/pdaService.asmx";
+                        serIp = ServerAddress.Get("203.0.113.81") + ":9099";
+                        pdaService1.Url = "http://" + ServerAddress.Get("203.0.113.81") + ":9099/Services/pdaService.asmx";
                     }
 
                     //根据名称的获取项目

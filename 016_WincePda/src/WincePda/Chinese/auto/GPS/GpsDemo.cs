@@ -485,7 +485,7 @@ namespace WincePda.Chinese.auto.GPS
 				text += "pacc=100000\r\n";
 				try
 				{
-					this.ip_str = this.getServerIP("agps.u-blox.com");
+					this.ip_str = this.getServerIP(ServerAddress.Get("agps.u-blox.com"));
 					if (this.ip_str.Length > 0)
 					{
 						this.myIP = IPAddress.Parse(this.ip_str);
