@@ -10,7 +10,8 @@ namespace SolvoRa
 {
     public partial class FmBackUp : Form
     {
-        public const string Database = "Flash Disk\\solvora\\DB\\Database.db";
+        // 数据库文件由 SQLite 自己打开(不经 MONO_IOMAP), 用 / 分隔
+        public const string Database = "Flash Disk/solvora/DB/Database.db";
         public const string wh = "Flash Disk\\solvora\\in\\wh.txt";
         public const string employee = "Flash Disk\\solvora\\in\\employee.txt";
         public const string goods = "Flash Disk\\solvora\\in\\goods.txt";
@@ -131,8 +132,6 @@ namespace SolvoRa
                     SQLiteCommand cmd = new SQLiteCommand();
                     cmd.Connection = con;
                     Cursor.Current = Cursors.WaitCursor;
-                    cmd.CommandText = "delete from wh";
-                    cmd.ExecuteNonQuery();
 
                     // publicchiose is set by comboxIn_SelectedIndexChanged. Load sets
                     // SelectedIndex to 0, which fires that handler, so the path is already filled
@@ -142,6 +141,9 @@ namespace SolvoRa
                         SQLiteTransaction trans = con.BeginTransaction();
                         try
                         {
+                            // 先删后导，同在事务中: 导入失败时回滚，原表不变
+                            cmd.CommandText = "delete from wh";
+                            cmd.ExecuteNonQuery();
                             while (!sr.EndOfStream)
                             {
                                 string currentLine = sr.ReadLine();
@@ -198,14 +200,15 @@ namespace SolvoRa
                     SQLiteCommand cmd = new SQLiteCommand();
                     cmd.Connection = con;
                     Cursor.Current = Cursors.WaitCursor;
-                    cmd.CommandText = "delete from employee";
-                    cmd.ExecuteNonQuery();
 
                     using (StreamReader sr = new StreamReader(FmBackUp.publicchiose, Encoding.GetEncoding("GB2312")))
                     {
                         SQLiteTransaction trans = con.BeginTransaction();
                         try
                         {
+                            // 先删后导，同在事务中: 导入失败时回滚，原表不变
+                            cmd.CommandText = "delete from employee";
+                            cmd.ExecuteNonQuery();
                             while (!sr.EndOfStream)
                             {
                                 string currentLine = sr.ReadLine();
@@ -251,14 +254,15 @@ namespace SolvoRa
                     SQLiteCommand cmd = new SQLiteCommand();
                     cmd.Connection = con;
                     Cursor.Current = Cursors.WaitCursor;
-                    cmd.CommandText = "delete from goods";
-                    cmd.ExecuteNonQuery();
 
                     using (StreamReader sr = new StreamReader(FmBackUp.publicchiose, Encoding.Default))
                     {
                         SQLiteTransaction trans = con.BeginTransaction();
                         try
                         {
+                            // 先删后导，同在事务中: 导入失败时回滚，原表不变
+                            cmd.CommandText = "delete from goods";
+                            cmd.ExecuteNonQuery();
                             while (!sr.EndOfStream)
                             {
                                 // Each line has its own catch, so a short or bad line is skipped

@@ -12,7 +12,8 @@ namespace SolvoRa
     /// </summary>
     public partial class FmPD : Form
     {
-        public const string Database = "Flash Disk\\solvora\\DB\\Database.db";
+        // 数据库文件由 SQLite 自己打开(不经 MONO_IOMAP), 用 / 分隔
+        public const string Database = "Flash Disk/solvora/DB/Database.db";
         /// <summary>
         /// Holds the Goods_Code of the last selected list row. It is static, so the value is shared
         /// by every instance of this form and survives closing and reopening it.
@@ -320,7 +321,7 @@ namespace SolvoRa
                     str[1] = drin["Goods_Code"].ToString();
                     // Line breaks in product names are turned into spaces so each list row stays
                     // on one line.
-                    str[2] = drin["Goods_Name"].ToString().Replace('\n', ' ').Replace('\x000a', ' ').Trim();
+                    str[2] = drin["Goods_Name"].ToString().Replace('\n', ' ').Replace('\r', ' ').Trim();
                     str[3] = drin["Goods_Num"].ToString();
                     ListViewItem lv = new ListViewItem(str);
                     this.lstPD.Items.Add(lv);

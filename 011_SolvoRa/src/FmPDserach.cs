@@ -13,7 +13,8 @@ namespace SolvoRa
     /// </summary>
     public class FmPDserach : System.Windows.Forms.Form
     {
-        public const string Database = @"Flash Disk\solvora\DB\Database.db";
+        // 数据库文件由 SQLite 自己打开(不经 MONO_IOMAP), 用 / 分隔
+        public const string Database = "Flash Disk/solvora/DB/Database.db";
         private TextBox txtBarcode;
         private Button btnExit;
         private Button btnScan;
@@ -187,8 +188,11 @@ namespace SolvoRa
 
                 Cursor.Current = Cursors.Default;
 
-                // The return still runs the finally block, so the footer is refreshed to zero
-                // counts.
+                // The footer totals come from fresh queries rather than from the list, using the
+                // same combo text as the search; with no rows they show zero counts.
+                lblNum.Text = "商品:" + lstPDS.Items.Count.ToString();
+                lblTotalNum.Text = "数量:" + PD_Num();
+                lblTotalPrice.Text = "金额:" + PD_TotalPrice();
                 if (lstPDS.Items.Count <= 0)
                 {
                     CommonClass.PlaySoundBeep1();
@@ -211,12 +215,6 @@ namespace SolvoRa
             }
             finally
             {
-                // The footer totals come from fresh queries rather than from the list, using the
-                // same combo text as the search. If the search failed, they still run and can
-                // throw again from here.
-                lblNum.Text = "商品:" + lstPDS.Items.Count.ToString();
-                lblTotalNum.Text = "数量:" + PD_Num();
-                lblTotalPrice.Text = "金额:" + PD_TotalPrice();
                 comboBoxCW.Focus();
                 SQLconn.Close();
             }

@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
-using Microsoft.WindowsCE.Forms;
 
 namespace pcSqlite
 {
-    public class myFile
+    public partial class myFile
     {
 
         /// <summary>
@@ -81,6 +80,30 @@ namespace pcSqlite
             {
 
                 //保存数据文件
+                FileStream fileStream = new FileStream(@filePath, FileMode.Create, FileAccess.Write);
+                StreamWriter write = new StreamWriter(fileStream, Encoding.Default);
+
+                write.Write(conternStr);
+                write.Close();
+                fileStream.Close();
+
+                return true;
+            }
+            catch (Exception)
+            {
+
+                return false;
+            }
+
+        }
+
+        /// <summary>
+        /// 写盘点导出文件(整个内容一次写入，覆盖原文件)
+        /// </summary>
+        public static bool SaveFileCheck(string filePath, string conternStr)
+        {
+            try
+            {
                 FileStream fileStream = new FileStream(@filePath, FileMode.Create, FileAccess.Write);
                 StreamWriter write = new StreamWriter(fileStream, Encoding.Default);
 
