@@ -57,7 +57,7 @@ namespace Tests
         }
 
         /// <summary>Opens a screen from the start screen's button and works it, then closes it.</summary>
-        static void Open(Form start, string button, Action<Form> work)
+        internal static void Open(Form start, string button, Action<Form> work)
         {
             Exception err = null;
             Ui.OnDialog = d => d.BeginInvoke(new MethodInvoker(delegate

@@ -5,7 +5,7 @@ namespace PD
 {
     partial class FmBackUp
     {
-        public string Database = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\Database.db";
+        public string Database = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\DataBase.db";
         private string check = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\out\check.txt";
         /// <summary>
         /// Required designer variable.

@@ -97,7 +97,8 @@ namespace PD
                                 list.Add(row[0] + "," + row[1]);
                             }
                         }
-                        pcSqlite.myFile.SaveFile(check, list);
+                        // SaveFile reports a failed write (such as a missing out folder) as false
+                        if (!pcSqlite.myFile.SaveFile(check, list)) throw new IOException(check);
                     }
                 }
                 MessageBox.Show("Export succeeded!");
