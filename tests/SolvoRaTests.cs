@@ -9,8 +9,11 @@ using Xunit;
 
 namespace Tests
 {
-    public class SolvoRaTests
+    public class SolvoRaTests : IDisposable
     {
+        readonly string cwd = Environment.CurrentDirectory;
+        public void Dispose() { Environment.CurrentDirectory = cwd; }
+
         const string Db = "Flash Disk/solvora/DB/Database.db";
 
         /// <summary>A fresh device, and a fresh copy of the program's data folder as the working
