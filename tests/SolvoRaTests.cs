@@ -75,23 +75,10 @@ namespace Tests
         /// <summary>Answers Yes to the message boxes that the action opens.</summary>
         internal static void Yes(Action act)
         {
-            var ui = (Timer)typeof(Ui).GetField("timer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            ui.Stop();
-            var t = new Timer { Interval = 20 };
-            t.Tick += delegate
-            {
-                foreach (Form f in new List<Form>(Forms()))
-                    if (f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None)
-                    {
-                        Ui.Messages.Add((string)Ui.Get(f, "msgbox_text"));
-                        f.DialogResult = DialogResult.Yes;
-                    }
-            };
-            t.Start();
-            try { act(); } finally { t.Dispose(); ui.Start(); }
+            Ui.Answer = DialogResult.Yes;
+            try { act(); } finally { Ui.Answer = DialogResult.OK; }
         }
 
-        static IEnumerable<Form> Forms() { foreach (Form f in Application.OpenForms) yield return f; }
 
         static string Items(ListView l)
         {
