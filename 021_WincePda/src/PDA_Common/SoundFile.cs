@@ -30,7 +30,7 @@ namespace PDA_Common
             /// </summary>
             Sound_Finish,
             // 成功类提示音
-            Success, success, Ok, Correct, IOSuccess, right, yes, Comfirm, NewCpd, Info, Message,
+            Success, success, Ok, Correct, IOSuccess, right, yes, Comfirm, NewCpd, Info, Message, 成功的声音短,
             // 扫描提示音
             Laser, ScanSuccess, ScanSucess,
             // 完成提示音

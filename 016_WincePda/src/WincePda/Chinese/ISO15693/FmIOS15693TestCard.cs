@@ -106,9 +106,9 @@ namespace WincePda.Chinese.ISO15693
             }
             else
             {
-                // A failed scan replaces the whole log with the failure message, so earlier tag
-                // IDs are dropped from the box and from any later save.
-                textBoxRes.Text = ui.textBoxRes_ScanFailed;
+                textBoxRes.Text = ui.textBoxRes_ScanFailed
+                + Environment.NewLine
+                + textBoxRes.Text;
             }
         }
 
