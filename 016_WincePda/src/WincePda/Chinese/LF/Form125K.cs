@@ -153,14 +153,10 @@ namespace WincePda.Chinese.LF
                     if (RFID_LF.HID_ReadUID(uid1, uid2))
                     {
                         PDA_Common.SoundFile.PlaySound(PDA_Common.SoundFile.SoundType.Ok);
-                        // Adding 100000 makes the decimal text at least six digits, so
-                        // Substring(1, 5) always exists and yields the low five digits
-                        // zero-padded. Example: uid1[0] = 42 gives "100042", shown as "00042".
-                        // Values of 100000 or more keep five digits from the second position,
-                        // which is no longer the low part.
-                        uint result = 100000 + uid1[0];
+                        // The number is zero-padded to at least five digits. Example: uid1[0] =
+                        // 42 is shown as "00042", 123456 as "123456".
                         string hid_id = BitConverter.ToString(uid2, 0, 5).Replace("-", "");
-                        this.textBoxRes.Text = ui.menu_HID + ":" + result.ToString().Substring(1, 5) + "\r\nPACS:" + hid_id + "\r\n" + this.textBoxRes.Text;
+                        this.textBoxRes.Text = ui.menu_HID + ":" + String.Format("{0:00000}", uid1[0]) + "\r\nPACS:" + hid_id + "\r\n" + this.textBoxRes.Text;
                         labelSucceTime.Text = (int.Parse(labelSucceTime.Text) + 1).ToString();
                     }
                     break;

@@ -369,7 +369,7 @@ namespace WincePda.Chinese.LF
             // once.
             this.txtData.Text = string.Empty;
             this.btnOK.Text = rdo_Write.Text;
-            txtNote.Text = ui.txtNote_Read;
+            txtNote.Text = ui.txtNote_Write;
             this.txtData.Focus();
         }
 
