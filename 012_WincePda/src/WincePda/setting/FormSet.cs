@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using WincePda.Chinese;
 using Microsoft.Win32;
 using System.Xml;
-using WincePda.Main;
 using System.IO;
 using PDA_Common;
 using Repository;

@@ -44,6 +44,15 @@ namespace WincePda.Chinese
             return imei == null ? string.Empty : imei.ToString();
         }
 
+        /// <summary>
+        /// 系统版本（含编译日期），注册表 SystemVersion\OSVersion
+        /// </summary>
+        public static string getOSstr()
+        {
+            object os = Registry.GetValue("HKEY_LOCAL_MACHINE\\ControlPanel\\SystemVersion", "OSVersion", "");
+            return os == null ? string.Empty : os.ToString();
+        }
+
         public static void setIMEI(string imei)
         {
             Registry.SetValue("HKEY_LOCAL_MACHINE\\Ident", "IMEI", imei);

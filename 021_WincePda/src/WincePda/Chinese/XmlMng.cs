@@ -9,7 +9,7 @@ using System.Xml;
 
 namespace WincePda.Chinese
 {
-    class XmlMng
+    public class XmlMng
     {
         static string GetPath(string fileName)
         {
