@@ -8,21 +8,6 @@ namespace DorvaTor.ControlLib
     using DorvaTor.ControlLib.Win32;
     using DorvaTor.ControlLib.BasicControl;
 
-    /// <summary>
-    /// 工作过程中
-    /// </summary>
-    public delegate void WorkingHandler(AsyncExecuteForm form);
-
-    /// <summary>
-    /// 工作结束时
-    /// </summary>
-    public delegate void WorkCompleteHandler();
-
-    /// <summary>
-    /// 更新控件时
-    /// </summary>
-    public delegate void UpdateMessage(string txt);
-
     public partial class AsyncExecuteForm : Form
     {
         #region 变量定义

@@ -107,7 +107,6 @@ namespace DorvaTor.ControlLib
             // A timer left running from an earlier run is stopped, so it can't close this new
             // dialog before the work ends.
             timer1.Enabled = false;
-            progressBarEx1.Visible = true;
             message = lblMsg.Text = text;
             //显示消息框
             this.Text = caption;
@@ -185,6 +184,8 @@ namespace DorvaTor.ControlLib
         private void AsyncExecuteForm_Load(object sender, EventArgs e)
         {
             btnOK.Visible = false;
+            // The bar's thread posts to the form, so it starts once the form has its window.
+            progressBarEx1.Visible = true;
             ControlUtility.SetControlCenterScreen(this);
             Application.DoEvents();
 

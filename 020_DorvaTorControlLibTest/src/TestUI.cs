@@ -13,13 +13,13 @@ using DorvaTor.Utility;
 
 namespace DorvaTor.ControlLib.Test
 {
-    internal partial class TestUI:BasicForm
+    internal partial class TestUI:BaseForm
     {
         public TestUI()
         {
             InitializeComponent();
 
-            textBoxEx1.InputType = InputTypeEnum.Int;
+            textBoxEx1.InputType = InputTypeEnum.Integer;
             textBoxEx2.InputType = InputTypeEnum.Decimal;
 
             AskBeforeClose = true;

@@ -12,8 +12,9 @@ using ParkingSystemUI.Entities;
 namespace ParkingSystemUI.WMSBusiness
 {
     /// <summary>
-    /// Data access for the warehouse records; every method logs and swallows database errors, so
-    /// callers get an empty or partial list rather than an exception.
+    /// Data access for the warehouse records; the queries and the clearing log and swallow database
+    /// errors, so callers get an empty or partial list rather than an exception; the inserts log
+    /// and rethrow them, so a screen can tell a failed save.
     /// </summary>
     public static class BusinessWMS
     {
@@ -66,6 +67,7 @@ namespace ParkingSystemUI.WMSBusiness
             catch (Exception ex)
             {
                 LogManager.Instance.WriteExceptionLog("Add stock-out", ex);
+                throw;
             }
         }
 
@@ -128,6 +130,7 @@ namespace ParkingSystemUI.WMSBusiness
             catch (Exception ex)
             {
                 LogManager.Instance.WriteExceptionLog("Add stock-in", ex);
+                throw;
             }
         }
 
@@ -283,6 +286,7 @@ namespace ParkingSystemUI.WMSBusiness
             catch (Exception ex)
             {
                 LogManager.Instance.WriteExceptionLog("Add stock checking", ex);
+                throw;
             }
         }
 

@@ -1,0 +1,18 @@
+using System.Net.NetworkInformation;
+
+namespace DorvaTor.Utility
+{
+    /// <summary>
+    /// 网络状态
+    /// </summary>
+    public static class NetUtility
+    {
+        /// <summary>
+        /// 是否有可用的网络连接（除本机回环外有已连通的网卡）
+        /// </summary>
+        public static bool HasNet()
+        {
+            return NetworkInterface.GetIsNetworkAvailable();
+        }
+    }
+}
