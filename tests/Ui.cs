@@ -14,6 +14,9 @@ namespace Tests
     public static class Ui
     {
         public static readonly List<string> Messages = new List<string>();
+
+        /// <summary>The button that the next message box is answered with (then OK again).</summary>
+        public static DialogResult Answer = DialogResult.OK;
         static Timer timer;
 
         /// <summary>A new empty tester's folder for the device stand-ins.</summary>
@@ -27,6 +30,7 @@ namespace Tests
                 Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "registry-" + Guid.NewGuid().ToString("N")));
             Messages.Clear();
             OnDialog = null;
+            Answer = DialogResult.OK;
             if (timer == null)
             {
                 timer = new Timer { Interval = 50 };
@@ -52,7 +56,8 @@ namespace Tests
                 if (f.GetType().Name == "MessageBoxForm")
                 {
                     Messages.Add((string)Get(f, "msgbox_text"));
-                    f.DialogResult = DialogResult.OK;
+                    f.DialogResult = Answer;
+                    Answer = DialogResult.OK;
                 }
                 else if (f.Modal && OnDialog != null)
                 {
