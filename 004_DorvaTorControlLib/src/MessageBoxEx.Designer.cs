@@ -48,10 +48,8 @@ namespace DorvaTor.ControlLib
             this.Controls.Add(this.lblMsg);
             this.Controls.Add(this.btnFirst);
             this.Controls.Add(this.btnSecond);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.KeyPreview = true;
             this.Name = "MessageBoxEx";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.ResumeLayout(false);
         }
 

@@ -95,7 +95,8 @@ namespace DorvaTor.ControlLib
                     break;
             }
 
-            btnSecond.Visible = buttons != MessageBoxExButtons.OK;
+            bool two = buttons != MessageBoxExButtons.OK;
+            btnSecond.Visible = two;
             if (buttons == MessageBoxExButtons.YesNo)
             {
                 btnFirst.Text = "是(&Y)";
@@ -111,10 +112,10 @@ namespace DorvaTor.ControlLib
                 btnSecond.DialogResult = DialogResult.Cancel;
             }
             // 只有一个按钮时居中
-            btnFirst.Left = btnSecond.Visible ? 30 : (this.ClientSize.Width - btnFirst.Width) / 2;
+            btnFirst.Left = two ? 30 : (this.ClientSize.Width - btnFirst.Width) / 2;
 
             ControlUtility.SetControlCenterScreen(this);
-            if (defaultButton == MessageBoxExDefaultButton.Button2 && btnSecond.Visible)
+            if (defaultButton == MessageBoxExDefaultButton.Button2 && two)
             {
                 this.ActiveControl = btnSecond;
             }
