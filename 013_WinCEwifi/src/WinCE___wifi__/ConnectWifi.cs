@@ -255,7 +255,7 @@ namespace WinCE品质部wifi工具
                 return Default;
             }
 
-            string[] szFileContent = Split(szTotalFileContent, "\r\n");
+            string[] szFileContent = Split(szTotalFileContent, "\r?\n");
             int nLine;
             for (nLine = 0; nLine < szFileContent.Length; ++nLine)
             {

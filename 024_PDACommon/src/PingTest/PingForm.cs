@@ -14,7 +14,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using OpenNETCF.Net.NetworkInformation;
-using OpenNETCF.Windows.Forms;
 using OpenNETCF.Net;
 using PDA_Common;
 
@@ -131,17 +130,17 @@ namespace PingTest
             if (radioGPRS.Checked)
             {
                 txtTotal.Text = "200";
-                txtIP.Text = "www.baidu.com";
+                txtIP.Text = ServerAddress.Get("www.baidu.com");
             }
             else if (radion_WIFI.Checked)
             {
                 txtTotal.Text = "100";
-                txtIP.Text = "192.168.1.1";
+                txtIP.Text = ServerAddress.Get("192.168.1.1");
 
                 string tempStr = CheckNet.getSerAP_IP();
                 if (!string.IsNullOrEmpty(tempStr))
                 {
-                    txtIP.Text = tempStr.Substring(0, tempStr.LastIndexOf(".")) + ".1";
+                    txtIP.Text = ServerAddress.Get(tempStr.Substring(0, tempStr.LastIndexOf(".")) + ".1");
                 }
             }
         }
@@ -667,7 +666,7 @@ namespace PingTest
             this.txtIP.Name = "txtIP";
             this.txtIP.Size = new System.Drawing.Size(158, 23);
             this.txtIP.TabIndex = 1;
-            this.txtIP.Text = "192.168.100.1";
+            this.txtIP.Text = ServerAddress.Get("192.168.100.1");
             // 
             // lblTotal
             // 

@@ -4,7 +4,7 @@
  */
 using System;
 using System.Windows.Forms;
-using WincePda1;
+using WincePda;
 using System.Runtime.InteropServices;
 
 namespace PingTest

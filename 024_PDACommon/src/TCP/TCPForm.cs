@@ -81,7 +81,7 @@ namespace TCP
 			InitializeComponent();
             this.comboBox2.SelectedIndex = 0;
 
-            if (WincePda1.UIInfo.languaeType == WincePda1.UIInfo.LanguageType.CN)
+            if (WincePda.UIInfo.languaeType == WincePda.UIInfo.LanguageType.CN)
             {
                 UIdata[0] = "测试数据"; 
                 UIdata[1] = "测试数据2 (1000字节)";
@@ -795,7 +795,7 @@ namespace TCP
             // comboBox2
             // 
             this.comboBox2.Enabled = false;
-            this.comboBox2.Items.Add("203.0.113.10");
+            this.comboBox2.Items.Add(ServerAddress.Get("203.0.113.10"));
             this.comboBox2.Location = new System.Drawing.Point(81, 1);
             this.comboBox2.Name = "comboBox2";
             this.comboBox2.Size = new System.Drawing.Size(142, 23);

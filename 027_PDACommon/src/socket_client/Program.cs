@@ -11,7 +11,7 @@ namespace socket_client
         [MTAThread]
         static void Main()
         {
-            Application.Run(new Form1());
+            Application.Run(new TCP.TCPForm());
         }
     }
 }
