@@ -149,7 +149,7 @@ namespace C5000W_Test_DotNet
         {
             // The helper must sit in the folder that getCurPath returns, since the name is
             // appended straight to that path.
-            string file_name = WincePda.SystemHelper.getCurPath() + "\\SummitWiFiSet.exe";
+            string file_name = PDA_Common.SystemHelper.getCurPath() + "\\SummitWiFiSet.exe";
             if (System.IO.File.Exists(file_name))
             {
                 // Process.Start returns as soon as the helper starts, so the menu stays usable and
@@ -164,7 +164,7 @@ namespace C5000W_Test_DotNet
 
         private void btnPower_Click(object sender, EventArgs e)
         {
-            string file_name = WincePda.SystemHelper.getCurPath() + "\\PowerKey.exe";
+            string file_name = PDA_Common.SystemHelper.getCurPath() + "\\PowerKey.exe";
             if (System.IO.File.Exists(file_name))
             {
                 Process process = Process.Start(file_name, "");
@@ -177,7 +177,7 @@ namespace C5000W_Test_DotNet
 
         private void btnUpdate_Click(object sender, EventArgs e)
         {
-            string file_name = WincePda.SystemHelper.getCurPath() + "\\DownloadUpload.exe";
+            string file_name = PDA_Common.SystemHelper.getCurPath() + "\\DownloadUpload.exe";
             if (System.IO.File.Exists(file_name))
             {
                 Process process = Process.Start(file_name, "");
@@ -190,7 +190,7 @@ namespace C5000W_Test_DotNet
 
         private void btnWifiWFMY_Click(object sender, EventArgs e)
         {
-            string file_name = WincePda.SystemHelper.getCurPath() + "\\wifi_SR.exe";
+            string file_name = PDA_Common.SystemHelper.getCurPath() + "\\wifi_SR.exe";
             if (System.IO.File.Exists(file_name))
             {
                 Process process = Process.Start(file_name, "");
@@ -231,7 +231,7 @@ namespace C5000W_Test_DotNet
             }
             // This check runs on the raw KeyValue after the switch for every key, not just for
             // keys the switch didn't match.
-            if (WincePda.SystemHelper.isClose(e.KeyValue))
+            if (PDA_Common.SystemHelper.isClose(e.KeyValue))
             {
                 btnClose_Click(null, null);
             }

@@ -49,20 +49,20 @@ namespace WincePda
         //模拟shift键按下
         public static void Shift_Key_Down()
         {
-            keybd_event((byte)VK.VK_SHIFT, 0, KEYEVENTF_KEYDOWN, 0);
+            keybd_event((byte)VK.Vk_Shift, 0, KEYEVENTF_KEYDOWN, 0);
         }
         //模拟shift键起
         public static void Shift_Key_Up()
         {
-            keybd_event((byte)VK.VK_SHIFT, 0, KEYEVENTF_KEYUP, 0);
+            keybd_event((byte)VK.Vk_Shift, 0, KEYEVENTF_KEYUP, 0);
         }
         /// <summary>
         /// 模拟按下和起动CAPSLOCK键
         /// </summary>
         public static void SendCapsLock()
         {
-            keybd_event((byte)VK.VK_CAPITAL, 0, KEYEVENTF_KEYDOWN, 0);
-            keybd_event((byte)VK.VK_CAPITAL, 0, KEYEVENTF_KEYUP, 0);
+            keybd_event((byte)VK.Vk_CapsLock, 0, KEYEVENTF_KEYDOWN, 0);
+            keybd_event((byte)VK.Vk_CapsLock, 0, KEYEVENTF_KEYUP, 0);
         }
         /// <summary>
         /// 模拟按键松起

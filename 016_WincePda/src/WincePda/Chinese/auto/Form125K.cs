@@ -2,6 +2,7 @@ namespace WincePda.Chinese.auto
 {
 	using System;
 	using System.Windows.Forms;
+	using PDA_Common;
 
 
 	///<summary>
