@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using WincePda.auto;
 using System.Threading;
-using Common;
+using PDA_Common;
 using System.IO;
 using Microsoft.Win32;
 
@@ -38,7 +38,7 @@ namespace WincePda.Chinese.auto.GPRS
         private delegate void myTest(string rec);
 
         //控件名称
-        UIInfo.ControlName controlName = new Common.UIInfo.ControlName();
+        UIInfo.ControlName controlName = new UIInfo.ControlName();
 
         public GPRSHelp()
         {

@@ -11,7 +11,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using WincePda.Service;
-using WincePda.Chinese.Common;
 using OpenNETCF.Windows.Forms;
 using Microsoft.Win32;
 using PDA_Common;
@@ -853,8 +852,8 @@ namespace WincePda.Chinese.auto.GPRS
         /// </summary>
         private void GPRSTOOL_Load(object sender, EventArgs e)
         {
-            PDA_Common.PowerNotifications.Instance.Start();
-            PDA_Common.PowerNotifications.Instance.EventNotification += new PowerNotifications.NotificationHandler(ManageConnection);
+            WincePda.Chinese.GPRS.PowerNotifications.Instance.Start();
+            WincePda.Chinese.GPRS.PowerNotifications.Instance.EventNotification += new WincePda.Chinese.GPRS.PowerNotifications.NotificationHandler(ManageConnection);
             beginTime1 = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             String path1 = SystemHelper.getCurPath() + @"\" +"Data record" + @"\" + "GPRS";
             if (!Directory.Exists(path1))
@@ -868,8 +867,8 @@ namespace WincePda.Chinese.auto.GPRS
         {
             // A new delegate for the same method and target compares equal, so this removes the
             // handler added in Load.
-            PDA_Common.PowerNotifications.Instance.EventNotification -= new PowerNotifications.NotificationHandler(ManageConnection);
-            PDA_Common.PowerNotifications.Instance.Stop();
+            WincePda.Chinese.GPRS.PowerNotifications.Instance.EventNotification -= new WincePda.Chinese.GPRS.PowerNotifications.NotificationHandler(ManageConnection);
+            WincePda.Chinese.GPRS.PowerNotifications.Instance.Stop();
         }
         private void EnabledButton(bool enabled)
         {

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using System.IO;
 
 using System.Threading;
-using OpenNETCF.Windows.Forms;
+using PDA_Common;
 
 namespace WincePda.Chinese.auto.barcode_2D_soft
 {
@@ -126,7 +126,7 @@ namespace WincePda.Chinese.auto.barcode_2D_soft
                 // entries.
                 readyEnable2D[4] = 1;
                 readyEnable2D[5] = 1;
-                CommonClass_2D_S.SoftDecoding_BarcodeType_OnOff(readyEnable2D, readyEnable2D.Length);
+                WincePda.Chinese.barcode_2D_soft.Barcode_soft.SoftDecoding_BarcodeType_OnOff(readyEnable2D, readyEnable2D.Length);
                 // Type switches are sent one at a time with a short pause between each.
                 System.Threading.Thread.Sleep(10);
             }
@@ -218,7 +218,7 @@ namespace WincePda.Chinese.auto.barcode_2D_soft
         /// <param name="e"></param>
         private void button1_Click(object sender, EventArgs e)
         {
-            string result = CommonClass_2D_S.scan(comboBox1.SelectedIndex);
+            string result = WincePda.Chinese.barcode_2D_soft.Barcode_soft.scan(comboBox1.SelectedIndex);
             // The counters live only in label text, which is parsed and rewritten on every scan.
             // Every attempt increments the total, whether or not it succeeds.
             labelSum.Text = Convert.ToString(Convert.ToInt32(labelSum.Text) + 1);
@@ -241,7 +241,7 @@ namespace WincePda.Chinese.auto.barcode_2D_soft
 
         private void timerScan_Tick(object sender, EventArgs e)
         {
-            string result = CommonClass_2D_S.scan(comboBox1.SelectedIndex);
+            string result = WincePda.Chinese.barcode_2D_soft.Barcode_soft.scan(comboBox1.SelectedIndex);
             labelSum.Text = Convert.ToString(Convert.ToInt32(labelSum.Text) + 1);
 
             if (!string.IsNullOrEmpty(result))
