@@ -14,6 +14,7 @@ using WincePda.Service;
 using OpenNETCF.Windows.Forms;
 using Microsoft.Win32;
 using PDA_Common;
+using WincePda.Chinese.BluetoothManager;
 namespace WincePda.Chinese.auto.GPRS
 {
     public class GPRSTOOL : System.Windows.Forms.Form
