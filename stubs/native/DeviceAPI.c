@@ -30,38 +30,6 @@ int extended_interface_power_control(unsigned char pin, unsigned char control)
     return set_line("interface", pin, control);
 }
 
-/* ---- 14443A reader: the card in the field is the folder 14443a/ (request: the answer to a
- * request, ats: the answer to RATS, <APDU hex>: the reply to that command) ---- */
-
-static int rf_open;
-
-int RF_ISO14443A_init(void) { rf_open = 1; return 1; }
-int RF_ISO14443A_free(void) { rf_open = 0; return 1; }
-int RF_ModeSwitch(int mode) { (void)mode; return rf_open; }
-
-int RF_ISO14443A_request_Ex(int mode, unsigned char *buf)
-{
-    unsigned char d[256]; int n;
-    (void)mode;
-    if (!rf_open || (n = dev_read_hex("14443a/request", d, sizeof d)) < 0) return 1;
-    return reply(buf, d, n);
-}
-
-int RF_ISO14443A_cpu_rats(unsigned char *buf)
-{
-    unsigned char d[256]; int n;
-    if (!rf_open || (n = dev_read_hex("14443a/ats", d, sizeof d)) < 0) return 1;
-    return reply(buf, d, n);
-}
-
-int RF_ISO14443A_cpu_command(unsigned char *cos, int len, unsigned char *buf)
-{
-    unsigned char d[256]; int n;
-    if (!rf_open || dev_read_hex("14443a/ats", d, sizeof d) < 0) return 1;
-    n = card_apdu("14443a", cos, len, d, 255);
-    return reply(buf, d, n);
-}
-
 /* ---- PSAM slots: the card in slot N is the folder psamN/ (atr, <APDU hex>); the voltage it was
  * powered at is written to psamN/power ---- */
 

@@ -281,8 +281,8 @@ namespace CeReader
                 // Bytes 2 and 3 hold four access-right nibbles, each kept as one hex character. In
                 // byte 2 the high nibble is read/write and the low nibble is change. In byte 3 the
                 // high nibble is read and the low nibble is write.
-                String AccessRights = FileAttriBuf[2].ToString("x2");
-                String AccessRig = FileAttriBuf[3].ToString("x2");
+                String AccessRights = FileAttriBuf[2].ToString("X2");
+                String AccessRig = FileAttriBuf[3].ToString("X2");
                 _fileProperty.ReadWritePermissions = AccessRights.Substring(0, 1);
                 _fileProperty.Updata = AccessRights.Substring(1, 1);
 

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
+using WincePda.Chinese.ISO14443A;
 
 namespace PersonManagement
 {
@@ -147,7 +148,7 @@ namespace PersonManagement
         {
           data[j] = datapsz[16 * block + j];
         }
-        if (RFID_14443A.VerifySector(sector, RFID_14443A.Key, type) == true)
+        if (RFID_14443A.VerifySector(sector, RFID_14443A.Key, type, block) == true)
         {
           if (RFID_14443A.M1_WriteData(sector, block, data) == true)
           {

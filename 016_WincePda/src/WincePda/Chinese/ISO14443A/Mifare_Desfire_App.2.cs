@@ -13,7 +13,7 @@ namespace WincePda.Chinese.ISO14443A
         public Mifare_Desfire_App()
         {
             InitializeComponent();
-            ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
             ui = ModelAdapter.ToModel<m_fmMifare_Desfire_App>();
             SetControlsLanguage();
         }
@@ -54,7 +54,7 @@ namespace WincePda.Chinese.ISO14443A
             byte[] apps = new byte[60];
             try
             {
-                bool blean = RFID_14443A.getApps(length, apps);
+                bool blean = CeReader.RFID_14443A.getApps(length, apps);
                 if (blean)
                 {
                     string strAppId = BitConverter.ToString(apps, 0, apps.Length).Replace("-", "");
@@ -134,13 +134,13 @@ namespace WincePda.Chinese.ISO14443A
                     PwdStr[i] = Pwd.Substring(2 * i, 2);
                     Pwdn[i] = Convert.ToByte(PwdStr[i], 16);
                 }
-                blean = RFID_14443A.selectApp(ApplicationID);
+                blean = CeReader.RFID_14443A.selectApp(ApplicationID);
                 if (!blean)
                 {
                     MessageBox.Show(ui.Mes_AppSelectFailed);
                     return;
                 }
-                blean = RFID_14443A.VerifyDesPiccPsw(pwdNumByte, Pwdn, Pwdn.Length);
+                blean = CeReader.RFID_14443A.VerifyDesPiccPsw(pwdNumByte, Pwdn, Pwdn.Length);
                 if (blean)
                 {
                     statusBar1.Text = ui.statusBar1_S;
@@ -200,7 +200,7 @@ namespace WincePda.Chinese.ISO14443A
                     PwdStr[i] = Pwd.Substring(2 * i, 2);
                     Pwdn[i] = Convert.ToByte(PwdStr[i], 16);
                 }
-                blean = RFID_14443A.ModifyDesPiccPsw(pwdNumByte, Pwdn, Pwdn.Length);
+                blean = CeReader.RFID_14443A.ModifyDesPiccPsw(pwdNumByte, Pwdn, Pwdn.Length);
                 if (blean)
                 {
                     MessageBox.Show(ui.Msg_ModifyOK);
@@ -219,7 +219,7 @@ namespace WincePda.Chinese.ISO14443A
         {
             byte[] accessRight = new byte[1];
             byte[] maxkeyNum = new byte[1];
-            int res = RFID_14443A.RF_ISO14443A_DESFIRE_GetKeySetting(accessRight, maxkeyNum);
+            int res = CeReader.RFID_14443A.RF_ISO14443A_DESFIRE_GetKeySetting(accessRight, maxkeyNum);
             if (res != 0)
             {
                 lbAppAttri.Text = ui.lbAppAttri_F;
@@ -261,7 +261,7 @@ namespace WincePda.Chinese.ISO14443A
             string byteStr = PwdChgableNum + TmpFlag[3].ToString() + TmpFlag[2].ToString()
                 + TmpFlag[1].ToString() + TmpFlag[0].ToString();
             byte Access_right = Convert.ToByte(byteStr, 2);
-            int res = RFID_14443A.ISO14443A_Desfire_ChangeKeySetting(Access_right);
+            int res = CeReader.RFID_14443A.ISO14443A_Desfire_ChangeKeySetting(Access_right);
             if (res == 0)
             {
                 lbAppAttri.Text = ui.lbAppAttri_setOK;
@@ -276,21 +276,21 @@ namespace WincePda.Chinese.ISO14443A
         {
             byte[] Length = new byte[1];
             byte[] fileIds = new byte[60];
-            bool blean = RFID_14443A.getFileIds(Length, fileIds);
+            bool blean = CeReader.RFID_14443A.getFileIds(Length, fileIds);
             if (blean)
             {
                 appMsgBox.Text = ui.appMsgBox_GetFileID_OK;
                 cbFileId.Items.Clear();
                 string strFileId = BitConverter.ToString(fileIds, 0, fileIds.Length).Replace("-", "");
                 string tem = "";
-                RFID_14443A.fileProperty fileProperty = new RFID_14443A.fileProperty();
+                CeReader.RFID_14443A.fileProperty fileProperty = new CeReader.RFID_14443A.fileProperty();
                 for (int i = 0; i < Length[0]; i++)
                 {
                     tem = strFileId.Substring(i * 2, 2);
                     fileProperty.FileSize = 0;
-                    fileProperty.fileType = RFID_14443A.desfireFileType.Unknown;
-                    fileProperty.encryption = RFID_14443A.encryptionType.Unknown;
-                    if (RFID_14443A.GetFileProperty(tem, ref fileProperty))
+                    fileProperty.fileType = CeReader.RFID_14443A.desfireFileType.Unknown;
+                    fileProperty.encryption = CeReader.RFID_14443A.encryptionType.Unknown;
+                    if (CeReader.RFID_14443A.GetFileProperty(tem, ref fileProperty))
                     {
                         cbFileId.Items.Add(tem.ToString());
                         if (i == 0)
@@ -315,11 +315,11 @@ namespace WincePda.Chinese.ISO14443A
             byte fileNo = Convert.ToByte(tmpStr, 16); //文件号
             byte[] Length = new byte[1];
             byte[] fileIds = new byte[60];
-            bool blean = RFID_14443A.delFile(fileNo);
+            bool blean = CeReader.RFID_14443A.delFile(fileNo);
             if (blean)
             {
                 appMsgBox.Text = ui.appMsgBox_Delete_S;
-                blean = RFID_14443A.getFileIds(Length, fileIds);
+                blean = CeReader.RFID_14443A.getFileIds(Length, fileIds);
                 if (blean)
                 {
                     cbFileId.Items.Clear();
@@ -359,7 +359,7 @@ namespace WincePda.Chinese.ISO14443A
                 string FileSize = "";
                 byte[] fileSize = new byte[4];
                 string strDisplay = "";
-                bool blean = RFID_14443A.getFileSetting(fileNo, Length);
+                bool blean = CeReader.RFID_14443A.getFileSetting(fileNo, Length);
                 if (blean)
                 {
                     if (Length[0] == 0)

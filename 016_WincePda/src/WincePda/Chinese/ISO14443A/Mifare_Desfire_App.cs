@@ -1,6 +1,5 @@
 namespace WincePda.Chinese.ISO14443A
 {
-	using OpenNETCF.Windows.Forms;
 	using System.Windows.Forms;
 	using System;
 	using System.Drawing;

@@ -2314,11 +2314,11 @@ namespace WincePda.Chinese.ISO14443A
 
                 // On success the file list is fetched again. This keeps the card's file IDs
                 // current for the pickers.
-                bool flag = RFID_14443A.addStdFile(btFileNo, endType[0], rRight, size);
+                bool flag = CeReader.RFID_14443A.addStdFile(btFileNo, endType[0], rRight, size);
                 if (flag)
                 {
                     statusBar1.Text = ui.statusBar1_Add_S;
-                    flag = RFID_14443A.getFileIds(FileCount, FileIDs);
+                    flag = CeReader.RFID_14443A.getFileIds(FileCount, FileIDs);
                     if (flag)
                     {
                     }
@@ -2343,7 +2343,7 @@ namespace WincePda.Chinese.ISO14443A
             {
                 // Exceptions while listing files are swallowed, so a card read failure leaves the
                 // combo empty instead of showing an error.
-                List<String> fileIDs = RFID_14443A.GetFileNo();
+                List<String> fileIDs = CeReader.RFID_14443A.GetFileNo();
                 this.cbFileNo.Items.Clear();
                 for (int i = 0; i < fileIDs.Count; ++i)
                 {
@@ -2386,7 +2386,7 @@ namespace WincePda.Chinese.ISO14443A
                 return;
             }
 
-            byte fileNo = System.Convert.ToByte(this.cbStdFileNo.SelectedItem.ToString());
+            byte fileNo = System.Convert.ToByte(this.cbStdFileNo.SelectedItem.ToString(), 16);
 
             int offset = int.Parse(this.txtStdIdx.Text);
             int length = int.Parse(this.txtStdSize.Text);
@@ -2399,7 +2399,7 @@ namespace WincePda.Chinese.ISO14443A
             this.btnRead.Enabled = false;
             this.btnWriteStdFile.Enabled = false;
             this.btnClr.Enabled = false;
-            bool flag = RFID_14443A.ReadStdFile(fileNo, offset, length, ref context);
+            bool flag = CeReader.RFID_14443A.ReadStdFile(fileNo, offset, length, ref context);
             this.btnRead.Enabled = true;
             this.btnWriteStdFile.Enabled = true;
             this.btnClr.Enabled = true;
@@ -2460,7 +2460,7 @@ namespace WincePda.Chinese.ISO14443A
                 }
 
 
-                byte fileNo = System.Convert.ToByte(this.cbStdFileNo.SelectedItem.ToString());
+                byte fileNo = System.Convert.ToByte(this.cbStdFileNo.SelectedItem.ToString(), 16);
 
                 int offset = int.Parse(this.txtStdIdx.Text);
                 int length = int.Parse(this.txtStdSize.Text);
@@ -2497,7 +2497,7 @@ namespace WincePda.Chinese.ISO14443A
                 this.btnRead.Enabled = false;
                 this.btnWriteStdFile.Enabled = false;
                 this.btnClr.Enabled = false;
-                bool flag = RFID_14443A.WriteStdFile(fileNo, offset, length, context);
+                bool flag = CeReader.RFID_14443A.WriteStdFile(fileNo, offset, length, context);
                 this.btnRead.Enabled = true;
                 this.btnWriteStdFile.Enabled = true;
                 this.btnClr.Enabled = true;
@@ -2528,13 +2528,13 @@ namespace WincePda.Chinese.ISO14443A
                     MessageBox.Show(ui.Msg_FileNo);
                     return;
                 }
-                RFID_14443A.fileProperty fileProperty = new RFID_14443A.fileProperty();
+                CeReader.RFID_14443A.fileProperty fileProperty = new CeReader.RFID_14443A.fileProperty();
                 fileProperty.ReadPermissions = "";
                 fileProperty.ReadWritePermissions = "";
                 fileProperty.WritePermissions = "";
                 fileProperty.FileSize = 0;
-                fileProperty.encryption = RFID_14443A.encryptionType.Unknown;
-                bool flag = RFID_14443A.GetFileProperty(this.cmbFileNo.SelectedItem.ToString(), ref fileProperty);
+                fileProperty.encryption = CeReader.RFID_14443A.encryptionType.Unknown;
+                bool flag = CeReader.RFID_14443A.GetFileProperty(this.cmbFileNo.SelectedItem.ToString(), ref fileProperty);
                 if (!flag)
                 {
                     statusBar1.Text = ui.statusBar1_P_F;
@@ -2593,7 +2593,7 @@ namespace WincePda.Chinese.ISO14443A
                 // read plus write in byte 1.
                 byteRight[0] = BitConverter.GetBytes((((btReadWrite << 4) & 0xf0) + (btUpdata & 0xf)))[0];
                 byteRight[1] = BitConverter.GetBytes((((btRead << 4) & 0xf0) + (btWrite & 0xf)))[0];
-                bool flag = RFID_14443A.ChangeFileSetting(fileNo, encryption, byteRight);
+                bool flag = CeReader.RFID_14443A.ChangeFileSetting(fileNo, encryption, byteRight);
                 if (flag)
                 {
                     statusBar1.Text = ui.statusBar1_U_S;
@@ -2668,7 +2668,7 @@ namespace WincePda.Chinese.ISO14443A
 
                 // The lower limit, upper limit and initial value are passed as given. Their order
                 // and ranges are checked only by the card call, if at all.
-                bool flag = RFID_14443A.AddValueFile(fileno, endType, RightConditions, minValue, maxValue, initValue);
+                bool flag = CeReader.RFID_14443A.AddValueFile(fileno, endType, RightConditions, minValue, maxValue, initValue);
                 if (flag)
                 {
                     lbVState.Text = ui.lbVState_S;
@@ -2695,15 +2695,15 @@ namespace WincePda.Chinese.ISO14443A
                     MessageBox.Show(ui.Msg_FileNo);
                     return;
                 }
-                RFID_14443A.fileProperty fileProperty = new RFID_14443A.fileProperty();
+                CeReader.RFID_14443A.fileProperty fileProperty = new CeReader.RFID_14443A.fileProperty();
                 fileProperty.ReadPermissions = "";
                 fileProperty.ReadWritePermissions = "";
                 fileProperty.WritePermissions = "";
                 fileProperty.MinValue = 0;
                 fileProperty.MaxValue = 0;
-                fileProperty.encryption = RFID_14443A.encryptionType.Unknown;
-                fileProperty.fileType = RFID_14443A.desfireFileType.Unknown;
-                bool flag = RFID_14443A.GetFileProperty(this.cmb_fileNo.SelectedItem.ToString(), ref fileProperty);
+                fileProperty.encryption = CeReader.RFID_14443A.encryptionType.Unknown;
+                fileProperty.fileType = CeReader.RFID_14443A.desfireFileType.Unknown;
+                bool flag = CeReader.RFID_14443A.GetFileProperty(this.cmb_fileNo.SelectedItem.ToString(), ref fileProperty);
 
                 if (!flag)
                 {
@@ -2762,7 +2762,7 @@ namespace WincePda.Chinese.ISO14443A
                 // byte 1 is read and write.
                 byteRight[0] = BitConverter.GetBytes((((btReadWrite << 4) & 0xf0) + (btUpdata & 0xf)))[0];
                 byteRight[1] = BitConverter.GetBytes((((btRead << 4) & 0xf0) + (btWrite & 0xf)))[0];
-                bool flag = RFID_14443A.ChangeFileSetting(fileNo, encryption, byteRight);
+                bool flag = CeReader.RFID_14443A.ChangeFileSetting(fileNo, encryption, byteRight);
                 if (flag)
                 {
                     lbVaState.Text = ui.lbVState_S;
@@ -2793,7 +2793,7 @@ namespace WincePda.Chinese.ISO14443A
                 byte fileNo = System.Convert.ToByte(this.comboBox_FileNO.Text, 16);
                 // A one-element array receives the balance from the card call.
                 int[] values = new int[1];
-                bool flag = RFID_14443A.GetValueFile(fileNo, values);
+                bool flag = CeReader.RFID_14443A.GetValueFile(fileNo, values);
                 if (flag)
                 {
                     this.textBox11.Text = values[0].ToString();
@@ -2831,7 +2831,7 @@ namespace WincePda.Chinese.ISO14443A
                 byte fileNo = System.Convert.ToByte(this.comboBox_FileNO.Text, 16);
                 // The credit amount is parsed as a plain int after the numeric check.
                 int values = int.Parse(this.textBox12.Text);
-                bool flag = RFID_14443A.CreditValueFile(fileNo, values);
+                bool flag = CeReader.RFID_14443A.CreditValueFile(fileNo, values);
                 if (flag) this.rwVstate.Text = ui.rwVstate_S2; else this.rwVstate.Text = ui.rwVstate_F2;
 
             } catch (Exception ex)
@@ -2855,7 +2855,7 @@ namespace WincePda.Chinese.ISO14443A
 
                 byte fileNo = System.Convert.ToByte(this.comboBox_FileNO.Text, 16);
                 int values = int.Parse(this.textBox13.Text);
-                bool flag = RFID_14443A.DebitValueFile(fileNo, values);
+                bool flag = CeReader.RFID_14443A.DebitValueFile(fileNo, values);
                 if (flag) this.rwVstate.Text = ui.rwVstate_Chargeback_S; else this.rwVstate.Text = ui.rwVstate_Chargeback_F;
             } catch (Exception ex)
             {
@@ -2892,9 +2892,9 @@ namespace WincePda.Chinese.ISO14443A
         {
             try
             {
-                RFID_14443A.fileProperty fileProperty = new RFID_14443A.fileProperty();
+                CeReader.RFID_14443A.fileProperty fileProperty = new CeReader.RFID_14443A.fileProperty();
                 fileProperty.FileSize = 0;
-                bool flag = RFID_14443A.GetFileProperty(this.cbStdFileNo.SelectedItem.ToString(), ref fileProperty);
+                bool flag = CeReader.RFID_14443A.GetFileProperty(this.cbStdFileNo.SelectedItem.ToString(), ref fileProperty);
                 if (flag)
                 {
                     this.txtMax.Text = fileProperty.FileSize.ToString();
@@ -2906,7 +2906,7 @@ namespace WincePda.Chinese.ISO14443A
 
         private void cmbValuesFileNo_GotFocus(object sender, System.EventArgs e)
         {
-            List<String> fileIDs = RFID_14443A.GetFileNo();
+            List<String> fileIDs = CeReader.RFID_14443A.GetFileNo();
             this.cmbValuesFileNo.Items.Clear();
             for (int i = 0; i < fileIDs.Count; ++i)
             {
@@ -2917,7 +2917,7 @@ namespace WincePda.Chinese.ISO14443A
         private void comboBox_FileNO_GotFocus(object sender, System.EventArgs e)
         {
             // The value-file pickers pass 2 here. The data-file pickers below pass 1.
-            List<String> fileIDs = RFID_14443A.GetFileID(2);
+            List<String> fileIDs = CeReader.RFID_14443A.GetFileID(2);
             this.comboBox_FileNO.Items.Clear();
             for (int i = 0; i < fileIDs.Count; ++i)
             {
@@ -2927,7 +2927,7 @@ namespace WincePda.Chinese.ISO14443A
 
         private void cmb_fileNo_GotFocus(object sender, System.EventArgs e)
         {
-            List<String> fileIDs = RFID_14443A.GetFileID(2);
+            List<String> fileIDs = CeReader.RFID_14443A.GetFileID(2);
             this.cmb_fileNo.Items.Clear();
             for (int i = 0; i < fileIDs.Count; ++i)
             {
@@ -2940,7 +2940,7 @@ namespace WincePda.Chinese.ISO14443A
             try
             {
                 // The data-file pickers pass 1. The value-file pickers pass 2.
-                List<String> fileIDs = RFID_14443A.GetFileID(1);
+                List<String> fileIDs = CeReader.RFID_14443A.GetFileID(1);
                 this.cbStdFileNo.Items.Clear();
                 for (int i = 0; i < fileIDs.Count; ++i)
                 {
@@ -2950,7 +2950,7 @@ namespace WincePda.Chinese.ISO14443A
         }
         private void cmbFileNo_GotFocus(object sender, System.EventArgs e)
         {
-            List<String> fileIDs = RFID_14443A.GetFileID(1);
+            List<String> fileIDs = CeReader.RFID_14443A.GetFileID(1);
             this.cmbFileNo.Items.Clear();
             for (int i = 0; i < fileIDs.Count; ++i)
             {
@@ -2970,7 +2970,7 @@ namespace WincePda.Chinese.ISO14443A
 
         private void btnFormat_Click(object sender, System.EventArgs e)
         {
-            bool flag = RFID_14443A.formatCard();
+            bool flag = CeReader.RFID_14443A.formatCard();
         }
 
         private void btnClr_Click(object sender, System.EventArgs e)
@@ -2997,21 +2997,21 @@ namespace WincePda.Chinese.ISO14443A
         }
 
         /// <summary>
-        /// This handler shows the data-file tab control.
+        /// This handler shows the value-file tab control.
         /// </summary>
         private void menuValueFile_Click(object sender, System.EventArgs e)
         {
-            tabControl3.Visible = false;
-            tabControl2.Visible = true;
+            tabControl2.Visible = false;
+            tabControl3.Visible = true;
         }
 
         /// <summary>
-        /// This handler shows the value-file tab control.
+        /// This handler shows the data-file tab control.
         /// </summary>
         private void menuDataFile_Click(object sender, System.EventArgs e)
         {
-            tabControl2.Visible = false;
-            tabControl3.Visible = true;
+            tabControl3.Visible = false;
+            tabControl2.Visible = true;
         }
     }
 }

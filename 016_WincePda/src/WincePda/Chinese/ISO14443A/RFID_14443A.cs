@@ -11,6 +11,10 @@ namespace WincePda.Chinese.ISO14443A
         /// static flag, so setting it affects every caller.
         /// </summary>
         public static bool UID_tran = false;
+        /// <summary>
+        /// 人员卡(PersonManagement)各扇区的密码A:默认的12个F
+        /// </summary>
+        public static string Key = "FFFFFFFFFFFF";
         [DllImport("DeviceAPI.dll", EntryPoint = "RF_ISO14443A_init")]
         private static extern bool RF_ISO14443A_init();
         [DllImport("DeviceAPI.dll", EntryPoint = "RF_ISO14443A_free")]
