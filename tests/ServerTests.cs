@@ -15,12 +15,16 @@ namespace Tests
     /// folder, for the tests of one class.</summary>
     public class Servers : IDisposable
     {
-        public readonly int Port = FreePort(), AgpsPort = FreePort();
+        public readonly int Port, AgpsPort = FreePort();
         public readonly string Data = Path.Combine(Path.GetTempPath(), "servers-" + Guid.NewGuid().ToString("N"));
         readonly Process process;
 
-        public Servers()
+        public Servers() : this(FreePort()) { }
+
+        /// <summary>On a given port: the code's own 9099 for screens that build their addresses.</summary>
+        protected Servers(int port)
         {
+            Port = port;
             string outDir = Path.GetDirectoryName(typeof(Servers).Assembly.Location);
             process = Process.Start(new ProcessStartInfo("mono", "Servers.exe --port " + Port + " --agps-port " + AgpsPort + " --data " + Data) { WorkingDirectory = outDir, UseShellExecute = false });
             for (int i = 0; i < 300 && Get("/SSCC/checkip.ashx") != "1"; i++)

@@ -207,17 +207,17 @@ namespace PingTest
             if (radioButton_GPRS.Checked == true)
             {
                 txtTotal.Text = "200";
-                txtIP.Text = "www.baidu.com";
+                txtIP.Text = ServerAddress.Get("www.baidu.com");
             }
             else if (radioButton_WIFI.Checked == true)
             {
                 txtTotal.Text = "100";
-                txtIP.Text = "192.168.1.1";
+                txtIP.Text = ServerAddress.Get("192.168.1.1");
 
                 string ip = CheckNet.getSerAP_IP();
                 if (!string.IsNullOrEmpty(ip))
                 {
-                    txtIP.Text = ip.Substring(0, ip.LastIndexOf(".")) + ".1";
+                    txtIP.Text = ServerAddress.Get(ip.Substring(0, ip.LastIndexOf(".")) + ".1");
                 }
             }
         }
@@ -473,7 +473,7 @@ namespace PingTest
             this.txtIP.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.txtIP.Size = new System.Drawing.Size(181, 23);
             this.txtIP.TabIndex = 1;
-            this.txtIP.Text = "www.baidu.com";
+            this.txtIP.Text = ServerAddress.Get("www.baidu.com");
             // 
             // btnPing
             // 

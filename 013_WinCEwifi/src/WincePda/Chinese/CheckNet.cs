@@ -59,5 +59,33 @@ namespace WincePda.Chinese
             isConnect = isNet();
             return isConnect;
         }
+
+        /// <summary>
+        /// 获取无线AP的IP地址
+        /// </summary>
+        /// <returns></returns>
+        public static string getSerAP_IP()
+        {
+            System.Net.IPAddress[] addressList = System.Net.Dns.GetHostEntry(System.Net.Dns.GetHostName()).AddressList;
+            if (addressList.Length == 0)
+            {
+                return "";
+            }
+            else
+            {
+                for (int i = 0; i < addressList.Length; i++)
+                {
+                    if (addressList[i].ToString() == "127.0.0.1")
+                    {
+                        return "";
+                    }
+                    if (addressList[i].ToString().StartsWith("192.168") && !addressList[i].ToString().StartsWith("192.168.55.10"))
+                    {
+                        return addressList[i].ToString();
+                    }
+                }
+            }
+            return "";
+        }
     }
 }

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 using WincePda.pad_test_self;
 using WincePda.pdaYanShi;
 using Repository;
-using PDA_Controls;
+using PDA_Common;
 
 namespace WincePda.SysInfo
 {

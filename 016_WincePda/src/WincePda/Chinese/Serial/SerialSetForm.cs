@@ -14,7 +14,7 @@ using System.ComponentModel.Design;
 using System.IO.Ports;
 using System.Windows.Forms;
 
-using PDA_Controls;
+using PDA_Common;
 using ModelForUI.Serial;
 using Repository;
 

@@ -101,7 +101,6 @@ namespace WincePda.Chinese.Update
             this.btnLogin.Size = new System.Drawing.Size(55, 20);
             this.btnLogin.TabIndex = 9;
             this.btnLogin.Text = "登陆F1";
-            this.btnLogin.Visible = false;
             this.btnLogin.Click += new System.EventHandler(this.btnLogin_Click);
             this.btnLogin.KeyDown += new System.Windows.Forms.KeyEventHandler(this.btnLogin_KeyDown);
             // 
