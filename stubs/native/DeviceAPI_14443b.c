@@ -3,7 +3,7 @@
  * 14443b/reset holds the card's answer to the wake-up (no file: no card), 14443b/<command hex> the
  * reply to that command with its status word (see card_apdu in device.h); the commands sent are
  * logged to 14443b/sent. RF_ISO14443B_init/free are RF_ISO14443A_init/free and RF_ModeSwitch
- * (DeviceAPI.c). Replies are length-prefixed: byte 0 is the count. */
+ * (DeviceAPI_14443a.c). Replies are length-prefixed: byte 0 is the count. */
 #include "device.h"
 
 static int b_reply(unsigned char *buf, const unsigned char *data, int n)
