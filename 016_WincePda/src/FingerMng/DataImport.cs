@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using wince.chinese.serialPort;
 using wince.chinese.zhiwen;
 using System.Threading;
 using wince.gongxiang;

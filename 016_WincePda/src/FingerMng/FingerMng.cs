@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using System.Threading;
 using pcSqlite;
 using System.IO;
-using Microsoft.WindowsCE.Forms;
 using System.Media;
 using System.Runtime.InteropServices;
 using System.Reflection;
-using OpenNETCF.Windows.Forms;
 using Repository;
 using ModelForUI.Finger;
 

@@ -442,7 +442,7 @@ namespace FingerMng
             switch (e.KeyCode)
             {
                 case Keys.Enter:
-                case Keys.Action:
+                case (Keys)238:
                     if (btnBegin.Enabled)
                     {
                         btnBegin_Click(null, null);

@@ -149,7 +149,6 @@ namespace UHFReader
                     {
                         txtReadData.Text = "";
                         labwritemsg.Text = ui.EPCRead_F;
-                        return;
                     }
                     else
                     {
@@ -169,8 +168,7 @@ namespace UHFReader
                 txtReadData.Text = "";
                 labwritemsg.Text = ui.EPCRead_F;
             }
-            // Inventory is stopped on every path that reaches here, whether or not a tag was read.
-            // The all-zero branch returns first and skips this.
+            // Inventory is stopped on every path, whether or not a tag was read.
             UHF.UHFStopGet();
         }
 
