@@ -38,7 +38,7 @@ namespace FingerMng
             {
                 return false;
             }
-            string FileName = filePath.Substring(filePath.LastIndexOf("\\") + 1);
+            string FileName = Path.GetFileName(filePath);
             try
             {
                 string[] sarr_2;
