@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
-using Finger;
 using GroupPanel;
 
 namespace wince.chinese.zhiwen
