@@ -9,7 +9,7 @@ export MONO_IOMAP=all DEVICE_DIR="${DEVICE_DIR:-$PWD/device}"
 export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$PWD/registry}"
 [ -d "$MONO_REGISTRY_PATH" ] || cp -r ../stubs/registry "$MONO_REGISTRY_PATH"
 # the device's flash disk (CE "\Flash Disk\" is "/Flash Disk/" with MONO_IOMAP)
-mkdir -p "/Flash Disk" 2>/dev/null
+mkdir -p "/Flash Disk" /windows 2>/dev/null
 if [ -z "$DISPLAY" ]; then
     Xvfb :97 -screen 0 1024x768x24 >/dev/null 2>&1 &
     export DISPLAY=:97
