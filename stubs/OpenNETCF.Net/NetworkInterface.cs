@@ -4,7 +4,10 @@
  * are read from the tester's folder ($DEVICE_DIR, else ./device):
  *   wifi/preferred  the preferred (configured) networks, one name a line;
  *   wifi/nearby     the access points in range, "name,signal in dB" a line (e.g. "LabAP,-56").
- * RemovePreferredNetwork takes the name out of wifi/preferred.
+ * RemovePreferredNetwork takes the name out of wifi/preferred. AddPreferredNetwork adds the name to
+ * wifi/preferred and logs the network's settings to wifi/AddPreferredNetwork as the line
+ * "name,infrastructure,key,key index,authentication,encryption"; ConnectToPreferredNetwork connects
+ * to a preferred network that is in range and writes its name to wifi/connected.
  */
 using System;
 using System.Collections;
@@ -86,6 +89,31 @@ namespace OpenNETCF.Net.NetworkInformation
             System.IO.File.WriteAllLines(File("preferred"), kept.ToArray());
             return true;
         }
+
+        public bool AddPreferredNetwork(AccessPoint ap)
+        {
+            return AddPreferredNetwork(ap.Name, true, null, 1, AuthenticationMode.Open, WEPStatus.Disabled, null);
+        }
+
+        public bool AddPreferredNetwork(string SSID, bool infrastructure, string networkKey, int keyIndex,
+            AuthenticationMode authMode, WEPStatus privacyMode, EAPParameters eapParams)
+        {
+            if (string.IsNullOrEmpty(SSID)) return false;
+            Directory.CreateDirectory(Path.GetDirectoryName(File("preferred")));
+            if (Array.IndexOf(Lines("preferred"), SSID) < 0)
+                System.IO.File.AppendAllText(File("preferred"), SSID + "\n");
+            System.IO.File.AppendAllText(File("AddPreferredNetwork"), string.Join(",", new string[] {
+                SSID, infrastructure ? "1" : "0", networkKey ?? "", keyIndex.ToString(), authMode.ToString(), privacyMode.ToString() }) + "\n");
+            return true;
+        }
+
+        public bool ConnectToPreferredNetwork(string SSID)
+        {
+            if (PreferredAccessPoints.FindBySSID(SSID) == null || NearbyAccessPoints.FindBySSID(SSID) == null)
+                return false;
+            System.IO.File.WriteAllText(File("connected"), SSID);
+            return true;
+        }
     }
 
     public class AccessPoint
@@ -126,5 +154,29 @@ namespace OpenNETCF.Net
         internal SignalStrength(int decibels) { Decibels = decibels; }
 
         public int Decibels { get; private set; }
+
+        /// <summary>The signal's grade, from its level in dB.</summary>
+        public StrengthType Strength
+        {
+            get
+            {
+                if (Decibels < -90) return StrengthType.NoSignal;
+                if (Decibels < -81) return StrengthType.VeryLow;
+                if (Decibels < -71) return StrengthType.Low;
+                if (Decibels < -67) return StrengthType.Good;
+                if (Decibels < -57) return StrengthType.VeryGood;
+                return StrengthType.Excellent;
+            }
+        }
+    }
+
+    public enum StrengthType
+    {
+        NoSignal,
+        VeryLow,
+        Low,
+        Good,
+        VeryGood,
+        Excellent
     }
 }

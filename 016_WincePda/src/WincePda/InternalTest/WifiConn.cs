@@ -105,7 +105,7 @@ namespace WincePda.InternalTest
             this.button1.Size = new System.Drawing.Size(72, 34);
             this.button1.TabIndex = 6;
             this.button1.Text = "刷新";
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.button1.Click += delegate { GetAps(); };
             // 
             // lv_aps
             // 
@@ -179,6 +179,8 @@ namespace WincePda.InternalTest
             // Rows added by GetAps carry a third empty string, but only these two columns exist.
             lv_aps.Columns.Add("name", 90, HorizontalAlignment.Left);
             lv_aps.Columns.Add("signal", 80, HorizontalAlignment.Left);
+            mWifi = new Wireless();
+            GetAps();
         }
         /// <summary>
         /// On NetCF_PDA devices it walks every adapter's NearbyAccessPoints and adds rows without

@@ -15,7 +15,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using OpenNETCF.Windows.Forms;
 using WincePda.Chinese.AGPS_3G;
 using AGPS_GPRS;
 using System.Threading;

@@ -10,7 +10,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using OpenNETCF.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Threading;
 using ModelForUI.Infrared;
