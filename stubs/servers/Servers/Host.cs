@@ -25,6 +25,7 @@ public class Host : MarshalByRefObject
         new string[] { "Services/pdafiledownload.asmx", "WebService", "pdafiledownload" },
         new string[] { "SSCC/checkip.ashx", "WebHandler", "checkip" },
         new string[] { "Down/DemoDown.ashx", "WebHandler", "DemoDown" },
+        new string[] { "glm/mmap.ashx", "WebHandler", "mmap" },
     };
 
     static void Main(string[] args)

@@ -15,7 +15,7 @@ namespace WincePda.Chinese.AGPS_3G
     /// Wraps the device's native positioning calls and turns a block of NMEA sentences into a
     /// gpsItem plus a per-satellite signal list.
     /// </summary>
-    internal class CLR_AGPS
+    public class CLR_AGPS
     {
         [DllImport("DeviceAPI.dll")]
         private static extern bool BDS_free();
