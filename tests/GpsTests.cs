@@ -1,4 +1,5 @@
 using System.IO;
+using Microsoft.Win32;
 using System.Windows.Forms;
 using WincePda.Chinese.GPS;
 using Xunit;
@@ -58,6 +59,34 @@ namespace Tests
                 Ui.Click(f, "button1");
                 Assert.Equal("0", Dev(dev, "gps/power"));
                 Assert.False(f.Visible);
+            }
+        }
+        /// <summary>Needs the modem stand-in (DeviceAPI GPRS_*, issue 19) answering AT+CREG? after
+        /// AT+CREG=2 with "+CREG: 2,1,24B0,0CC7C1A" (LAC, 7-digit cell id, unquoted: the screen takes
+        /// fields 3 and 4 as hex) and coredll's RasDial/RasEnumConnections/RasHangUp; put that cell in
+        /// the modem's tester files where the marked line is, then drop Skip.</summary>
+        [Fact(Skip = "needs the modem and RAS stand-ins of issue 19")]
+        public void EnablingAgpsRegistersAsksTheServerAndPassesItsReplyToTheGps()
+        {
+            string dev = Ui.Device();
+            Ui.Put(dev, "gps/nmea", Nmea);
+            Registry.SetValue(@"HKEY_CURRENT_USER\Comm\RasBook\GPRS", "Entry", new byte[] { 1 });
+            Registry.SetValue(@"HKEY_CURRENT_USER\Comm\RasBook\GPRS", "DevCfg", new byte[] { 1 });
+            // the modem's cell: LAC 24B0 (9392), cell id 0CC7C1A (13401114)
+            using (var s = new Servers())
+            using (var f = new GpsDemo_3G_AGPS("GPRS"))
+            {
+                Ui.Put(s.Data, "cells.txt", "460,1,9392,13401114=22.54,114.06\n");
+                GPS_AGPS.GMM.Url = s.Url("/glm/mmap.ashx");
+                typeof(GpsDemo_3G_AGPS).GetField("port", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(f, s.AgpsPort);
+                f.Show();
+                Ui.Answer = DialogResult.Yes;
+                Ui.Get<RadioButton>(f, "radioButton1").Checked = true;
+                Assert.True(Ui.Wait(() => Ui.Get<Button>(f, "btnStop").Enabled, 30000));
+                Assert.Equal("", Ui.Get<Label>(f, "label1").Text);
+                Assert.Contains("lat=22.54;lon=114.06;", (string)s.Stored("agps").Rows[0]["request"]);
+                byte[] sent = File.ReadAllBytes(Path.Combine(dev, "gps/sent"));
+                Assert.Contains("Content-Type: application/ubx", System.Text.Encoding.ASCII.GetString(sent));
             }
         }
     }
