@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using wince.chinese.serialPort;
 using wince.chinese.zhiwen;
 using System.Threading;
 using wince.gongxiang;
@@ -39,7 +38,7 @@ namespace FingerMng
             {
                 return false;
             }
-            string FileName = filePath.Substring(filePath.LastIndexOf("\\") + 1);
+            string FileName = Path.GetFileName(filePath);
             try
             {
                 string[] sarr_2;
