@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
-using dorvator.BasicUI;
 using System.Threading;
 
 
@@ -14,9 +13,7 @@ using System.Threading;
 
 using System.Net;
 using CE_APP;
-using WincePda.EN;
 using pcSqlite;
-using CE_APP.BasicUI;
 using OpenNETCF.Windows.Forms;
 using System.Reflection;
 using Microsoft.Win32;
