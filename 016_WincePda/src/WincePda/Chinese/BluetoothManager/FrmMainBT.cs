@@ -9,7 +9,6 @@ using InTheHand.Net;
 using PDA_Common;
 using PDA_Controls;
 using DorvaTor.ControlLib;
-using DAL;
 using System.Threading;
 
 namespace WincePda.Chinese.BluetoothManager
@@ -119,10 +118,12 @@ namespace WincePda.Chinese.BluetoothManager
                     if (DialogResult.Yes == MessageBox.Show(string.Format("{0}{1}({2}) ?", targetName, targetAddress, ui.Msg_DeleteDevice),
                         ui.Msg_DeleteDevice, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
                     {
-                        // Both the session list and the saved history are keyed by address, so
-                        // removing by address clears the entry from whichever of the two holds it.
+                        // The session list, the saved history and this session's records are
+                        // keyed by address, so removing by address clears the entry from whichever
+                        // holds it.
                         this.DevicesNameAddress.Remove(targetAddress);
                         XmlUtility.DevicesRecord.Remove(targetAddress); 
+                        XmlUtility.CurrentRecord.Remove(targetAddress);
                         lstDevices.Items.Remove(this.lstDevices.FocusedItem);
                     }
                 }

@@ -14,6 +14,7 @@ using ModelForUI.Bluetooth;
 using Repository;
 using PDA_Controls;
 using PDA_Common;
+using WincePda.Chinese.GPRS;
 
 namespace WincePda.Chinese.BluetoothManager
 {

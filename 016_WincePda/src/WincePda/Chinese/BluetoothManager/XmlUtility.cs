@@ -39,7 +39,7 @@ namespace WincePda.Chinese.BluetoothManager
         /// 当前设备记录。
         /// 蓝牙扫描活动要即时刻不停顿将扫描到的结果记录于-此对象。
         /// </summary>
-        static Dictionary<string, string> CurrentRecord = new Dictionary<string, string>();
+        internal static Dictionary<string, string> CurrentRecord = new Dictionary<string, string>();
 
         //初始化XML结构文件---Xml头部
         const string iniXml = "<Devices>\r\n                                        </Devices>";
@@ -99,20 +99,20 @@ namespace WincePda.Chinese.BluetoothManager
             {
                 try
                 {
-                    // An empty scan writes nothing, so the previous file survives a scan that
-                    // found no devices.
-                    if (CurrentRecord != null && CurrentRecord.Count > 0)
                     {
                         //删除旧的文件，创建新的文件
                         File.Delete(fileName);
-                        // The file is rebuilt from CurrentRecord alone, so devices loaded earlier
-                        // but not seen in this scan are dropped.
+                        // The file is rebuilt from the history as it stands now (deletions
+                        // included) plus the devices used in this session.
                         xmlDoc.LoadXml(iniXml);
                         xmlDoc.Save(fileName);//建立配置文件框架
                         //然后开始写入节点数据
                         xmlDoc.Load(fileName);
                         XmlNode root = xmlDoc.DocumentElement;
+                        Dictionary<string, string> all = new Dictionary<string, string>(DevicesRecord);
                         foreach (var item in CurrentRecord)
+                            if (!all.ContainsKey(item.Key)) all.Add(item.Key, item.Value);
+                        foreach (var item in all)
                         {
                             XmlElement gmgc01 = xmlDoc.CreateElement("Device");
                             XmlElement agent_no = xmlDoc.CreateElement("Name");

@@ -11,6 +11,7 @@ using InTheHand.Net.Sockets;
 using InTheHand.Net.Ports;
 using InTheHand.Net.Bluetooth;
 using PDA_Common;
+using WincePda.Chinese.GPRS;
 
 namespace WincePda.Chinese.BluetoothManager
 {
@@ -791,9 +792,10 @@ namespace WincePda.Chinese.BluetoothManager
                                     }
                                 }
                             }
-                            // This is where the serial path marks the link as connected. The
+                            // The serial path is connected only when one of the ports opened. The
                             // socket path has already set the flag above.
-                            isConnect = true;
+                            if (IsSelectPort) isConnect = serialPort.IsOpen;
+                            if (isConnect)
                             btnConn.Invoke(new EventHandler(delegate
                             {
                                 btnConn.Text = ui.btnConn_Disconnection;
