@@ -53,6 +53,7 @@ namespace Tests
         /// <summary>Picks a file in the next open-file dialog.</summary>
         internal static void PickFile(Form d, string path)
         {
+            Ui.Wait(() => false, 500);      // Mono's file view makes its thumbnails first (closing meanwhile deadlocks)
             var cs = d.Controls.Cast<Control>().ToList();
             cs.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             cs.OfType<Button>().First(b => b.Text == "Open").PerformClick();
@@ -99,6 +100,7 @@ namespace Tests
                 f.Show();
                 Ui.Click(f, "btnSearch");
                 Assert.Equal(new[] { "Printer " + Printer, "Phone " + Phone, "History  ", "Phone " + Phone }, Rows(f));
+                f.Close();
             }
             File.Delete(DataXml);
         }
@@ -125,6 +127,7 @@ namespace Tests
                 Assert.Equal("Send file note.txt to device Phone?", Ui.Messages.Single());
                 Assert.Equal("OK, Final", status);
                 Assert.Equal("hello", File.ReadAllText(Path.Combine(dev, "bluetooth/obex/" + Phone + "/note.txt")));
+                f.Close();
             }
             File.Delete(DataXml);
         }
@@ -181,6 +184,7 @@ namespace Tests
                     Ui.OnDialog = d => PickFile(d, file);
                     Ui.Click(f, "btnOpenFile");
                     Assert.Equal("from a file", Ui.Get<TextBox>(f, "txtContent").Text);
+                    f.Close();
                 }
             }
             finally
@@ -218,6 +222,7 @@ namespace Tests
                     }
                     Ui.Click(f, "btnConn");
                     Assert.Equal("Connect", Ui.Get<Button>(f, "btnConn").Text);
+                    f.Close();
                 }
             }
             finally { peer.Stop(); }
@@ -238,6 +243,7 @@ namespace Tests
                     Ui.Get<TextBox>(f, "txtSend").Text = "55";
                     Ui.Click(f, "btnSend");
                     Assert.Equal("The connection is closed", Ui.Messages.Last());
+                    f.Close();
                 }
             }
             finally { peer.Stop(); }

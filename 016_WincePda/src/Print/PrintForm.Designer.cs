@@ -287,7 +287,7 @@ namespace Print
             this.chk_Italics.Size = new System.Drawing.Size(100, 33);
             this.chk_Italics.TabIndex = 48;
             this.chk_Italics.Text = "Italic";
-            this.chk_Italics.CheckStateChanged += new System.EventHandler(this.chk_CheckStateChanged);
+            this.chk_Italics.CheckedChanged += new System.EventHandler(this.chk_CheckStateChanged);
             // 
             // chk_Frame
             // 
@@ -298,7 +298,7 @@ namespace Print
             this.chk_Frame.TabIndex = 49;
             this.chk_Frame.Text = "Frame";
             this.chk_Frame.Visible = false;
-            this.chk_Frame.CheckStateChanged += new System.EventHandler(this.chk_CheckStateChanged);
+            this.chk_Frame.CheckedChanged += new System.EventHandler(this.chk_CheckStateChanged);
             // 
             // chk_height
             // 
@@ -308,7 +308,7 @@ namespace Print
             this.chk_height.Size = new System.Drawing.Size(122, 33);
             this.chk_height.TabIndex = 50;
             this.chk_height.Text = "Height";
-            this.chk_height.CheckStateChanged += new System.EventHandler(this.chk_CheckStateChanged);
+            this.chk_height.CheckedChanged += new System.EventHandler(this.chk_CheckStateChanged);
             // 
             // chk_Bold
             // 
@@ -318,7 +318,7 @@ namespace Print
             this.chk_Bold.Size = new System.Drawing.Size(167, 33);
             this.chk_Bold.TabIndex = 51;
             this.chk_Bold.Text = "Overstriking";
-            this.chk_Bold.CheckStateChanged += new System.EventHandler(this.chk_CheckStateChanged);
+            this.chk_Bold.CheckedChanged += new System.EventHandler(this.chk_CheckStateChanged);
             // 
             // checkBox5
             // 
@@ -329,7 +329,7 @@ namespace Print
             this.checkBox5.TabIndex = 52;
             this.checkBox5.Text = "Inverse";
             this.checkBox5.Visible = false;
-            this.checkBox5.CheckStateChanged += new System.EventHandler(this.chk_CheckStateChanged);
+            this.checkBox5.CheckedChanged += new System.EventHandler(this.chk_CheckStateChanged);
             // 
             // chk_width
             // 
@@ -339,7 +339,7 @@ namespace Print
             this.chk_width.Size = new System.Drawing.Size(100, 33);
             this.chk_width.TabIndex = 53;
             this.chk_width.Text = "Width";
-            this.chk_width.CheckStateChanged += new System.EventHandler(this.chk_CheckStateChanged);
+            this.chk_width.CheckedChanged += new System.EventHandler(this.chk_CheckStateChanged);
             // 
             // chk_Underline
             // 
@@ -349,7 +349,7 @@ namespace Print
             this.chk_Underline.TabIndex = 54;
             this.chk_Underline.Text = "Underline";
             this.chk_Underline.Visible = false;
-            this.chk_Underline.CheckStateChanged += new System.EventHandler(this.chk_CheckStateChanged);
+            this.chk_Underline.CheckedChanged += new System.EventHandler(this.chk_CheckStateChanged);
             // 
             // lblStatus
             // 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Threading;
-using Common;
 using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,6 +11,7 @@ using System.Text;
 using ModelForUI.Print;
 using Repository;
 using PDA_Common;
+using WincePda.Chinese.GPRS;
 
 namespace Print
 {
@@ -301,6 +301,10 @@ namespace Print
             lBuff.Add(new byte[] { 0x1B, 0x51, (Byte)nudownRight.Value });
             lBuff.Add(new byte[] { 0x1B, 0x33, (Byte)nudownRow.Value });
             lBuff.Add(new byte[] { 0x1B, 0x6D, (Byte)nudownGray.Value });
+            for (int i = 0; i < lBuff.Count; i++)
+            {
+                CommonClass.Printer_send_data(lBuff[i], lBuff[i].Length);
+            }
             var l = new string[] { "0", "0", "33", "4", "0" };
             SetParameters(l);
           
@@ -739,7 +743,7 @@ namespace Print
                 {
                     string strImgdPath = openFileDialog.FileName;
                     pictureBox1.Image = new Bitmap(strImgdPath);
-                    txt_pathImg.Text = openFileDialog.InitialDirectory.ToString()  + "\\" + openFileDialog.FileName;
+                    txt_pathImg.Text = openFileDialog.FileName;
                     
                 }
             }
@@ -763,7 +767,7 @@ namespace Print
                     StreamReader strRead = new StreamReader(strFilePath, System.Text.Encoding.Default);
                     string data = strRead.ReadToEnd();
                     txt_Data.Text = data;
-                    txtPath.Text = openFileDialog.InitialDirectory.ToString() + "\\" + openFileDialog.FileName;
+                    txtPath.Text = openFileDialog.FileName;
                 }
             }
         }
