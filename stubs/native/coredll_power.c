@@ -10,12 +10,15 @@
 
 void *CreateEvent(void *attributes, int manualReset, int initialState, const char *name);
 
+/* one queue for the process, made on first use (the event handles are few) */
 void *CreateMsgQueue(const unsigned short *name, void *options)
 {
+    static void *queue;
     char n[64];
     (void)name; (void)options;
     snprintf(n, sizeof n, "msgqueue-%d", (int)getpid());
-    return CreateEvent(NULL, 0, 0, n);
+    if (!queue) queue = CreateEvent(NULL, 0, 0, n);
+    return queue;
 }
 
 void *RequestPowerNotifications(void *queue, unsigned int flags)
