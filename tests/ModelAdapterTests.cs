@@ -13,18 +13,26 @@ namespace Tests
         }
 
         [Fact]
-        public void TextsComeFromTheModelsLanguageFile()
+        public void ScreenCaptionsComeFromTheModelsLanguageFile()
         {
-            var ui = ModelAdapter.ToModel<ModelForUI.barcode_2D.m_fmPhotoForm>();
-            Assert.Equal("2D Photo", ui.FormText);
-            Assert.Equal("Taking the photo failed", ui.Msg_FailedPhoto);
+            Ui.Device();
+            using (var f = new Light.FormLight())
+            {
+                f.Show();
+                Assert.Equal("Flashlight", f.Text);
+                Assert.Equal("Light On", Ui.Get<System.Windows.Forms.Control>(f, "chbOpen").Text);
+            }
 
-            string file = Lang("ModelForUI.barcode_2D.m_fmPhotoForm.txt");
+            string file = Lang("ModelForUI.Light.m_fmLight.txt");
             string shipped = File.ReadAllText(file);
             try
             {
-                File.WriteAllText(file, shipped.Replace("btnBack=Back", "btnBack=Return"));
-                Assert.Equal("Return", ModelAdapter.ToModel<ModelForUI.barcode_2D.m_fmPhotoForm>().btnBack);
+                File.WriteAllText(file, shipped.Replace("btnOpen=Light On", "btnOpen=Torch On"));
+                using (var f = new Light.FormLight())
+                {
+                    f.Show();
+                    Assert.Equal("Torch On", Ui.Get<System.Windows.Forms.Control>(f, "chbOpen").Text);
+                }
             }
             finally { File.WriteAllText(file, shipped); }
         }
