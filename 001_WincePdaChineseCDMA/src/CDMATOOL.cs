@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 using OpenNETCF.Windows.Forms;
-using CeControlLib;
+using WincePda.Chinese.GPRS;
 using Microsoft.Win32;
 using WincePda.Chinese.Properties;
 
@@ -230,8 +230,8 @@ namespace WincePda.Chinese.CDMA
 				}
 
 				//把写满字符的字符串转化成字节数组
-				byte[] d = CDMASet.ByteHexConvertUtility.StringToByteArray(devcfg, 0, devcfg.Length, false);
-				byte[] e = CDMASet.ByteHexConvertUtility.StringToByteArray(entry, 0, entry.Length, false);
+				byte[] d = GprsSet.ByteHexConvertUtility.StringToByteArray(devcfg, 0, devcfg.Length, false);
+				byte[] e = GprsSet.ByteHexConvertUtility.StringToByteArray(entry, 0, entry.Length, false);
 
 				//在注册表里创建键
 				RegistryKey key1 = Registry.CurrentUser.OpenSubKey("Comm\\RasBook", true);

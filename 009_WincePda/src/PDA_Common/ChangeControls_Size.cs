@@ -16,6 +16,23 @@ namespace PDA_Common
             Unknown
         }
 
+        public enum PDADeviceType
+        {
+            C5000,
+            C3000,
+            C2000,
+            C5050,
+            Unknown
+        }
+
+        /// <summary>
+        /// 机型（同 CurrentDeviceType）
+        /// </summary>
+        public static PDADeviceType PdaDeviceType
+        {
+            get { return (PDADeviceType)CurrentDeviceType; }
+        }
+
         private static double y = 0, x = 0;
         private static ChangeControls_Size.DeviceType pdaDeviceType = ChangeControls_Size.DeviceType.Unknown;
         public static bool BigScreen = false;

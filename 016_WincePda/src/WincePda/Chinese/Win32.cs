@@ -14,6 +14,16 @@ namespace WincePda.Chinese
         /// </summary>
         public static bool TestActivate = false;
 
+        /// <summary>
+        /// 测得的信号值（CSQ，以-相连）
+        /// </summary>
+        public static string csq = "";
+
+        /// <summary>
+        /// 模块版本（AT+CGMR）
+        /// </summary>
+        public static string ModePL = "";
+
         [DllImport("coredll.dll")]
         static extern int PlaySound(string szSound, IntPtr hMod, int flags);
 

@@ -274,13 +274,13 @@ namespace WincePda.WCDMA
         {
             bool isR = false;
             // Dial-up entries are subkeys of this key, so an entry counts as registered when a
-            // subkey has exactly the given name; the comparison is case-sensitive.
+            // subkey has the given name, whatever its case (Mono keeps key names in lower case).
             RegistryKey Rasbook = Registry.CurrentUser.OpenSubKey("Comm\\RasBook");
             string[] rasbook = Rasbook.GetSubKeyNames();
             for (int i = 0; i < rasbook.Length; i++)
             {
                 RegistryKey rb1 = Rasbook.OpenSubKey(rasbook[i]);
-                if (rasbook[i] == name)
+                if (string.Compare(rasbook[i], name, true) == 0)
                 {
                     isR = true;
                 }

@@ -293,7 +293,7 @@ namespace WincePda.Chinese.GPRS
                 }
 
                 this.Text = result;
-                EN.Win32.setIMEI(result);
+                Win32.setIMEI(result);
             }
             else if (rec.Contains("AT+GSV"))
             {
@@ -310,13 +310,13 @@ namespace WincePda.Chinese.GPRS
                 if (dataStr.Contains("OK") && dataStr.Contains("+CSQ"))
                 {
                     string datastr = getValue(dataStr);
-                    if (EN.Win32.csq == "")
+                    if (Win32.csq == "")
                     {
-                        EN.Win32.csq = datastr;
+                        Win32.csq = datastr;
                     }
                     else
                     {
-                        EN.Win32.csq = EN.Win32.csq + "-" + datastr;
+                        Win32.csq = Win32.csq + "-" + datastr;
                     }
                     if (!string.IsNullOrEmpty(datastr))
                     {
@@ -499,17 +499,17 @@ namespace WincePda.Chinese.GPRS
                     int bytesRead = CLR_GPRS.ReadSyncPort(readBuffer);
                     string strTemp = System.Text.Encoding.ASCII.GetString(readBuffer, 0, bytesRead);
                     strTemp = strTemp.Replace("\r", "");
-                    EN.Win32.ModePL = strTemp.Split('\n')[1];
+                    Win32.ModePL = strTemp.Split('\n')[1];
                 }
                 catch
                 {
-                    EN.Win32.ModePL = "";
+                    Win32.ModePL = "";
                 }
 
             }
             catch (Exception emsg)
             {
-                EN.Win32.ModePL = "";
+                Win32.ModePL = "";
             }
         }
 
@@ -735,7 +735,7 @@ namespace WincePda.Chinese.GPRS
                         result = resultList[1].Trim();
                     }
 
-                    if (pdafiledownload1.up_imei(EN.Win32.getMac(), result, this.comboBox1.Text))
+                    if (pdafiledownload1.up_imei(Win32.getMac(), result, this.comboBox1.Text))
                     {
                         MessageBox.Show("ok");
                     }

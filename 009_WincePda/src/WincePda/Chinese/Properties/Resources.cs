@@ -91,5 +91,126 @@ namespace WincePda.Chinese.Properties {
                 return ((System.Drawing.Icon)(obj));
             }
         }
+
+        /// <summary>
+        ///   查找 System.String 类型的本地化资源。
+        /// </summary>
+        internal static string DevCfg_CN_CDMA {
+            get {
+                return ResourceManager.GetString("DevCfg_CN_CDMA", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查找 System.String 类型的本地化资源。
+        /// </summary>
+        internal static string DevCfg_EN_CDMA {
+            get {
+                return ResourceManager.GetString("DevCfg_EN_CDMA", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查找 System.String 类型的本地化资源。
+        /// </summary>
+        internal static string Entry_CN_CDMA {
+            get {
+                return ResourceManager.GetString("Entry_CN_CDMA", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查找 System.String 类型的本地化资源。
+        /// </summary>
+        internal static string Entry_EN_CDMA {
+            get {
+                return ResourceManager.GetString("Entry_EN_CDMA", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查找 System.String 类型的本地化资源。
+        /// </summary>
+        internal static string gprs中文系统 {
+            get {
+                return ResourceManager.GetString("gprs中文系统", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查找 System.String 类型的本地化资源。
+        /// </summary>
+        internal static string gprs_繁体 {
+            get {
+                return ResourceManager.GetString("gprs_繁体", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查找 System.String 类型的本地化资源。
+        /// </summary>
+        internal static string gprs_EN {
+            get {
+                return ResourceManager.GetString("gprs_EN", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查找 System.String 类型的本地化资源。
+        /// </summary>
+        internal static string gprs_俄文 {
+            get {
+                return ResourceManager.GetString("gprs_俄文", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查找 System.String 类型的本地化资源。
+        /// </summary>
+        internal static string WCDMA_CN {
+            get {
+                return ResourceManager.GetString("WCDMA_CN", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查找 System.Drawing.Bitmap 类型的本地化资源。
+        /// </summary>
+        internal static System.Drawing.Bitmap help {
+            get {
+                object obj = ResourceManager.GetObject("help", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   查找 System.Drawing.Bitmap 类型的本地化资源。
+        /// </summary>
+        internal static System.Drawing.Bitmap Minimize {
+            get {
+                object obj = ResourceManager.GetObject("Minimize", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   查找类似 System.Drawing.Icon (Icon) 的本地化资源。
+        /// </summary>
+        internal static System.Drawing.Icon 未连接_副本 {
+            get {
+                object obj = ResourceManager.GetObject("未连接_副本", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   查找类似 System.Drawing.Icon (Icon) 的本地化资源。
+        /// </summary>
+        internal static System.Drawing.Icon 已经连接_副本 {
+            get {
+                object obj = ResourceManager.GetObject("已经连接_副本", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
     }
 }

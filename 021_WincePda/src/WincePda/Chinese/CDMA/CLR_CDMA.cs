@@ -387,7 +387,7 @@ namespace WincePda.Chinese.CDMA
             for (int i = 0; i < keys.Length; i++)
             {
                 RegistryKey reg = rasKey.OpenSubKey(keys[i]);
-                if (reg.ValueCount >= 2 && keys[i] == "CDMA")
+                if (reg.ValueCount >= 2 && string.Compare(keys[i], "CDMA", true) == 0)
                 {
                     li.Add(keys[i]);
                 }
@@ -407,7 +407,7 @@ namespace WincePda.Chinese.CDMA
             for (int i = 0; i < keys.Length; i++)
             {
                 RegistryKey reg = rasKey.OpenSubKey(keys[i]);
-                if (keys[i] == name)
+                if (string.Compare(keys[i], name, true) == 0)
                 {
                     li.Add(keys[i]);
                 }

@@ -309,7 +309,7 @@ namespace WincePda.Chinese.GPRS
                 RegistryKey top = hklm.OpenSubKey(tops[i]);
                 // Only the subkey named "GPRS" is returned, and only when it holds at least two
                 // values. The list is therefore either empty or holds that one name.
-                if (top.ValueCount >= 2 && tops[i] == "GPRS")
+                if (top.ValueCount >= 2 && string.Compare(tops[i], "GPRS", true) == 0)
                 {
                     userNames.Add(tops[i]);
                 }
@@ -331,9 +331,9 @@ namespace WincePda.Chinese.GPRS
             for (int i = 0; i < tops.Length; i++)
             {
                 RegistryKey top = hklm.OpenSubKey(tops[i]);
-                // This is an exact, case-sensitive name match, so the result holds at most one
-                // entry.
-                if (tops[i] == name)
+                // Registry key names match whatever their case (Mono keeps them in lower case), so
+                // the result holds at most one entry.
+                if (string.Compare(tops[i], name, true) == 0)
                 {
                     userNames.Add(tops[i]);
 

@@ -10,7 +10,6 @@ using System.IO.Ports;
 using System.Net;
 using System.Web;
 
-using PDACommon;
 using PDA_Common;
 using pcSqlite;
 using GprsSet;
@@ -163,7 +162,7 @@ namespace WincePda.Chinese.GPRS
         {
             // The status drives a small state machine polled every 600 ms. It goes from SIM check
             // (CPIN) to registration check (CREG) to done or failed.
-            if (CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Disconnected || CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.CheckSIMCard_Failed)
+            if (CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Disconnected || CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.CheckSIMCard)
             {
                 // A beginTime of 0 means the 5 s SIM-check window has not started yet. It is set
                 // back to 0 by initFormText.
@@ -258,7 +257,7 @@ namespace WincePda.Chinese.GPRS
             {
                 // An IMEI already stored is shown in the title. Otherwise it is queried with
                 // AT+GSN. Either way, polling goes back to the SIM check.
-                string wIMEI = WincePda.EN.Win32.getIMEI();
+                string wIMEI = WincePda.Chinese.Win32.getIMEI();
                 if (string.IsNullOrEmpty(wIMEI))
                 {
                     Send_data("AT+GSN\r");
@@ -322,8 +321,8 @@ namespace WincePda.Chinese.GPRS
                         {
                             IMEI = tem[1].Trim();
                         }
-                        WincePda.EN.Win32.PlaySound();
-                        WincePda.EN.Win32.setIMEI(IMEI);
+                        WincePda.Chinese.Win32.PlaySound();
+                        WincePda.Chinese.Win32.setIMEI(IMEI);
                         CLR_GPRS.CloseSerialortPort();
                     }
                 }
@@ -845,7 +844,7 @@ namespace WincePda.Chinese.GPRS
             if (e.KeyCode == Keys.F1)
             {                
                 pcSqlite.myFile.Add_New_Note("\\imei.txt", "\r\ngetiemi");
-                string IMEI = WincePda.EN.Win32.getIMEI();
+                string IMEI = WincePda.Chinese.Win32.getIMEI();
                 if (string.IsNullOrEmpty(IMEI))
                 {
                     if (!CLR_GPRS.serialState)
@@ -856,7 +855,7 @@ namespace WincePda.Chinese.GPRS
                 }
                 else
                 {
-                    WincePda.EN.Win32.PlaySound();                
+                    WincePda.Chinese.Win32.PlaySound();                
                 }
             }
         }
