@@ -10,6 +10,10 @@ export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$PWD/registry}"
 [ -d "$MONO_REGISTRY_PATH" ] || cp -r ../stubs/registry "$MONO_REGISTRY_PATH"
 # the device's flash disk (CE "\Flash Disk\" is "/Flash Disk/" with MONO_IOMAP)
 mkdir -p "/Flash Disk" 2>/dev/null
+# the device's HKCU (Mono keeps it under $HOME/.mono/registry): the keys of stubs/registry/CurrentUser it lacks
+mkdir -p "$HOME/.mono/registry" && cp -rn ../stubs/registry/CurrentUser "$HOME/.mono/registry/"
+# the device's \Windows folder ("/Windows/" with MONO_IOMAP; the dial tool writes its .reg files there)
+mkdir -p /Windows 2>/dev/null
 if [ -z "$DISPLAY" ]; then
     Xvfb :97 -screen 0 1024x768x24 >/dev/null 2>&1 &
     export DISPLAY=:97
