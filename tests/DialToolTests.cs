@@ -106,6 +106,8 @@ namespace Tests
                 finally
                 {
                     if (!mfc.HasExited) mfc.Kill();
+                    mfc.WaitForExit();
+                    Directory.Delete(Path.GetDirectoryName(exe), true);
                 }
             }
         }
@@ -135,7 +137,7 @@ namespace Tests
         }
 
         /// <summary>No SIM: reported after the 5 s check; with the SIM in, Register checks again and the
-        /// tool shows the registration. Gives the texts shown.</summary>
+        /// tool shows the registration.</summary>
         static void NoSimThenRegister(string dev, Form f, string status)
         {
             Assert.True(Ui.Wait(() => Text(f, "buttonCon") == "Register", 10000));
