@@ -1,24 +1,24 @@
-/* coredll.dll stand-in, power notifications (CreateMsgQueue, RequestPowerNotifications,
- * ReadMsgQueue, StopPowerNotifications, CloseMsgQueue). Not the device: each line of the tester's
- * file power_events is one power change sent to the program ("suspend", "on", or the flags in hex
- * such as 0x200000); ReadMsgQueue takes the next line. The queue's handle is a named event (see
- * coredll_event.c), which a wait finds signalled, so the reader waits in ReadMsgQueue. */
+/* Stand-in for coredll.dll's power notifications (CreateMsgQueue, RequestPowerNotifications,
+ * ReadMsgQueue, StopPowerNotifications, CloseMsgQueue) as PowerNotifications uses them. Not the
+ * device's power manager: a power change is a line "suspend" or "resume" that the tester adds to
+ * the file power in the tester's folder; ReadMsgQueue takes it away and hands it on as a
+ * POWER_BROADCAST message (its flags at offset 4). The queue is a named event of
+ * coredll_event.c, so WaitForSingleObject on it returns at once; ReadMsgQueue then waits for a
+ * line, returning an empty message every 50 ms so that the reading thread can be stopped. */
 #include "device.h"
 #include <unistd.h>
 
 void *CreateEvent(void *attributes, int manualReset, int initialState, const char *name);
 
-#define PBT_TRANSITION 1
-#define POWER_STATE_ON 0x00010000
-#define POWER_STATE_SUSPEND 0x00200000
-
-void *CreateMsgQueue(const char *name, void *options)
+/* one queue for the process, made on first use (the event handles are few) */
+void *CreateMsgQueue(const unsigned short *name, void *options)
 {
-    static int n;
-    char event[64];
+    static void *queue;
+    char n[64];
     (void)name; (void)options;
-    snprintf(event, sizeof event, "msgqueue-%d-%d", (int)getpid(), ++n);
-    return CreateEvent(NULL, 0, 1, event);
+    snprintf(n, sizeof n, "msgqueue-%d", (int)getpid());
+    if (!queue) queue = CreateEvent(NULL, 0, 0, n);
+    return queue;
 }
 
 void *RequestPowerNotifications(void *queue, unsigned int flags)
@@ -28,29 +28,24 @@ void *RequestPowerNotifications(void *queue, unsigned int flags)
 }
 
 int StopPowerNotifications(void *h) { (void)h; return 1; }
+
 int CloseMsgQueue(void *h) { (void)h; return 1; }
 
-/* waits up to 200 ms for the next power change (the caller waits again when there is none) */
-int ReadMsgQueue(void *queue, unsigned char *buffer, unsigned int size, unsigned int *read, int timeout, unsigned int *flags)
+int ReadMsgQueue(void *queue, unsigned char *buf, unsigned int size, unsigned int *read, int timeout, unsigned int *flags)
 {
-    int i;
+    char *line = NULL; unsigned int state = 0;
     (void)queue; (void)timeout;
-    for (i = 0; i < 20; i++) {
-        char *line = dev_pop("power_events");
-        if (line) {
-            unsigned int state = !strcmp(line, "suspend") ? POWER_STATE_SUSPEND : !strcmp(line, "on") ? POWER_STATE_ON : (unsigned int)strtoul(line, NULL, 16);
-            unsigned int msg[3] = { PBT_TRANSITION, state, 0 };
-            free(line);
-            if (size < sizeof msg) return 0;
-            memset(buffer, 0, size);
-            memcpy(buffer, msg, sizeof msg);
-            if (read) *read = sizeof msg;
-            if (flags) *flags = 0;
-            return 1;
-        }
-        usleep(10000);
-    }
-    if (read) *read = 0;
-    memset(buffer, 0, size);
-    return 0;
+    *read = 0; *flags = 0;
+    if (size < 12) return 0;
+    memset(buf, 0, 12);
+    usleep(50000);
+    line = dev_pop("power");
+    if (!line) return 0;
+    if (!strcmp(line, "suspend")) state = 0x00200000u;
+    else if (!strcmp(line, "resume")) state = 0x00010000u;
+    free(line);
+    buf[0] = 1;                                     /* PBT_TRANSITION */
+    memcpy(buf + 4, &state, 4);
+    *read = 12;
+    return 1;
 }
