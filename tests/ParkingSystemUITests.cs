@@ -76,6 +76,7 @@ namespace Tests
         {
             Device();
             using (FrmMain f = Open<FrmMain>())
+            using (Ui.Get<Timer>(f, "timer1")) // its battery timer outlives the form on Mono
             {
                 Ui.Wait(() => Ui.Get<Label>(f, "lblStopN").ForeColor == Color.Red);
                 Key(f, Keys.Down);
@@ -99,6 +100,7 @@ namespace Tests
             string dev = Device();
             Ui.Put(dev, "battery", "55");
             using (FrmMain f = Open<FrmMain>())
+            using (Ui.Get<Timer>(f, "timer1")) // its battery timer outlives the form on Mono
             {
                 Ui.OnDialog = d => d.Close();
                 Ui.Click(f, "picGetN");
