@@ -61,11 +61,7 @@ namespace Tests
                 Assert.False(f.Visible);
             }
         }
-        /// <summary>Needs the modem stand-in (DeviceAPI GPRS_*, issue 19) answering AT+CREG? after
-        /// AT+CREG=2 with "+CREG: 2,1,24B0,0CC7C1A" (LAC, 7-digit cell id, unquoted: the screen takes
-        /// fields 3 and 4 as hex) and coredll's RasDial/RasEnumConnections/RasHangUp; put that cell in
-        /// the modem's tester files where the marked line is, then drop Skip.</summary>
-        [Fact(Skip = "needs the modem and RAS stand-ins of issue 19")]
+        [Fact]
         public void EnablingAgpsRegistersAsksTheServerAndPassesItsReplyToTheGps()
         {
             string dev = Ui.Device();
@@ -73,6 +69,9 @@ namespace Tests
             Registry.SetValue(@"HKEY_CURRENT_USER\Comm\RasBook\GPRS", "Entry", new byte[] { 1 });
             Registry.SetValue(@"HKEY_CURRENT_USER\Comm\RasBook\GPRS", "DevCfg", new byte[] { 1 });
             // the modem's cell: LAC 24B0 (9392), cell id 0CC7C1A (13401114)
+            Ui.Put(dev, "modem/sim", "READY");
+            Ui.Put(dev, "modem/creg", "1");
+            Ui.Put(dev, "modem/cell", "24B0,0CC7C1A");
             using (var s = new Servers())
             using (var f = new GpsDemo_3G_AGPS("GPRS"))
             {

@@ -3,6 +3,7 @@
  *   modem/sim    the SIM state the modem reports to AT+CPIN? (e.g. READY); no file: no SIM card
  *   modem/creg   the registration status of AT+CREG? (1 home, 5 roaming, 0/2/3 not registered;
  *                no file: 0)
+ *   modem/cell   the cell as "LAC,cell id" in hex, given with the status after AT+CREG=2
  *   modem/csq    the signal of AT+CSQ (0-31, 99 unknown; no file: 20)
  *   modem/imei   the IMEI (AT+GSN, AT+CGSN; no file: 356938035643809), modem/imsi (AT+CIMI)
  *   modem/reply/<command as sent, e.g. AT+CBAND?>   the answer to any other command
@@ -17,6 +18,7 @@ static pthread_mutex_t port = PTHREAD_MUTEX_INITIALIZER;
 static char pending[8192];
 static int pending_len;
 static int serial_open;
+static int creg_n;                                  /* AT+CREG=n: 2 adds the cell to AT+CREG? */
 
 static int powered(void)
 {
@@ -81,11 +83,16 @@ static void command(const char *cmd)
         if (sim) reply_value("modem/imsi", "460001234567890", "");
         else answer("\r\n+CME ERROR: 10\r\n");
     }
+    else if (!strncmp(up, "AT+CREG=", 8)) {
+        creg_n = atoi(up + 8);
+        answer("\r\nOK\r\n");
+    }
     else if (!strcmp(up, "AT+CREG?")) {
-        char *st = state("modem/creg");
-        snprintf(buf, sizeof buf, "\r\n+CREG: 0,%s\r\n\r\nOK\r\n", sim && st ? st : "0");
+        char *st = state("modem/creg"), *cell = creg_n == 2 ? state("modem/cell") : NULL;
+        snprintf(buf, sizeof buf, "\r\n+CREG: %d,%s%s%s\r\n\r\nOK\r\n", creg_n, sim && st ? st : "0",
+                 cell ? "," : "", cell ? cell : "");
         answer(buf);
-        free(st);
+        free(st); free(cell);
     }
     else if (!strcmp(up, "AT+CSQ")) {
         char *q = state("modem/csq");
