@@ -8,7 +8,6 @@ using System.Threading;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using CLR_Barcode_Chinese;
 using PDA_Common;
 using PDA_Controls;
 using ModelForUI.barcode_1D;
@@ -212,6 +211,7 @@ namespace WincePda.Chinese
             this.numericUpDown1.Increment = new decimal(new int[] { 100, 0, 0, 0 });
             this.numericUpDown1.Location = new Point(96, 28);
             this.numericUpDown1.Maximum = new decimal(new int[] { 5000, 0, 0, 0 });
+            this.numericUpDown1.Minimum = new decimal(new int[] { 100, 0, 0, 0 });
             this.numericUpDown1.Name = "numericUpDown1";
             this.numericUpDown1.Size = new Size(88, 24);
             this.numericUpDown1.TabIndex = 12;
@@ -507,10 +507,6 @@ namespace WincePda.Chinese
         /// </summary>
         private void menuReadData_Click(object sender, EventArgs e)
         {
-            // The lists are emptied before the dialog opens, so cancelling still leaves them empty
-            // while the ListView keeps showing the old rows.
-            BarcodeContent.Clear();
-            numBarcode.Clear();
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "text(*.txt)|*.txt";
             if (openFileDialog.ShowDialog() != DialogResult.OK)
@@ -518,6 +514,9 @@ namespace WincePda.Chinese
             string filePath = openFileDialog.FileName;
             if (filePath.Trim() == string.Empty)
                 return;
+            // The lists are emptied once a file is chosen; cancelling keeps them and the rows.
+            BarcodeContent.Clear();
+            numBarcode.Clear();
             try
             {
                 using (StreamReader sr = new StreamReader(openFileDialog.FileName, Encoding.Default))

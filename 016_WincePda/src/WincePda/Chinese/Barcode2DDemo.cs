@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Text;
 
-using InTheHand.Net;
-using InTheHand.Net.Bluetooth;
-using WincePda.Chinese.Barcode2D;
 
 using WincePda.UI.barcode;
 using PDA_Common;

@@ -662,10 +662,13 @@ namespace WincePda.Chinese
             this.chkContinuously_Click(null, null);
             this.menuClean_Click(null, null);
             this.getDefaultCodeType();
-            CommonClass_2D_S.CreaterDirectory(CommonClass_2D_S.Path);
             // The file name is appended to the static Path after the directory is created, so
-            // later uses of Path name the file itself.
-            CommonClass_2D_S.Path = CommonClass_2D_S.Path + @"\2D_S_CodeType.txt";
+            // later uses of Path name the file itself; a later open keeps it.
+            if (!CommonClass_2D_S.Path.EndsWith(@"\2D_S_CodeType.txt"))
+            {
+                CommonClass_2D_S.CreaterDirectory(CommonClass_2D_S.Path);
+                CommonClass_2D_S.Path = CommonClass_2D_S.Path + @"\2D_S_CodeType.txt";
+            }
             if ((PDA_Common.DeviceInfo.CurrentDeviceType != PDA_Common.DeviceInfo.DeviceType.SYBT_23) && (PDA_Common.DeviceInfo.CurrentDeviceType != PDA_Common.DeviceInfo.DeviceType.other))
             {
                 this.Enabled2D();

@@ -32,7 +32,7 @@ namespace WincePda.Chinese
         public Fm_Helps()
         {
             InitializeComponent();
-            ChangeControls_Size.SetControl_Point_Size(this);
+            PDA_Common.ChangeControls_Size.SetControl_Point_Size(this);
 
             // The model has to be loaded before SetControlsLanguage, because that method reads its
             // FormText and txtDescription values.

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using PDA_Controls;
 using ModelForUI.barcode_1D;
 using Repository;
-using CommonClass;
 
 namespace WincePda.Chinese
 {

@@ -204,20 +204,18 @@ namespace WincePda.Chinese.Barcode2D
         /// <returns></returns>
         public static bool CreaterDirectory(string directoryPath)
         {
-            // Converts the application path into a sibling folder named File, e.g. \Program
-            // Files\App\App.exe becomes \Program Files\App\File.
+            // Converts the application folder into its subfolder named File (在exe路径下), e.g.
+            // \Program Files\App becomes \Program Files\App\File.
             try
             {
                 // Convert path
                 Path = Path.Replace("\\", "/");
 
-                // The last element is dropped, so the path is taken to end in a file or folder
-                // name that is replaced by File.
                 string[] DirPath = Path.Split('/');
                 // Path is static and rewritten in place, so calling this twice builds on the
                 // already changed value.
                 Path = "";
-                for (int i = 0; i < DirPath.Length - 1; i++)
+                for (int i = 0; i < DirPath.Length; i++)
                 {
                     Path = Path + DirPath[i] + "\\";
                 }

@@ -93,9 +93,11 @@ namespace WincePda.Chinese.barcode_2D_soft
                 strArr = string.Empty;                
                 if (reslut == false)
                     return string.Empty;
+                // The decoder's count includes the two prefix bytes before the text.
+                ReadDataSize -= 2;
                 // Text is read from offset 2, skipping the first two buffer bytes. n picks the
                 // encoding: 0 is UTF-8, 1 is Windows-1252, 2 is GB2312, 3 is UTF-16 little-endian,
-                // and any other value is UTF-8. For example, n=2 with ReadDataSize 10 decodes
+                // and any other value is UTF-8. For example, n=2 with a count of 12 decodes
                 // bytes 2 to 11 as GB2312.
                 if(n == 0)
                     strArr = Encoding.UTF8.GetString(barcodeData,2,ReadDataSize);
@@ -131,6 +133,7 @@ namespace WincePda.Chinese.barcode_2D_soft
                 strArr = string.Empty;                
                 if (reslut == false)
                     return string.Empty;
+                ReadDataSize -= 2;
                 if(n == 0)
                     strArr = Encoding.UTF8.GetString(barcodeData,2,ReadDataSize);
                 else if(n == 1)
