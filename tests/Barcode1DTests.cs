@@ -31,6 +31,7 @@ namespace Tests
             Assembly.Load(exe).EntryPoint.Invoke(null, null);
             t.Dispose();
             if (err != null) throw new Exception("on " + typeof(T).Name, err);
+            Rethrow();
         }
 
         public static void Key(Control c, Keys k, bool up = false)
@@ -46,8 +47,15 @@ namespace Tests
             {
                 if (d.GetType().Name != "DialogForm") { Ui.OnDialog = act; return; }
                 object fd = Ui.Get(d, "owner");
-                Ui.Get<ComboBox>(fd, "fileNameComboBox").Text = file;
-                Ui.Get<Button>(fd, "openSaveButton").PerformClick();
+                // once the dialog has listed its folder (Mono's file dialog lists it in the background)
+                var t = new Timer { Interval = 500 };
+                t.Tick += delegate
+                {
+                    t.Dispose();
+                    Ui.Get<ComboBox>(fd, "fileNameComboBox").Text = file;
+                    Ui.Get<Button>(fd, "openSaveButton").PerformClick();
+                };
+                t.Start();
             };
             return act;
         }
@@ -60,6 +68,29 @@ namespace Tests
         }
 
         public static void Menu(Form f, string item) { Ui.Get<MenuItem>(f, item).PerformClick(); }
+
+        /// <summary>Waits until the screen's scan thread is done (a trigger while it runs is dropped).</summary>
+        public static void Idle(Form f) { Assert.True(Ui.Wait(() => !Ui.Get<bool>(f, "flag_Scan"))); }
+
+        /// <summary>Works the next dialog from its own message loop (so that the message boxes and
+        /// dialogs it opens are answered too), then closes it; a failure is thrown by Run.</summary>
+        public static Action<Form> Dialog(Action<Form> work)
+        {
+            return d => d.BeginInvoke(new MethodInvoker(delegate
+            {
+                try { work(d); } catch (Exception e) { error = e; }
+                d.Close();
+            }));
+        }
+
+        public static Exception error;
+
+        public static void Rethrow()
+        {
+            Exception e = error;
+            error = null;
+            if (e != null) throw new Exception("on a dialog", e);
+        }
     }
 
     public class Barcode1DTests : IClassFixture<Servers>
@@ -76,6 +107,7 @@ namespace Tests
         {
             Ui.Click(f, "btnScan");
             Assert.True(Ui.Wait(() => Rows(f) == rows), Rows(f));
+            Prog.Idle(f);
         }
 
         static void Run(string queue, Action<Barcode1DDemo> work)
@@ -92,6 +124,7 @@ namespace Tests
                 Scan(f, "A=1");
                 Prog.Key(f, (Keys)238);
                 Assert.True(Ui.Wait(() => Rows(f) == "A=1 B=1"));
+                Prog.Idle(f);
                 Ui.Get<ListView>(f, "lvwData").Focus();
                 Prog.Key(f, Keys.Enter);
                 Assert.True(Ui.Wait(() => Rows(f) == "A=2 B=1"));

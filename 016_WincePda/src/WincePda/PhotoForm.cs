@@ -19,9 +19,9 @@ namespace WincePda
     public class PhotoForm :System.Windows.Forms.Form
     {
         /// <summary>
-        /// Has no leading backslash; the file dialog adds one to make it rooted.
+        /// 照片由 GDI+ 打开(不经 MONO_IOMAP), 用 / 分隔; rooted, as CE resolves the folder.
         /// </summary>
-        string path = @"Flash Disk\2D Photo";
+        string path = "/Flash Disk/2D Photo";
         string PhotoPath = "";
         /// <summary>
         /// Starts from the current time as a 14-digit number and is incremented before each
@@ -202,7 +202,7 @@ namespace WincePda
                 // Incremented before the path is built, so each capture in this session gets a new
                 // file name even if an earlier one failed.
                 PhotoName++;
-                PhotoPath = path + @"\" + PhotoName.ToString() + ".jpg";
+                PhotoPath = path + "/" + PhotoName.ToString() + ".jpg";
                 // Success needs both a true result from the snapshot call and the file actually
                 // being on disk.
                 if (CommonClass_2D_S.SoftDecoding_Snapshot(3000, PhotoPath))
@@ -417,7 +417,7 @@ namespace WincePda
         private void btnRecord_Click(object sender, EventArgs e)
         {
             OpenFileDialog open = new OpenFileDialog();
-            open.InitialDirectory = @"\" + path;
+            open.InitialDirectory = path;
             open.Filter = "IMG(*.JPG)|*.jpg";
             //判断是否选择了图片
             if (open.ShowDialog() == DialogResult.OK)
