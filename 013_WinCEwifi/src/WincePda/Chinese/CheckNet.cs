@@ -3,7 +3,7 @@ using System.Net;
 using Microsoft.Win32;
 namespace WincePda.Chinese
 {
-    class CheckNet
+    public class CheckNet
     {
         static bool isConnect = false;
         public static bool isNet()
