@@ -24,6 +24,10 @@ namespace WincePda.Chinese.GPRS
         public static LanguageType languaeType = LanguageType.Unknown;
 
         public static GPRSStatus gprs_Status = GPRSStatus.CheckSIMCard;
+        /// <summary>
+        /// 当前拨号模式（GPRSTOOL_auto 按 AppConfig.xml 的 Model 设置: CDMA/GPRS/WCDMA/CDMA2000）
+        /// </summary>
+        public static List<string> Curr_list = new List<string>();
 
         #endregion
 
