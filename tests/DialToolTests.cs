@@ -169,7 +169,7 @@ namespace Tests
             {
                 f.Show();
                 NoSimThenRegister(dev, f, "txtInitial");
-                Assert.NotNull(Registry.CurrentUser.OpenSubKey(@"Comm\RasBook\GPRS"));
+                Assert.True(Ui.Wait(() => Registry.CurrentUser.OpenSubKey(@"Comm\RasBook\GPRS") != null)); // regedit.exe writes it
 
                 string[] help = Help(f, true);
                 Assert.StartsWith("Signal (CSQ): 20", help[0]);
@@ -217,7 +217,7 @@ namespace Tests
             {
                 f.Show();
                 NoSimThenRegister(dev, f, "Initial");
-                Assert.NotNull(Registry.CurrentUser.OpenSubKey(@"Comm\RasBook\" + model));
+                Assert.True(Ui.Wait(() => Registry.CurrentUser.OpenSubKey(@"Comm\RasBook\" + model) != null)); // regedit.exe writes it
 
                 string[] help = Help(f, false);
                 Assert.StartsWith("Signal (CSQ): 20", help[0]);
