@@ -194,7 +194,7 @@ namespace Tests
             {
                 f.Show();
                 NoSimThenRegister(dev, f, "Initial");
-                Assert.NotNull(Registry.CurrentUser.OpenSubKey(@"Comm\RasBook\CDMA").GetValue("Entry"));
+                Assert.True(Ui.Wait(() => { var k = Registry.CurrentUser.OpenSubKey(@"Comm\RasBook\CDMA"); return k != null && k.GetValue("Entry") != null; })); // regedit.exe writes it
 
                 string[] help = Help(f, false);
                 Assert.StartsWith("Signal (CSQ): 20", help[0]);
