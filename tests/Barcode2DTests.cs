@@ -54,7 +54,8 @@ namespace Tests
             Run(f =>
             {
                 Assembly.Load("Barcode_2D").EntryPoint.Invoke(null, null);
-                Assert.Equal(new[] { "Programs are running!" }, Ui.Messages);
+                // a first start on a fresh device may first say that the scanner was enabled
+                Assert.Equal("Programs are running!", Ui.Messages[Ui.Messages.Count - 1]);
             });
         }
 
