@@ -150,6 +150,63 @@ namespace Tests
         }
 
         [Fact]
+        public void ModelWithMoreModemsOffersThemAndTheDialToolOpensTheOneSaved()
+        {
+            Device();
+            Ui.Model("PDA_2300");
+            WithAppConfig(() =>
+            {
+                object[] offered = null;
+                using (var menu = new FmMenu())
+                {
+                    menu.Show();
+                    Ui.OnDialog = d =>
+                    {
+                        ComboBox modem = Ui.Get<ComboBox>(d, "comboBox_gprs");
+                        offered = modem.Items.Cast<object>().ToArray();
+                        Ui.Click(d, "checkBoxgprs");
+                        modem.SelectedIndex = 3;
+                        Ui.Click(d, "btnOK");
+                    };
+                    Ui.Get<MenuItem>(menu, "menuSet").PerformClick();
+                }
+                Assert.Equal(new object[] { "GPRS", "CDMA", "WCDMA", "CDMA2000" }, offered);
+                Assert.Equal("CDMA2000", XmlMng.Get("AppSettings", "Model", "AppConfig.xml"));
+
+                string opened = null;                                               // the dial tool's start
+                using (var close = new Timer { Interval = 100, Enabled = true })
+                {
+                    close.Tick += delegate { foreach (Form f in Application.OpenForms) if (f.GetType().Name == "WCDMATOOL" && f.Visible) { opened = f.Text; f.Close(); break; } };
+                    Type program = Type.GetType("Chinese.Program, Chinese");
+                    program.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+                }
+                Assert.Equal("CDMA2000", opened);
+            });
+        }
+
+        [Fact]
+        public void HardwareSetFormShowsAndWritesBackTheModemsOfItsModel()
+        {
+            string dev = Device();
+            Ui.Model("BSM");
+            Ui.Put(dev, "hardware", "01 01 04 00 00 00 00 00 00 00 00 00 00 00 00 00 00 00 00 00 00");   // modem CDMA2000
+            WithAppConfig(() =>
+            {
+                using (var f = new HardwareSetForm())
+                {
+                    f.Show();
+                    ComboBox modem = Ui.Get<ComboBox>(f, "comboBox_gprs");
+                    Assert.True(Ui.Get<CheckBox>(f, "checkBoxgprs").Checked);
+                    Assert.Equal("CDMA2000", modem.Text);
+                    modem.SelectedIndex = 2;
+                    Ui.Click(f, "btnOK");
+                }
+                Assert.StartsWith("01 01 03 00", File.ReadAllText(Path.Combine(dev, "hardware")));
+                Assert.Equal("WCDMA", XmlMng.Get("AppSettings", "Model", "AppConfig.xml"));
+            });
+        }
+
+        [Fact]
         public void HardwareSetFormReadsTheFlagBlockAndWritesItBack()
         {
             string dev = Device();

@@ -60,7 +60,7 @@ namespace Tests
             string dev = Ui.Device();
             Registry.SetValue(@"HKEY_LOCAL_MACHINE\Drivers\BuiltIn\CameraDriver", "Flags", 4);
             FromIcon("Camera", d => { Assert.IsType<FrmCamera>(d); Assert.True(Ui.Wait(() => Log(dev).Contains("init"))); });
-            Assert.Contains("The camera is not available on this device", Ui.Messages);
+            Assert.Contains("The camera has been switched on", Ui.Messages);
             Assert.Equal(0, Registry.GetValue(@"HKEY_LOCAL_MACHINE\Drivers\BuiltIn\CameraDriver", "Flags", -1));
             Assert.Equal(4, Registry.GetValue(@"HKEY_LOCAL_MACHINE\Drivers\BuiltIn\CAM", "Flags", -1));
             Assert.Equal("init\nfree\n", Log(dev));
@@ -89,8 +89,7 @@ namespace Tests
         public void PictureWithFlashAndFocusIsSavedAndOpensInHistory()
         {
             string dev = Ui.Device();
-            FieldInfo type = typeof(DeviceInfo).GetField("pdaDeviceType", BindingFlags.Static | BindingFlags.NonPublic);
-            type.SetValue(null, DeviceInfo.DeviceType.UHF115);                 // a model with flash and focus
+            Ui.Model("UHF115");                                                // a model with flash and focus
             string photo = null;
             try
             {
@@ -108,7 +107,7 @@ namespace Tests
                     Assert.Contains("focus\nled on\npicture " + photo + "\nled off\n", Log(dev));
 
                     Ui.Get<TabControl>(f, "tabControl1").SelectedIndex = 1;
-                    Ui.OnDialog = d => BluetoothTests.PickFile(d, photo);
+                    Ui.OnDialog = d => BluetoothTests.PickFile(d, Ui.Get<Label>(f, "txtpath").Text);   // in the folder it opens at
                     Ui.Click(f, "btnOpen");
                     Assert.Equal(new Size(64, 48), Ui.Get<PictureBox>(f, "picPhotos").Image.Size);
                     f.Close();
@@ -116,7 +115,7 @@ namespace Tests
             }
             finally
             {
-                type.SetValue(null, DeviceInfo.DeviceType.Unknown);
+                Ui.Model("C5");
                 if (photo != null) File.Delete(photo);
             }
         }

@@ -27,6 +27,7 @@ namespace Tests
             // the device's registry (Mono keeps HKLM in files under this folder)
             if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
                 Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "registry-" + Guid.NewGuid().ToString("N")));
+            Model("C5");
             Messages.Clear();
             OnDialog = null;
             Answer = DialogResult.OK;
@@ -37,6 +38,13 @@ namespace Tests
                 timer.Start();
             }
             return dir;
+        }
+
+        /// <summary>The device's model: the registry's ProductType, which DeviceInfo reads anew.</summary>
+        public static void Model(string productType)
+        {
+            Microsoft.Win32.Registry.SetValue(@"HKEY_LOCAL_MACHINE\ControlPanel\SystemVersion", "ProductType", productType);
+            typeof(PDA_Common.DeviceInfo).GetField("pdaDeviceType", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, PDA_Common.DeviceInfo.DeviceType.Unknown);
         }
 
         public static void Put(string dir, string file, string text)

@@ -320,6 +320,8 @@ namespace PDA_Common
                 {
                     pdaDeviceType = DeviceInfo.DeviceType.C5050;
                 }
+                else if (Enum.IsDefined(typeof(DeviceInfo.DeviceType), strName))// 其他机型: ProductType 即机型名
+                    pdaDeviceType = (DeviceInfo.DeviceType)Enum.Parse(typeof(DeviceInfo.DeviceType), strName);
                 else
                 {
                     string strCpuName = (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\ControlPanel\SystemVersion", "CpuName", "");

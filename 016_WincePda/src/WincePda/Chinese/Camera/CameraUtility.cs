@@ -14,7 +14,7 @@ namespace WincePda.Chinese.Camera
     {
 
         //照片保存路径
-        public static string pathPhotos = @"\Flash Disk\Photos";    //目录名称要保持一致，这样洋码才可以显示出来
+        public static string pathPhotos = "/Flash Disk/Photos";    //目录名称要保持一致，这样洋码才可以显示出来; 照片由 GDI+ 打开(不经 MONO_IOMAP), 用 / 分隔
         //摄像头  相关的方法
         [System.Runtime.InteropServices.DllImport("CameraAPI.dll")]
         private static extern Boolean Preview(IntPtr hVideoWnd, String fileName, int resolution);

@@ -228,7 +228,7 @@ namespace WincePda.Chinese.Camera
             // The name uses Photos_index + 1, but the index only advances when TakePicture
             // succeeds, so a failed shot leaves the next attempt reusing the same file name.
             name = (Photos_index + 1).ToString() + ".jpg";
-            fileName = CameraUtility.pathPhotos + "\\" + name;
+            fileName = CameraUtility.pathPhotos + "/" + name;
             flag = CameraUtility.TakePicture(fileName);
 
             if (flag)//如果拍摄成功则保存
