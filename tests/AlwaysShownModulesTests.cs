@@ -88,9 +88,12 @@ namespace Tests
         {
             Device();
             Ui.Put(s.Data, "Down/update.cab", "CAB-DATA");
+            Ui.Put(s.Data, "Down/ann/ann.cab", "ANN");
+            Ui.Put(s.Data, "users.txt", "ann=pw1\n");
             Ui.Put(s.Data, "peizhi.txt", "00-11=2D,GPS\n");
             string file = "/Flash Disk/DownLoad/update.cab";
             File.Delete(file);
+            File.Delete("/Flash Disk/DownLoad/ann.cab");
             Open("update", f =>
             {
                 ListView list = Ui.Get<ListView>(f, "listView1");
@@ -113,14 +116,24 @@ namespace Tests
                 Key(f, Keys.F8);
                 Assert.Equal("Server configuration: 2D,GPS", Ui.Messages.Last());
 
-                list.Items.Clear();
-                OnDialog<WincePda.Chinese.Update.LoginFm>(l =>
+                Action<string, string> login = (user, pwd) =>
                 {
-                    Ui.Get<TextBox>(l, "txt_name").Text = Ui.Get<TextBox>(l, "txt_pwd").Text = "123";
-                    Ui.Click(l, "btnOk");
-                });
-                Ui.Click(f, "btnLogin");
-                Assert.Equal("update.cab", list.Items[0].Text);
+                    OnDialog<WincePda.Chinese.Update.LoginFm>(l =>
+                    {
+                        Ui.Get<TextBox>(l, "txt_name").Text = user;
+                        Ui.Get<TextBox>(l, "txt_pwd").Text = pwd;
+                        Ui.Click(l, "btnOk");
+                    });
+                    Ui.Click(f, "btnLogin");
+                };
+                login("ann", "123");                                // wrong password: no files
+                Assert.Equal("Login failed or no resources", note.Text);
+                login("ann", "pw1");                                // her files beside everybody's
+                Assert.Equal(new[] { "ann.cab", "update.cab" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                list.Items[0].Focused = true;
+                Ui.Click(f, "btn_Down");
+                Assert.True(Ui.Wait(() => File.Exists("/Flash Disk/DownLoad/ann.cab") && note.Text == "Download complete"));
+                Assert.Equal("ANN", File.ReadAllText("/Flash Disk/DownLoad/ann.cab"));
             });
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -73,6 +74,13 @@ namespace Tests
             LoadingForm.ShowLoading();
             Func<bool> loading = () => Application.OpenForms.Cast<Form>().Any(f => f is LoadingForm && f.Visible);
             Assert.True(loading());
+            Form notice = Application.OpenForms.OfType<LoadingForm>().Single();
+            using (var shot = new Bitmap(notice.Width, notice.Height))              // what the screen shows of it
+            {
+                using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(notice.Location, Point.Empty, notice.Size);
+                Assert.Equal(notice.BackColor.ToArgb(), shot.GetPixel(3, 3).ToArgb());
+                Assert.Contains(Enumerable.Range(0, notice.Width).Select(x => shot.GetPixel(x, notice.Height / 2)), p => p.GetBrightness() < 0.3);   // its text
+            }
             using (var menu = new FmMenu())
             {
                 menu.Show();
@@ -106,16 +114,20 @@ namespace Tests
         public void ActivatingAnIconOpensItsScreen()
         {
             Device();
-            using (var menu = new FmMenu())
+            WithAppConfig(() =>
             {
-                menu.Show();
-                ListView list = Ui.Get<ListView>(menu, "listView1");
-                list.Items.Cast<ListViewItem>().Single(i => (string)i.Tag == "HardWare").Selected = true;
-                Form opened = null;
-                Ui.OnDialog = d => { opened = d; d.Close(); };
-                typeof(ListView).GetMethod("OnItemActivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
-                Assert.IsType<HardwareSetForm>(opened);
-            }
+                using (var menu = new FmMenu())
+                {
+                    menu.Show();
+                    ListView list = Ui.Get<ListView>(menu, "listView1");
+                    list.Items.Cast<ListViewItem>().Single(i => (string)i.Tag == "HardWare").Selected = true;
+                    Form opened = null;
+                    Ui.OnDialog = d => { opened = d; Ui.Click(d, "chb_Psam"); Ui.Click(d, "btnOK"); };
+                    typeof(ListView).GetMethod("OnItemActivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+                    Assert.IsType<HardwareSetForm>(opened);
+                    Assert.Contains("PSAM", Modules(menu));                             // the icons it saved
+                }
+            });
         }
 
         [Fact]

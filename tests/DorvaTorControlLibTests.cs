@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Net.NetworkInformation;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DorvaTor.ControlLib;
@@ -66,7 +67,8 @@ namespace Tests
                 Ui.OnDialog = First(texts, ok);
                 Ui.Click(f, "btnNet");
                 Ui.OnDialog = null;
-                Assert.Equal(new[] { "有无网络:" + (NetworkInterface.GetIsNetworkAvailable() ? "有" : "无"), "操作执行完毕!", "操作执行完毕!" }, texts);
+                bool up = Directory.GetDirectories("/sys/class/net").Any(n => Path.GetFileName(n) != "lo" && File.ReadAllText(n + "/operstate").Trim() == "up");   // the loopback left out
+                Assert.Equal(new[] { "有无网络:" + (up ? "有" : "无"), "操作执行完毕!", "操作执行完毕!" }, texts);
             }
         }
 

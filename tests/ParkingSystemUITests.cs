@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
@@ -75,23 +76,28 @@ namespace Tests
         public void MenuMovesWithArrowsAndOpensWithEnterOrTap()
         {
             Device();
-            using (FrmMain f = Open<FrmMain>())
-            using (Ui.Get<Timer>(f, "timer1")) // its battery timer outlives the form on Mono
+            Keys[] keys = { Keys.Down, Keys.Up, Keys.Up, Keys.Enter };
+            var red = new List<string>();
+            var opened = new List<string>();
+            int pressed = 0;
+            var t = new Timer { Interval = 200 };
+            t.Tick += delegate                      // a key a tick, in the program's own message loop
             {
-                Ui.Wait(() => Ui.Get<Label>(f, "lblStopN").ForeColor == Color.Red);
-                Key(f, Keys.Down);
-                Assert.Equal(Color.Red, Ui.Get<Label>(f, "lblStopM").ForeColor);
-                Assert.Equal(Color.Black, Ui.Get<Label>(f, "lblStopN").ForeColor);
-                Key(f, Keys.Up);
-                Key(f, Keys.Up);
-                Assert.Equal(Color.Red, Ui.Get<Label>(f, "lblManager").ForeColor);
-                var opened = new List<string>();
+                FrmMain f = Application.OpenForms.OfType<FrmMain>().FirstOrDefault();
+                if (f == null || Ui.Get<Label>(f, "lblStopN").Font.Bold == false && pressed == 0) return;
+                if (pressed > 0 && pressed <= keys.Length)
+                    red.Add(string.Join(",", new[] { "lblStopN", "lblStopM", "lblManager" }.Where(l => Ui.Get<Label>(f, l).ForeColor == Color.Red)));
                 Ui.OnDialog = d => { opened.Add(d.GetType().Name); d.Close(); };
-                Key(f, Keys.Enter);
-                Ui.OnDialog = d => { opened.Add(d.GetType().Name); d.Close(); };
+                if (pressed < keys.Length) { Ui.Press(f, keys[pressed++]); return; }
+                t.Stop();
                 Ui.Click(f, "picStopN");
-                Assert.Equal(new[] { "FrmPdStockQuery", "FrmOutStock" }, opened);
-            }
+                Ui.Answer = DialogResult.Yes;
+                Ui.Press(f, Keys.F7);
+            };
+            t.Start();
+            typeof(FrmMain).Assembly.EntryPoint.Invoke(null, null);
+            Assert.Equal(new[] { "lblStopM", "lblStopN", "lblManager", "lblManager" }, red);
+            Assert.Equal(new[] { "FrmPdStockQuery", "FrmOutStock" }, opened);
         }
 
         [Fact]

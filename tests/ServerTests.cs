@@ -129,6 +129,7 @@ namespace Tests
         {
             Ui.Put(s.Data, "Down/update.cab", "CAB-DATA");
             Ui.Put(s.Data, "peizhi.txt", "00-11=2D,GPS\n");
+            Ui.Put(s.Data, "users.txt", "123=123\n");
             var ps = new WincePda.pdaService.pdaService { Url = s.Url("/Services/pdaService.asmx") };
             WincePda.pdaService.itemDown item = ps.GetDownFilesByStr("123")[0];
             Assert.Equal("update.cab", item.fileName);

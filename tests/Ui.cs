@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -92,6 +93,21 @@ namespace Tests
             Get<Control>(form, button).Focus();
             MethodInfo m = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
             m.Invoke(Get(form, button), new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Presses a key as the keyboard does: its key-down and key-up messages are queued for
+        /// the focused control, and the program's message loop (Application.Run or ShowDialog; not
+        /// DoEvents, which skips key processing on Mono) handles them.</summary>
+        public static void Press(Form f, Keys key)
+        {
+            Control focused = f;
+            while (focused.Controls.Cast<Control>().Any(c => c.ContainsFocus))
+                focused = focused.Controls.Cast<Control>().First(c => c.ContainsFocus);
+            Type xplat = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI");
+            Type msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+            MethodInfo post = xplat.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            foreach (int m in new[] { 0x100, 0x101 })                              // WM_KEYDOWN, WM_KEYUP
+                post.Invoke(null, new object[] { focused.Handle, Enum.ToObject(msg, m), (IntPtr)(int)key, IntPtr.Zero });
         }
 
         /// <summary>Runs the screen's message loop until the condition holds or the time is up.</summary>

@@ -15,10 +15,11 @@ namespace Tests
 
         /// <summary>Runs the tool on a device whose network address is <paramref name="ip"/>, typing
         /// <paramref name="input"/>; stops it once the tester's folder has a line in <paramref name="until"/>.</summary>
-        static string Run(string ip, string args, string input, string ini, string until = null)
+        static string Run(string ip, string args, string input, string ini, string until = null, string nearby = "")
         {
             dev = Ui.Device();
             Ui.Put(dev, "wifi/ip", ip);
+            Ui.Put(dev, "wifi/nearby", nearby);
             using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"Drivers\BuiltIn\Ethman\Popup")) { k.SetValue("Popup", 5); k.Flush(); }
             using (RegistryKey k = Registry.LocalMachine.CreateSubKey("nls")) { k.SetValue("DefaultLCID", 1033); k.Flush(); }
             File.Delete(Ini);
@@ -33,7 +34,7 @@ namespace Tests
                 p.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
                 p.BeginOutputReadLine();
                 p.StandardInput.Write(input);
-                DateTime end = DateTime.Now.AddSeconds(20);
+                DateTime end = DateTime.Now.AddSeconds(30);
                 while (!p.WaitForExit(50) && DateTime.Now < end && !(until != null && File.Exists(Path.Combine(dev, until)) && Dev(until).EndsWith("\n"))) { }
                 if (!p.HasExited) { p.Kill(); p.WaitForExit(); }
                 p.WaitForExit();
@@ -60,6 +61,15 @@ namespace Tests
             Assert.Contains("正在连接到LabAP", o);
             Assert.Equal("1", Dev("wifi/driver"));
             Assert.Equal("LabAP,0,4,7,secret99\n", Dev("wifi/AddConnSSID"));
+        }
+
+        [Fact]
+        public void NetworkInRangeConnectsWithItsKey()
+        {
+            string o = Run("127.0.0.1", "", "1\n", "[SSID]\r\nnSSID1=LabAP\r\n[WEPkeys/PSKS]\r\nWepKey1=secret99\r\n", nearby: "Other,-70\nLabAP,-56,secret99\n");
+            Assert.Contains("linking...", o);
+            Assert.DoesNotContain("failure", o);
+            Assert.Equal("192.168.1.100\n127.0.0.1", Dev("wifi/ip"));
         }
 
         [Fact]

@@ -287,6 +287,17 @@ namespace ParkingSystemUI
 
         }
 
+        /// <summary>
+        /// The arrow keys move the menu's highlight in OnKeyDown; they don't move the focus between
+        /// controls first.
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData == Keys.Up || keyData == Keys.Down || keyData == Keys.Left || keyData == Keys.Right)
+                return false;
+            return base.ProcessDialogKey(keyData);
+        }
+
         private void ResetControl()
         {
             lblStopN.ForeColor = lblStopM.ForeColor = lblGetN.ForeColor = lblGetM.ForeColor = lblCheck.ForeColor = lblManager.ForeColor = Color.Black;

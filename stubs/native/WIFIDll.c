@@ -1,6 +1,8 @@
 /* Stand-in for the handheld's WIFIDll.dll, built as libWIFIDll.so. Not the device's radio:
  * AddConnSSID logs each connect request as the line "ssid,adhoc,mode,privacy,key" to wifi/AddConnSSID
- * in the tester's folder ($DEVICE_DIR, see device.h).
+ * in the tester's folder ($DEVICE_DIR, see device.h). A network in range (a line "name,dB" or
+ * "name,dB,key" of wifi/nearby) asked for with its key (any key when the line names none) connects:
+ * the address the access point gives, WIFI_ADDRESS, is put first in wifi/ip.
  * The device's network addresses: when the program is started with LD_PRELOAD=<out>/libWIFIDll.so
  * and the file wifi/ip exists, the program sees the addresses listed there (one IPv4 a line, on the
  * WLAN adapters wlan0, wlan1, ...) in place of this machine's interfaces (SIOCGIFCONF/SIOCGIFFLAGS,
@@ -15,6 +17,8 @@
 #include <netinet/in.h>
 #include <arpa/inet.h>
 
+#define WIFI_ADDRESS "192.168.1.100"
+
 void AddConnSSID(const char *ssid, int adhoc, int mode, int privacy, const char *key)
 {
     char line[1024], d[1024];
@@ -22,6 +26,21 @@ void AddConnSSID(const char *ssid, int adhoc, int mode, int privacy, const char 
     mkdir(d, 0777);
     snprintf(line, sizeof line, "%s,%d,%d,%d,%s", ssid ? ssid : "", adhoc, mode, privacy, key ? key : "");
     dev_log("wifi/AddConnSSID", line);
+    char *near = dev_read("wifi/nearby"), *ap, *save = NULL;
+    for (ap = near ? strtok_r(near, "\r\n", &save) : NULL; ap; ap = strtok_r(NULL, "\r\n", &save)) {
+        char *db = strchr(ap, ','), *k = db ? strchr(db + 1, ',') : NULL;
+        if (db) *db = 0;
+        if (strcmp(ap, ssid ? ssid : "") == 0 && (!k || strcmp(k + 1, key ? key : "") == 0)) {
+            char *ip = dev_read("wifi/ip");
+            if (!ip || strncmp(ip, WIFI_ADDRESS "\n", strlen(WIFI_ADDRESS) + 1) != 0) {
+                snprintf(line, sizeof line, "%s\n%s", WIFI_ADDRESS, ip ? ip : "");
+                dev_puts("wifi/ip", line);
+            }
+            free(ip);
+            break;
+        }
+    }
+    free(near);
 }
 
 int ioctl(int fd, unsigned long req, ...)

@@ -190,6 +190,10 @@ namespace CE_APP
                 {
                     form.ShowDialog();
                 }
+                if (function == fm_function.HardWare)
+                {
+                    ShowModules();// HardwareSetForm 重写了模块列表
+                }
             }
             catch (Exception ex)
             {

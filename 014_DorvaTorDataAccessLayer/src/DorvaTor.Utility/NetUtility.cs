@@ -12,7 +12,12 @@ namespace DorvaTor.Utility
         /// </summary>
         public static bool HasNet()
         {
-            return NetworkInterface.GetIsNetworkAvailable();
+            foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces())
+            {
+                if (ni.OperationalStatus == OperationalStatus.Up && ni.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                    return true;
+            }
+            return false;
         }
     }
 }

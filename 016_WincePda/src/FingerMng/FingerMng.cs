@@ -38,7 +38,7 @@ namespace FingerMng
         private const Keys ActionKey = (Keys)238;
 
         string zwRecorPath = @"\Flash Disk\zwRecors";
-        string imgpath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location.ToString()) + @"\tempImae.bmp";
+        string imgpath = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location.ToString()), "tempImae.bmp");// GDI+ 打开, 不经 MONO_IOMAP
         string picPath = @"\Flash Disk\Finger_Image";
         string name = string.Empty;
         string id = string.Empty;

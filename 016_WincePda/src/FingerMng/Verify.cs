@@ -45,7 +45,7 @@ namespace FingerMng
         /// <summary>
         /// 缩略图目录
         /// </summary>
-        private string imgpath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\tempImae.bmp";
+        private string imgpath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "tempImae.bmp");// GDI+ 打开, 不经 MONO_IOMAP
 
         /// <summary>
         /// 图片保存目录

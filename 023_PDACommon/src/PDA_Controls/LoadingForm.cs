@@ -31,6 +31,7 @@ namespace PDA_Controls
         {
             loading = new LoadingForm();
             loading.Show();
+            Application.DoEvents();// 窗口映射后才能画出来
             loading.Refresh();
         }
 

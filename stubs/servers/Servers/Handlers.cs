@@ -1,7 +1,7 @@
 /*
  * Stand-ins for the HTTP handlers (not the real server): /SSCC/checkip.ashx answers "1" (the
  * caller is on the local network), /Down/DemoDown.ashx?fileName= sends a file from the data
- * folder's Down/.
+ * folder's Down/ ("user/name" one from a user's folder there).
  */
 using System.IO;
 using System.Web;
@@ -23,7 +23,9 @@ public class DemoDown : IHttpHandler
 
     public void ProcessRequest(HttpContext context)
     {
-        string file = Path.Combine(Store.DownDir, Path.GetFileName(context.Request.QueryString["fileName"] ?? ""));
+        string name = context.Request.QueryString["fileName"] ?? "";
+        string user = Path.GetFileName(Path.GetDirectoryName(name) ?? "").Trim('.');
+        string file = Path.Combine(Path.Combine(Store.DownDir, user), Path.GetFileName(name));
         if (!File.Exists(file))
         {
             context.Response.StatusCode = 404;

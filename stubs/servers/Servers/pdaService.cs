@@ -1,10 +1,13 @@
 /*
  * Stand-in for the pdaService SOAP service (not the real server), at /Services/pdaService.asmx.
- * The download list is the files in the data folder's Down/ (fetched through
- * /Down/DemoDown.ashx?fileName=); myPeiZhi answers a MAC's configuration from peizhi.txt.
+ * The download list is the files in the data folder's Down/ and those in the user's folder
+ * Down/<user>/ (fetched through /Down/DemoDown.ashx?fileName=); a login needs the line
+ * "user=password" in users.txt, else it gets no files. myPeiZhi answers a MAC's configuration from
+ * peizhi.txt.
  */
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Web.Services;
 
 public class itemDown
@@ -22,10 +25,12 @@ public class pdaService : WebService
     public itemDown[] GetDownFilesByStr(string miaoshu)
     {
         List<itemDown> items = new List<itemDown>();
-        foreach (string f in Directory.GetFiles(Store.DownDir))
+        string user = Path.GetFileName(miaoshu ?? "").Trim('.'), mine = Path.Combine(Store.DownDir, user);
+        foreach (string f in Directory.GetFiles(Store.DownDir).Concat(user != "" && Directory.Exists(mine) ? Directory.GetFiles(mine) : new string[0]))
         {
             itemDown i = new itemDown();
-            i.fileName = i.url = Path.GetFileName(f);
+            i.fileName = Path.GetFileName(f);
+            i.url = user != "" && Path.GetDirectoryName(f) == mine ? user + "/" + i.fileName : i.fileName;
             i.bz = new FileInfo(f).Length + " bytes";
             items.Add(i);
         }
@@ -36,6 +41,8 @@ public class pdaService : WebService
     [WebMethod]
     public itemDown[] GetFilesByLogin(string userName, string pwd)
     {
+        if (!Store.Lines("users.txt", userName).Contains(pwd))
+            return new itemDown[0];
         return GetDownFilesByStr(userName);
     }
 

@@ -17,7 +17,7 @@ namespace wince.chinese.zhiwen
         /// 指纹模版文件目录, 指纹图像文件
         /// </summary>
         public static string zwRecorPath = "\\Flash Disk\\zwRecors";
-        public static string imgpath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\tempImae.bmp";
+        public static string imgpath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "tempImae.bmp");
 
         /// <summary>
         /// Terminal models GetSystemVersion can report; Unknown only holds until that method first
