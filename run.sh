@@ -8,8 +8,11 @@ export MONO_IOMAP=all DEVICE_DIR="${DEVICE_DIR:-$PWD/device}"
 # the device's registry (HKLM), seeded from stubs/registry on the first start
 export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$PWD/registry}"
 [ -d "$MONO_REGISTRY_PATH" ] || cp -r ../stubs/registry "$MONO_REGISTRY_PATH"
-# the device's flash disk (CE "\Flash Disk\" is "/Flash Disk/" with MONO_IOMAP)
+# the device's flash disk (CE "\Flash Disk\" is "/Flash Disk/" with MONO_IOMAP) and its \Windows,
+# which the code spells \windows and \Windows (Mono's paths are case-sensitive): one folder, two names
 mkdir -p "/Flash Disk" /windows 2>/dev/null
+[ -e /Windows ] || ln -s windows /Windows 2>/dev/null
+cp -n Barcodebeep.wav Shutter.wav /windows/ 2>/dev/null   # the system sounds that \windows holds
 # the device's HKCU (Mono keeps it under $HOME/.mono/registry): the keys of stubs/registry/CurrentUser it lacks
 mkdir -p "$HOME/.mono/registry" && cp -rn ../stubs/registry/CurrentUser "$HOME/.mono/registry/"
 if [ -z "$DISPLAY" ]; then

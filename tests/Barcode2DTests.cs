@@ -79,7 +79,7 @@ namespace Tests
                 Assert.Equal("", Text(f, "txt_barcode"));
                 Assert.Equal("5", Text(f, "labelSum"));
                 Assert.Equal("4", Text(f, "labelSuccess"));
-                Assert.Equal(4, File.ReadAllLines(Path.Combine(dev, "sounds")).Count(l => l == @"windows\Barcodebeep.wav"));   // a beep a good scan
+                Assert.Equal(4, File.ReadAllLines(Path.Combine(dev, "sounds")).Count(l => l == @"\windows\Barcodebeep.wav"));   // a beep a good scan
             });
         }
 

@@ -38,7 +38,6 @@ namespace Tests
             Registry.CurrentUser.CreateSubKey(@"Comm\RasBook").Close();
             foreach (string name in new[] { "GPRS", "CDMA", "WCDMA", "CDMA2000" })
                 Registry.CurrentUser.DeleteSubKeyTree(@"Comm\RasBook\" + name, false);
-            Directory.CreateDirectory("/Windows");
             Model(model);
             return dev;
         }
@@ -186,7 +185,7 @@ namespace Tests
             Assert.Empty(Ui.Messages);
         }
 
-        [Fact(Skip = "timing-dependent in the full run on CI: passes alone; to be made stable")]
+        [Fact]
         public void Cdma()
         {
             string dev = Device("CDMA", false);

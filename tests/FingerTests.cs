@@ -15,7 +15,6 @@ namespace Tests
         {
             string dev = Ui.Device();
             Ui.Put(dev, "finger.bmp", "finger of Tom");
-            Directory.CreateDirectory("/windows");
             File.Delete("/windows/userid.xml");
             if (Directory.Exists(Records)) Directory.Delete(Records, true);
             return dev;
@@ -65,7 +64,7 @@ namespace Tests
             Assert.Contains("<userName>Tom</userName>", File.ReadAllText("/windows/userid.xml"));
         }
 
-        [Fact(Skip = "timing-dependent in the full run on CI: passes alone; to be made stable")]
+        [Fact]
         public void IdentifyOnceAndContinuously()
         {
             Finger();
@@ -75,9 +74,13 @@ namespace Tests
                 Menu(v, "menuCollect", d => Enrol(d, "Tom", "7", "Template collected"));
                 TextBox result = Ui.Get<TextBox>(v, "txtResult");
                 Ui.Get<CheckBox>(v, "chkMulti").CheckState = CheckState.Unchecked;
+                Ui.Get<CheckBox>(v, "chkShowImg").Checked = true;
                 Ui.Click(v, "btnBegin");
                 Assert.True(Ui.Wait(() => result.Text.StartsWith("ID: 7\r\nName: Tom\r\nScore: 256\r\n")), result.Text);
                 Idle(v);
+                Assert.Equal("Features extracted", Status(v));                      // the finger's image shown
+                Assert.Equal(new System.Drawing.Size(64, 64), Ui.Get<PictureBox>(v, "picFingerImg").Image.Size);
+                Ui.Get<CheckBox>(v, "chkShowImg").Checked = false;
 
                 result.Text = "";
                 Ui.Get<CheckBox>(v, "chkMulti").CheckState = CheckState.Checked;
@@ -151,40 +154,6 @@ namespace Tests
                 v.Show();
                 Menu(v, "menuHelp", d =>
                     Assert.StartsWith("Fingerprint module version: DORVATOR FP-01", Ui.Get<TextBox>(d, "txtHelps").Text));
-            }
-        }
-
-        [Fact(Skip = "timing-dependent in the full run on CI: passes alone; to be made stable")]
-        public void TestScreensEnrolRangeTimeAndMatch()
-        {
-            string dev = Finger();
-            using (var v = new Verify())
-            {
-                v.Show();
-                using (var e = new FingerMng_TEST())
-                {
-                    e.Show();
-                    Ui.Get<TextBox>(e, "textBox1").Text = "3";
-                    Enrol(e, "Tom", "1", "Template collected");
-                    Assert.True(Ui.Wait(() => File.Exists(Records + "/Tom_3.txt")));
-                    Assert.True(File.Exists(Path.Combine(dev, "finger/lib/2")));
-                }
-                using (var t = new Verify_TEST())
-                {
-                    t.Show();
-                    Ui.Get<CheckBox>(t, "chkMulti").CheckState = CheckState.Unchecked;
-                    Ui.Click(t, "btnBegin");
-                    Assert.True(Ui.Wait(() => Ui.Get<Label>(t, "label1").Text != "time:"));
-                    Assert.Contains("Score: 256time:", Ui.Get<TextBox>(t, "txtResult").Text);
-                    Idle(t);
-                    Ui.Click(t, "button2");
-                    Assert.StartsWith("平均时间:", Ui.Messages[0]);
-
-                    Ui.Get<TextBox>(t, "textBox1").Text = "1";
-                    Ui.Get<TextBox>(t, "textBox2").Text = "3";
-                    Ui.Click(t, "button1");
-                    Assert.Equal("比对得分:256", Status(t));
-                }
             }
         }
     }

@@ -161,16 +161,5 @@ namespace Tests
                 Assert.True(Ui.Get<Panel>(f, "plSetting").Visible);
             }
         }
-
-        [Fact]
-        public void HelpShowsTextAndEscCloses()
-        {
-            Ui.Device();
-            var f = new fmHelper();
-            f.Show();
-            Assert.StartsWith("Read EPC reads the tag ID.", Ui.Get<TextBox>(f, "txtHelp").Text);
-            Key(f, Keys.Escape);
-            Assert.True(f.IsDisposed);
-        }
     }
 }

@@ -25,6 +25,7 @@ namespace Tests
         {
             string dev = Ui.Device();
             BusinessWMS.ClearData("0000", "9999", CommonEnum.InStock | CommonEnum.OutStock | CommonEnum.PdStock);
+            CeReader.Barcode.InitModule();                      // as the menu does when it starts
             return dev;
         }
 

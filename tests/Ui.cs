@@ -29,6 +29,8 @@ namespace Tests
             if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
                 Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "registry-" + Guid.NewGuid().ToString("N")));
             Model("C5");
+            Windows();
+            StopTimers();
             Messages.Clear();
             OnDialog = null;
             Answer = DialogResult.OK;
@@ -39,6 +41,33 @@ namespace Tests
                 timer.Start();
             }
             return dir;
+        }
+
+        /// <summary>Stops the timers of screens that earlier tests disposed: a dial tool's timers, say,
+        /// tick on after its screen is gone, where its own program would have ended with it.</summary>
+        static void StopTimers()
+        {
+            Assembly swf = typeof(Form).Assembly;
+            var queues = (System.Collections.Hashtable)swf.GetType("System.Windows.Forms.XplatUIX11").GetField("MessageQueues", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            foreach (object q in queues == null ? new object[0] : queues.Values.Cast<object>().ToArray())
+                foreach (Timer t in new System.Collections.ArrayList((System.Collections.ArrayList)q.GetType().GetField("timer_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(q)))
+                {
+                    var tick = (EventHandler)typeof(Timer).GetField("Tick", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(t);
+                    if (tick != null && tick.GetInvocationList().Any(h => h.Target is Control && ((Control)h.Target).IsDisposed)) t.Stop();
+                }
+        }
+
+        [System.Runtime.InteropServices.DllImport("libc")]
+        static extern int symlink(string target, string link);
+
+        /// <summary>The device's \Windows as run.sh makes it: /windows, also named /Windows (the code
+        /// spells it both ways; Mono's paths are case-sensitive), with its system sounds.</summary>
+        static void Windows()
+        {
+            Directory.CreateDirectory("/windows");
+            if (!Directory.Exists("/Windows")) symlink("windows", "/Windows");
+            foreach (string sound in new[] { "Barcodebeep.wav", "Shutter.wav" })     // the system sounds it holds
+                if (!File.Exists("/windows/" + sound)) File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), sound), "/windows/" + sound);
         }
 
         /// <summary>The device's model: the registry's ProductType, which DeviceInfo reads anew.</summary>
@@ -61,6 +90,10 @@ namespace Tests
         static void CloseBoxes()
         {
             foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            {
+                // Mono's Form finalizer clears the form's owner, laying out an owner that may be
+                // finalized already, and the exception ends the process: screens end by Dispose
+                GC.SuppressFinalize(f);
                 if (f.GetType().Name == "MessageBoxForm")
                 {
                     Messages.Add((string)Get(f, "msgbox_text"));
@@ -72,6 +105,7 @@ namespace Tests
                     OnDialog = null;
                     act(f);
                 }
+            }
         }
 
         static IEnumerable<Form> Cast(this FormCollection c) { foreach (Form f in c) yield return f; }

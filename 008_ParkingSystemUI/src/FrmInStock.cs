@@ -515,6 +515,7 @@ namespace ParkingSystemUI
             // 
             this.timer1.Interval = 120000;
             this.timer1.Tick += new EventHandler(this.timer1_Tick);
+            this.Closed += delegate { this.timer1.Enabled = false; };// 关闭后电池定时器停止
             // 
             // FrmInStock
             // 

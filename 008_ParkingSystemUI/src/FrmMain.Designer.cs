@@ -17,6 +17,7 @@ namespace ParkingSystemUI
             {
                 components.Dispose();
             }
+            if (disposing) timer1.Dispose();// 电池定时器随窗体停止
             base.Dispose(disposing);
         }
 

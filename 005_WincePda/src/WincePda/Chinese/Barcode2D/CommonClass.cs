@@ -19,13 +19,13 @@ namespace WincePda.Chinese.Barcode2D
         /// <summary>
         /// 提示声音存储路径
         /// </summary>
-        private static string filePath = @"windows\Barcodebeep.wav";
+        private static string filePath = @"\windows\Barcodebeep.wav";// rooted, as CE resolves it (MONO_IOMAP maps only rooted paths)
 
 
         /// <summary>
         /// 拍照声音存储路径
         /// </summary>
-        public static string filePhoto = @"windows\Shutter.wav";
+        public static string filePhoto = @"\windows\Shutter.wav";
 
         /// <summary>
         /// PDA系统版本
