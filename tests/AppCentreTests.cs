@@ -189,8 +189,7 @@ namespace Tests
                 using (var close = new Timer { Interval = 100, Enabled = true })
                 {
                     close.Tick += delegate { foreach (Form f in Application.OpenForms) if (f.GetType().Name == "WCDMATOOL" && f.Visible) { opened = f.Text; f.Close(); break; } };
-                    Type program = Type.GetType("Chinese.Program, Chinese");
-                    program.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+                    DialToolTests.Main();
                 }
                 Assert.Equal("CDMA2000", opened);
             });

@@ -47,7 +47,8 @@ namespace Tests
             File.WriteAllText(AppConfig, "<AppSettings><Model>" + model + "</Model><GprsName>GPRS</GprsName><WcdmaName>WCDMA</WcdmaName><CDMA2000Name>CDMA2000</CDMA2000Name></AppSettings>");
         }
 
-        static void Main()
+        /// <summary>Starts the dial tool (program Chinese) as its Main does.</summary>
+        internal static void Main()
         {
             typeof(GPRSTOOL).Assembly.GetType("Chinese.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
         }

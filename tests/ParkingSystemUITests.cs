@@ -107,7 +107,6 @@ namespace Tests
             string dev = Device();
             Ui.Put(dev, "battery", "55");
             using (FrmMain f = Open<FrmMain>())
-            using (Ui.Get<Timer>(f, "timer1")) // its battery timer outlives the form on Mono
             {
                 Ui.OnDialog = d => d.Close();
                 Ui.Click(f, "picGetN");

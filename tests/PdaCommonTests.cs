@@ -17,17 +17,15 @@ namespace Tests
         public void DeviceInfoReadsModelAndLanguageFromTheRegistry()
         {
             Ui.Device();
-            Registry.SetValue(@"HKEY_LOCAL_MACHINE\ControlPanel\SystemVersion", "ProductType", "C55");
+            Ui.Model("C55");
             Registry.SetValue(@"HKEY_LOCAL_MACHINE\nls", "DefaultLCID", 0x0804);
-            Uncache("pdaDeviceType", DeviceInfo.DeviceType.Unknown);
             Uncache("languaeType", DeviceInfo.LanguageType.Unknown);
             Assert.Equal(DeviceInfo.DeviceType.C5050, DeviceInfo.CurrentDeviceType);
             Assert.Equal(DeviceInfo.LanguageType.Chinese, DeviceInfo.CurrentLanguaeType);
 
-            Registry.SetValue(@"HKEY_LOCAL_MACHINE\ControlPanel\SystemVersion", "ProductType", "C5");
             Registry.SetValue(@"HKEY_LOCAL_MACHINE\ControlPanel\SystemVersion", "CpuName", "IMX515");
+            Ui.Model("C5");
             Registry.SetValue(@"HKEY_LOCAL_MACHINE\nls", "DefaultLCID", 0x0409);
-            Uncache("pdaDeviceType", DeviceInfo.DeviceType.Unknown);
             Uncache("languaeType", DeviceInfo.LanguageType.Unknown);
             Assert.Equal(DeviceInfo.DeviceType.C5000_3G, DeviceInfo.CurrentDeviceType);
             Assert.Equal(DeviceInfo.LanguageType.EN01, DeviceInfo.CurrentLanguaeType);

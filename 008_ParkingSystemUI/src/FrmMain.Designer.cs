@@ -17,7 +17,6 @@ namespace ParkingSystemUI
             {
                 components.Dispose();
             }
-            if (disposing) timer1.Dispose();// 电池定时器随窗体停止
             base.Dispose(disposing);
         }
 
