@@ -48,12 +48,16 @@ namespace Tests
             return Ui.Get<ListView>(menu, "listView1").Items.Cast<ListViewItem>().Select(i => (string)i.Tag).ToList();
         }
 
+        static Process Start()
+        {
+            return Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Out, "C5000W_Test_DotNet.exe") + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+        }
+
         [Fact]
         public void SecondStartShowsRunningAndEnds()
         {
             string dev = Device();
-            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Out, "C5000W_Test_DotNet.exe") + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            using (Process first = Process.Start(psi))
+            using (Process first = Start())
             {
                 try
                 {
@@ -68,23 +72,27 @@ namespace Tests
         }
 
         [Fact]
-        public void LoadingNoticeShowsUntilTheMenuIsUp()
+        public void LoadingNoticeIsPaintedFromTheStartUntilTheMenuIsUp()
         {
             Device();
-            LoadingForm.ShowLoading();
-            Func<bool> loading = () => Application.OpenForms.Cast<Form>().Any(f => f is LoadingForm && f.Visible);
-            Assert.True(loading());
-            Form notice = Application.OpenForms.OfType<LoadingForm>().Single();
-            using (var shot = new Bitmap(notice.Width, notice.Height))              // what the screen shows of it
+            Rectangle at = new Rectangle(Screen.PrimaryScreen.Bounds.Width / 2 - 100, Screen.PrimaryScreen.Bounds.Height / 2 - 30, 200, 60);
+            Func<bool> painted = () =>                                       // what the screen shows at the notice's place
             {
-                using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(notice.Location, Point.Empty, notice.Size);
-                Assert.Equal(notice.BackColor.ToArgb(), shot.GetPixel(3, 3).ToArgb());
-                Assert.Contains(Enumerable.Range(0, notice.Width).Select(x => shot.GetPixel(x, notice.Height / 2)), p => p.GetBrightness() < 0.3);   // its text
-            }
-            using (var menu = new FmMenu())
+                using (var shot = new Bitmap(at.Width, at.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(at.Location, Point.Empty, at.Size);
+                    return shot.GetPixel(3, 3).ToArgb() == SystemColors.Control.ToArgb()
+                        && Enumerable.Range(0, at.Width).Any(x => shot.GetPixel(x, at.Height / 2).GetBrightness() < 0.3);   // its text
+                }
+            };
+            using (Process app = Start())
             {
-                menu.Show();
-                Assert.True(Ui.Wait(() => !loading()));
+                try
+                {
+                    Assert.True(Ui.Wait(painted, 20000));
+                    Assert.True(Ui.Wait(() => !painted()));
+                }
+                finally { app.Kill(); }
             }
         }
 

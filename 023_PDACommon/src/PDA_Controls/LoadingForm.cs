@@ -10,6 +10,7 @@ namespace PDA_Controls
     public class LoadingForm : Form
     {
         private static LoadingForm loading;
+        private bool painted;
 
         public LoadingForm()
         {
@@ -17,6 +18,7 @@ namespace PDA_Controls
             lblLoading.Dock = DockStyle.Fill;
             lblLoading.TextAlign = ContentAlignment.MiddleCenter;
             lblLoading.Text = DeviceInfo.CurrentLanguaeType == DeviceInfo.LanguageType.Chinese ? "正在加载，请稍候..." : "Loading, please wait...";
+            lblLoading.Paint += delegate { painted = true; };
             this.Controls.Add(lblLoading);
             this.FormBorderStyle = FormBorderStyle.None;
             this.StartPosition = FormStartPosition.CenterScreen;
@@ -31,8 +33,11 @@ namespace PDA_Controls
         {
             loading = new LoadingForm();
             loading.Show();
-            Application.DoEvents();// 窗口映射后才能画出来
-            loading.Refresh();
+            for (int i = 0; i < 100 && !loading.painted; i++)// 窗口映射后才能画出来：处理消息直到提示画出（最多约 1 秒）
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
 
         /// <summary>
