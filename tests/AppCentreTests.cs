@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using CE_APP;
 using Microsoft.Win32;
-using PDA_Controls;
 using WincePda.Chinese;
 using WincePda.setting;
 using Xunit;
