@@ -143,6 +143,10 @@ namespace WincePda.Chinese.CDMA
 				}
 				catch
 				{
+					if (count == 60)
+					{
+						CLR_CDMA.cdma_Status = CLR_CDMA.CDMAStatus.Registration_Failed;
+					}
 				}
 				return true;
 			}
