@@ -29,10 +29,14 @@ namespace WincePda.Chinese.CDMA
 							RegistryKey key = Registry.LocalMachine;
 							RegistryKey key1 = key.OpenSubKey("ControlPanel");
 							RegistryKey key2 = key1.OpenSubKey("SystemVersion");
+							key1.Close();
+							object value = null;
 							if (i == 0)
-								HardwareVersion = key2.GetValue("MainBoard").ToString();
+								value = key2.GetValue("MainBoard");
 							else if (i == 1)
-								HardwareVersion = key2.GetValue("HardwareVersion").ToString();
+								value = key2.GetValue("HardwareVersion");
+							key2.Close();
+							HardwareVersion = value.ToString();
 
 							if (HardwareVersion == "60")
 							{
@@ -52,6 +56,7 @@ namespace WincePda.Chinese.CDMA
 					}
 					buttonCon.Text = controlName["MSG_Register", "CDMA"];
 					CLR_CDMA.cdma_Status = CLR_CDMA.CDMAStatus.CheckSIMCard_Failed;
+					CLR_CDMA.CloseSerialortPort();
 					timerCREG.Enabled = false;
 					buttonCon.Enabled = true;
 					pictureBox1.Visible = true;
@@ -170,6 +175,7 @@ namespace WincePda.Chinese.CDMA
 						}
 						Complete = true;
 						waitEvent.WaitOne(1000 * 3, false);
+						Complete = false;
 						if (Quit)
 						{
 							return;
@@ -177,26 +183,26 @@ namespace WincePda.Chinese.CDMA
 					}
 					if (run)
 					{
-						CLR_CDMA.cdma_Status = CLR_CDMA.CDMAStatus.Connected;
 						showRes(CLR_CDMA.CDMAStatus.Connected);
+						CLR_CDMA.cdma_Status = CLR_CDMA.CDMAStatus.Connected;
 					}
 					else
 					{
-						CLR_CDMA.cdma_Status = CLR_CDMA.CDMAStatus.Disconnected;
 						showRes(CLR_CDMA.CDMAStatus.Disconnected);
+						CLR_CDMA.cdma_Status = CLR_CDMA.CDMAStatus.Disconnected;
 					}
 				}
 				else
 				{
-					CLR_CDMA.cdma_Status = CLR_CDMA.CDMAStatus.Connected;
 					showRes(CLR_CDMA.CDMAStatus.Connected);
+					CLR_CDMA.cdma_Status = CLR_CDMA.CDMAStatus.Connected;
 					return;
 				}
 			}
 			catch (Exception)
 			{
-				CLR_CDMA.cdma_Status = CLR_CDMA.CDMAStatus.Disconnected;
 				showRes(CLR_CDMA.CDMAStatus.Disconnected);
+				CLR_CDMA.cdma_Status = CLR_CDMA.CDMAStatus.Disconnected;
 			}
 		}
 		#endregion
