@@ -130,7 +130,7 @@ namespace WincePda.Chinese.Update
             }
             if (Test_DownloadUpload.GPRS.isNet())
             {
-                myUrl = string.Format("http://{1}/Down/DemoDown.ashx?fileName={0}", allItems[comboBox1.SelectedIndex].url, serIp);
+                myUrl = string.Format("http://{1}/Down/DemoDown.ashx?fileName={0}", Uri.EscapeDataString(allItems[comboBox1.SelectedIndex].url), serIp);
                 this.txtNote.Text = "正在下载...";
                 button1.Enabled = false;
                 timerDown.Enabled = true;
@@ -165,7 +165,7 @@ namespace WincePda.Chinese.Update
         {
             timerDown.Enabled = false;
             //获取文件名
-            string fileName = GetLocalFileName(myUrl.Substring(myUrl.LastIndexOf("=") + 1));
+            string fileName = GetLocalFileName(Uri.UnescapeDataString(myUrl.Substring(myUrl.LastIndexOf("=") + 1)));
             if (fileName == null)
             {
                 MessageBox.Show("下载失败");
@@ -240,15 +240,18 @@ namespace WincePda.Chinese.Update
         /// <returns></returns>
         bool DownLoadFile(string url, string fileName)
         {
+            HttpWebResponse httpRe = null;
+            Stream recStream = null;
+            FileStream fs = null;
             try
             {
 
                 HttpWebRequest httpReq = (HttpWebRequest)HttpWebRequest.Create(url);
-                HttpWebResponse httpRe = (HttpWebResponse)httpReq.GetResponse();
+                httpRe = (HttpWebResponse)httpReq.GetResponse();
                 long contentLength = httpRe.ContentLength;
                 long sumRead = 0;
-                Stream recStream = httpRe.GetResponseStream();
-                FileStream fs = new FileStream(fileName, FileMode.Create);
+                recStream = httpRe.GetResponseStream();
+                fs = new FileStream(fileName, FileMode.Create);
                 Byte[] recBytes = new Byte[1024];
                 Int32 read = recStream.Read(recBytes, 0, recBytes.Length);
                 while (read > 0)
@@ -270,6 +273,25 @@ namespace WincePda.Chinese.Update
             }
             catch (Exception e)
             {
+                try
+                {
+                    if (fs != null)
+                    {
+                        fs.Close();
+                        File.Delete(fileName);
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                try
+                {
+                    if (recStream != null) recStream.Close();
+                    if (httpRe != null) httpRe.Close();
+                }
+                catch (Exception)
+                {
+                }
                 return false;
             }
         }
