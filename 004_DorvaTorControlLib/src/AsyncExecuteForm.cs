@@ -62,6 +62,7 @@ namespace DorvaTor.ControlLib
 
                 return;
             }
+            this.label1.Text = txt;
         }
 
         public void ShowMessage(string message,
