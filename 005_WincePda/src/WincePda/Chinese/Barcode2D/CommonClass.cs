@@ -80,8 +80,7 @@ namespace WincePda.Chinese.Barcode2D
             {
                 // Any exception from playback is reported as false instead of being thrown to the
                 // caller.
-                Sound.Play();
-                return true;
+                return Sound.Play();
             }
             catch (Exception)
             {
@@ -126,8 +125,7 @@ namespace WincePda.Chinese.Barcode2D
                     {
                         // Asynchronous playback returns at once, so the UI thread is not held
                         // while the sound plays.
-                        WCE_PlaySound(filePhoto, IntPtr.Zero, (int)Flags.SND_ASYNC | (int)Flags.SND_FILENAME);
-                        return true;
+                        return WCE_PlaySound(filePhoto, IntPtr.Zero, (int)Flags.SND_ASYNC | (int)Flags.SND_FILENAME) != 0;
                     }
                     else
                     {
@@ -150,8 +148,7 @@ namespace WincePda.Chinese.Barcode2D
                 {
                     if (File.Exists(filePath) )
                     {
-                        WCE_PlaySound(filePath, IntPtr.Zero, (int)Flags.SND_ASYNC | (int)Flags.SND_FILENAME );
-                        return true;
+                        return WCE_PlaySound(filePath, IntPtr.Zero, (int)Flags.SND_ASYNC | (int)Flags.SND_FILENAME ) != 0;
                     }
                     else
                     {
@@ -164,6 +161,8 @@ namespace WincePda.Chinese.Barcode2D
                 }
             }
 
+            private static GCHandle soundHandle;
+
             public static void Play(Stream stream)
             {
                 byte[] buffer = new byte[stream.Length];
@@ -172,7 +171,13 @@ namespace WincePda.Chinese.Barcode2D
                 stream.Read(buffer, 0, (int)stream.Length);
                 // Flag 5 is SND_ASYNC plus SND_MEMORY, so the buffer is played as in-memory wave
                 // data.
+                GCHandle handle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
                 WCE_PlaySoundBytes(buffer, IntPtr.Zero, 5);
+                if (soundHandle.IsAllocated)
+                {
+                    soundHandle.Free();
+                }
+                soundHandle = handle;
             }
 
             /// <summary>
@@ -245,17 +250,19 @@ namespace WincePda.Chinese.Barcode2D
             {
                 // FileMode.Create truncates an existing file, so the list replaces all old
                 // content; an empty list leaves an empty file.
-                FileStream fs = new FileStream(filepath, FileMode.Create, FileAccess.Write);
-                // Encoding.Default uses the device code page, so ReadFile must use the same
-                // encoding to read the text back.
-                StreamWriter sw = new StreamWriter(fs, Encoding.Default);
-
-                for (int i = 0; i < contentStr.Count; i++)
+                using (FileStream fs = new FileStream(filepath, FileMode.Create, FileAccess.Write))
                 {
-                    sw.WriteLine(contentStr[i]);
+                    // Encoding.Default uses the device code page, so ReadFile must use the same
+                    // encoding to read the text back.
+                    StreamWriter sw = new StreamWriter(fs, Encoding.Default);
+
+                    for (int i = 0; i < contentStr.Count; i++)
+                    {
+                        sw.WriteLine(contentStr[i]);
+                    }
+                    sw.Close();
+                    fs.Close();
                 }
-                sw.Close();
-                fs.Close();
                 return true;
             }
             catch (Exception)
@@ -276,12 +283,14 @@ namespace WincePda.Chinese.Barcode2D
             {
                 // Append creates the file when it is missing; the text is written without a
                 // trailing newline.
-                FileStream fs = new FileStream(filePath, FileMode.Append, FileAccess.Write);
-                StreamWriter sw = new StreamWriter(fs, Encoding.Default);
+                using (FileStream fs = new FileStream(filePath, FileMode.Append, FileAccess.Write))
+                {
+                    StreamWriter sw = new StreamWriter(fs, Encoding.Default);
 
-                sw.Write(conternStr);
-                sw.Close();
-                fs.Close();
+                    sw.Write(conternStr);
+                    sw.Close();
+                    fs.Close();
+                }
                 return true;
             }
             catch (Exception)
@@ -335,12 +344,14 @@ namespace WincePda.Chinese.Barcode2D
                 // than appended to.
                 fileContent = new List<string>();
 
-                StreamReader sr = new StreamReader(filepath, Encoding.Default);
-                while (!sr.EndOfStream)
+                using (StreamReader sr = new StreamReader(filepath, Encoding.Default))
                 {
-                    fileContent.Add( sr.ReadLine());
+                    while (!sr.EndOfStream)
+                    {
+                        fileContent.Add( sr.ReadLine());
+                    }
+                    sr.Close();
                 }
-                sr.Close();
                 return true;
             }
             catch (Exception)
