@@ -58,22 +58,35 @@ namespace WincePda
                 bSeleMode = SoftDecoding_Select_SnapshotMode();
 
                 // The counter starts from the current time as yyyyMMddHHmmss and rises by one per
-                // shot, so names stay unique within a session, e.g. 20240101120000 gives
-                // 20240101120001.jpg first.
-                ++PhotoName;
-                PhotoPath = path + "\\" + PhotoName.ToString() + ".jpg";
+                // shot, skipping names already on disk, so names stay unique, e.g. 20240101120000
+                // gives 20240101120001.jpg first.
+                do
+                {
+                    ++PhotoName;
+                    PhotoPath = path + "\\" + PhotoName.ToString() + ".jpg";
+                }
+                while (File.Exists(PhotoPath));
                 // The reader writes the file itself within the 3000 ms timeout; a false return
                 // leaves no photo to load, so only the failure text is shown.
                 if (SoftDecoding_Snapshot(3000, PhotoPath))
                 {
                     // The captured image comes out upside down, so it is turned 180 degrees before
                     // saving and display.
-                    Bitmap m_Bmp = Mbp(new Bitmap(PhotoPath), 180);
+                    Bitmap m_Bmp;
+                    using (Bitmap src = new Bitmap(PhotoPath))
+                    {
+                        m_Bmp = Mbp(src, 180);
+                    }
                     // The rotated bitmap overwrites the raw capture at the same path, so only the
                     // turned image is kept on disk.
                     Save(m_Bmp, PhotoPath);
                     CommonClass.Sound.PlayPhoto();
+                    Image oldImage = pictureBox1.Image;
                     pictureBox1.Image = m_Bmp;
+                    if (oldImage != null)
+                    {
+                        oldImage.Dispose();
+                    }
                     lblPath.Text = controlName["MSG1", "PhotoForm"] + PhotoPath;
 
                 }
@@ -104,8 +117,8 @@ namespace WincePda
 
         void Save(Bitmap m_Bmp, string imgPath)
         {
-            // The source bitmap still holds the file open, so deletion and saving here depend on
-            // that handle; the existing file is removed first so the save writes a fresh file.
+            // The source bitmap is released before this call, so the file is free; the existing
+            // file is removed first so the save writes a fresh file.
             if (File.Exists(imgPath))
             {
                 File.Delete(imgPath);
@@ -135,7 +148,7 @@ namespace WincePda
                 // The target pointer starts at the last pixel and walks backwards, so pixel (x, y)
                 // lands at (width-1-x, height-1-y), e.g. in a 4x2 image pixel 0 goes to offset 7*3
                 // = 21.
-                pointer2 += (bmpData.Height * bmpData.Width - 1) * 3;
+                pointer2 += (bmpData.Height - 1) * bmp2Data.Stride + (bmpData.Width - 1) * 3;
                 for (int i = 0; i < bmpData.Height; i++)
                 {
                     for (int j = 0; j < bmpData.Width; j++)
@@ -149,9 +162,9 @@ namespace WincePda
                     // Each row may be padded to a 4-byte stride; the padding is skipped after
                     // every row.
                     pointer += bmpData.Stride - (bmpData.Width * 3);
-                    // Stride padding here is added while moving backwards, so this offset holds
-                    // only when rows carry no padding, that is when width*3 is a multiple of 4.
-                    pointer2 += bmp2Data.Stride - (bmp2Data.Width * 3);
+                    // The target steps back over the padding of the row above, so it lands on
+                    // that row's last pixel for any stride.
+                    pointer2 -= bmp2Data.Stride - (bmp2Data.Width * 3);
                 }
                 bmp2.UnlockBits(bmp2Data);
                 m_Bmp.UnlockBits(bmpData);
@@ -229,10 +242,16 @@ namespace WincePda
             {
                 try
                 {
-                    lblPath.Text = controlName["MSG1", "PhotoForm"] + openFileDialog1.FileName;
                     // A file that cannot be opened as an image is ignored and the previous picture
                     // stays shown.
-                    pictureBox1.Image = new Bitmap(openFileDialog1.FileName);
+                    Bitmap opened = new Bitmap(openFileDialog1.FileName);
+                    Image oldImage = pictureBox1.Image;
+                    pictureBox1.Image = opened;
+                    if (oldImage != null)
+                    {
+                        oldImage.Dispose();
+                    }
+                    lblPath.Text = controlName["MSG1", "PhotoForm"] + openFileDialog1.FileName;
                 }
                 catch (Exception )
                 {
