@@ -133,10 +133,13 @@ namespace Tests
                 Entry(f, "123", "0", "2.5");
                 Answer(texts, "btnFirst");
                 Ui.Click(f, "btnSave");
+                Ui.Get<TextBoxEx>(f, "txtQty").Text = "99999999999";
+                Answer(texts, "btnFirst");
+                Ui.Click(f, "btnSave");
                 Ui.Get<TextBoxEx>(f, "txtQty").Text = "4";
                 Assert.Equal("金额:10.0", Ui.Get<Label>(f, "lblMoney").Text);
                 Ui.Click(f, "btnSave");
-                Assert.Equal(new[] { "请输入条码!", "数量必须大于0!" }, texts);
+                Assert.Equal(new[] { "请输入条码!", "数量必须大于0!", "数量必须大于0!" }, texts);
                 Assert.Equal("入库成功!", Ui.Get<Label>(f, "lblStatus").Text);
                 Assert.Equal(new[] { new[] { "123", "4", "2.5", "10.0" } }, Rows(f, "lstInStock"));
                 Assert.Equal("", Ui.Get<TextBox>(f, "txtBarcode").Text);

@@ -70,9 +70,18 @@ namespace ParkingSystemUI
                 MessageBoxEx.Instance.ShowWarning("请输入数量!");
                 return;
             }
-            // Zero is rejected here; the integer input type set on load restricts what can be
-            // typed.
-            if (int.Parse(txtQty.Text.Trim()) == 0)
+            // Zero, negative and unparsable quantities are rejected here; the integer input type
+            // set on load restricts what can be typed.
+            int qtyValue;
+            try
+            {
+                qtyValue = int.Parse(txtQty.Text.Trim());
+            }
+            catch (Exception)
+            {
+                qtyValue = 0;
+            }
+            if (qtyValue <= 0)
             {
                 MessageBoxEx.Instance.ShowWarning("数量必须大于0!");
                 return;
