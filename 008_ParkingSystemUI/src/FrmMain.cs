@@ -17,6 +17,8 @@ namespace ParkingSystemUI
         /// </summary>
         private int current = 0;
         private PictureBox target = null;
+        private Font regularFont = new Font("Tahoma", 12, FontStyle.Regular);
+        private Font boldFont = new Font("Tahoma", 14, FontStyle.Bold);
 
         /// <summary>
         /// Main Menu
@@ -73,6 +75,7 @@ namespace ParkingSystemUI
                 //Stock-out
                 FrmOutStock frmOutStock = new FrmOutStock();
                 frmOutStock.ShowDialog();
+                frmOutStock.Dispose();
                 // Refreshes the battery icon right away after the dialog closes instead of waiting
                 // up to two minutes for the next tick.
                 timer1_Tick(null, null);
@@ -96,6 +99,7 @@ namespace ParkingSystemUI
                 //Stock-in
                 FrmInStock frmInstock = new FrmInStock();
                 frmInstock.ShowDialog();
+                frmInstock.Dispose();
                 timer1_Tick(null, null);
             }
             catch (Exception ex)
@@ -117,6 +121,7 @@ namespace ParkingSystemUI
             {
                 FrmStockQuery frmStockQuery = new FrmStockQuery();
                 frmStockQuery.ShowDialog();
+                frmStockQuery.Dispose();
                 timer1_Tick(null, null);
             }
             catch (Exception ex)
@@ -138,6 +143,7 @@ namespace ParkingSystemUI
 
                 FrmPDStock pdStock = new FrmPDStock();
                 pdStock.ShowDialog();
+                pdStock.Dispose();
 
                 timer1_Tick(null, null);
 
@@ -159,6 +165,7 @@ namespace ParkingSystemUI
             {
                 FrmClear frmClear = new FrmClear();
                 frmClear.ShowDialog();
+                frmClear.Dispose();
                 timer1_Tick(null, null);
             }
             catch (Exception ex)
@@ -179,6 +186,7 @@ namespace ParkingSystemUI
 
                 FrmPdStockQuery frmPDStockQuery = new FrmPdStockQuery();
                 frmPDStockQuery.ShowDialog();
+                frmPDStockQuery.Dispose();
                 timer1_Tick(null, null);
 
             }
@@ -234,7 +242,7 @@ namespace ParkingSystemUI
             {
                 case 0:
                     this.lblStopN.ForeColor = Color.Red;
-                    this.lblStopN.Font = new Font("Tahoma", 14, FontStyle.Bold);
+                    this.lblStopN.Font = boldFont;
                     if (e.KeyValue == (int)Keys.Enter)
                     {
                         picStopN_Click(null, null);
@@ -243,7 +251,7 @@ namespace ParkingSystemUI
                     break;
                 case 1:
                     this.lblStopM.ForeColor = Color.Red;
-                    this.lblStopM.Font = new Font("Tahoma", 14, FontStyle.Bold);
+                    this.lblStopM.Font = boldFont;
                     if (e.KeyValue == (int)Keys.Enter)
                     {
                         picStopM_Click(null, null);
@@ -251,7 +259,7 @@ namespace ParkingSystemUI
                     break;
                 case 2:
                     this.lblGetN.ForeColor = Color.Red;
-                    this.lblGetN.Font = new Font("Tahoma", 14, FontStyle.Bold);
+                    this.lblGetN.Font = boldFont;
                     if (e.KeyValue == (int)Keys.Enter)
                     {
                         picGetN_Click(null, null);
@@ -259,7 +267,7 @@ namespace ParkingSystemUI
                     break;
                 case 3:
                     this.lblGetM.ForeColor = Color.Red;
-                    this.lblGetM.Font = new Font("Tahoma", 14, FontStyle.Bold);
+                    this.lblGetM.Font = boldFont;
                     if (e.KeyValue == (int)Keys.Enter)
                     {
                         picGetM_Click(null, null);
@@ -267,7 +275,7 @@ namespace ParkingSystemUI
                     break;
                 case 4:
                     this.lblCheck.ForeColor = Color.Red;
-                    this.lblCheck.Font = new Font("Tahoma", 14, FontStyle.Bold);
+                    this.lblCheck.Font = boldFont;
                     if (e.KeyValue == (int)Keys.Enter)
                     {
                         picCheck_Click(null, null);
@@ -275,7 +283,7 @@ namespace ParkingSystemUI
                     break;
                 case 5:
                     this.lblManager.ForeColor = Color.Red;
-                    this.lblManager.Font = new Font("Tahoma", 14, FontStyle.Bold);
+                    this.lblManager.Font = boldFont;
                     if (e.KeyValue == (int)Keys.Enter)
                     {
                         picManager_Click(null, null);
@@ -301,8 +309,8 @@ namespace ParkingSystemUI
         private void ResetControl()
         {
             lblStopN.ForeColor = lblStopM.ForeColor = lblGetN.ForeColor = lblGetM.ForeColor = lblCheck.ForeColor = lblManager.ForeColor = Color.Black;
-            // Every call creates a new Font object; the old Font objects are not disposed.
-            lblStopN.Font = lblStopM.Font = lblGetN.Font = lblGetM.Font = lblCheck.Font = lblManager.Font = new Font("Tahoma", 12, FontStyle.Regular);
+            // Every call reuses the same regular Font object.
+            lblStopN.Font = lblStopM.Font = lblGetN.Font = lblGetM.Font = lblCheck.Font = lblManager.Font = regularFont;
         }
 
 
