@@ -266,8 +266,9 @@ namespace ParkingSystemUI.WMSBusiness
                     }
                     );
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogManager.Instance.WriteExceptionLog("Obtain the stock-in and stock-out totals", ex);
             }
         }
         #endregion
