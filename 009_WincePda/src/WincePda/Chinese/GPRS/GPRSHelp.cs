@@ -303,7 +303,8 @@ namespace WincePda.Chinese.GPRS
             {
                 if (dataStr.Length > 100)
                 {
-                    dataStr = dataStr.Substring(dataStr.LastIndexOf("CSQ:"));
+                    int csqIndex = dataStr.LastIndexOf("CSQ:");
+                    dataStr = csqIndex >= 0 ? dataStr.Substring(csqIndex) : string.Empty;
                 }
                 dataStr += rec;
 
@@ -321,7 +322,7 @@ namespace WincePda.Chinese.GPRS
                     if (!string.IsNullOrEmpty(datastr))
                     {
                         this.textBox1.Text = controlName["MSG_2", "GPRSHelp"] + datastr + "\r\n" + this.textBox1.Text;
-                        dataStr = dataStr.Substring(dataStr.LastIndexOf("CSQ:"));
+                        dataStr = string.Empty;
                         num_timer = 0;//有值则计数清零
                     }
 
@@ -562,20 +563,22 @@ namespace WincePda.Chinese.GPRS
                             try
                             {
                                 Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.LocalMachine;
-                                Microsoft.Win32.RegistryKey regKey1 = regKey.OpenSubKey("ControlPanel");
-                                Microsoft.Win32.RegistryKey regKey2 = regKey1.OpenSubKey("SystemVersion");
-                                if (i == 0)
-                                    HardwareVersion = regKey2.GetValue("MainBoard").ToString();
-                                else if (i == 1)
-                                    HardwareVersion = regKey2.GetValue("HardwareVersion").ToString();
-
-                                if (HardwareVersion == "60")
+                                using (Microsoft.Win32.RegistryKey regKey1 = regKey.OpenSubKey("ControlPanel"))
+                                using (Microsoft.Win32.RegistryKey regKey2 = regKey1.OpenSubKey("SystemVersion"))
                                 {
-                                    this.textBox1.Text = controlName["MSG_11", "GPRSHelp"];
+                                    if (i == 0)
+                                        HardwareVersion = regKey2.GetValue("MainBoard").ToString();
+                                    else if (i == 1)
+                                        HardwareVersion = regKey2.GetValue("HardwareVersion").ToString();
+
+                                    if (HardwareVersion == "60")
+                                    {
+                                        this.textBox1.Text = controlName["MSG_11", "GPRSHelp"];
+                                    }
+                                    else
+                                        this.textBox1.Text = controlName["MSG_12", "GPRSHelp"];
+                                    break;
                                 }
-                                else
-                                    this.textBox1.Text = controlName["MSG_12", "GPRSHelp"];
-                                break;
                             }
                             catch
                             {
@@ -685,6 +688,7 @@ namespace WincePda.Chinese.GPRS
                 Stop_testSingnal();
                 btnCheckSignal.Text = controlName["btnCheckSignal", "GPRSHelp"];
                 Thread.Sleep(1000);
+                CLR_GPRS.ReadSyncPort(new byte[1024]);
             }
             this.textBox1.Text = string.Empty;
             if (isThereConnect())  //如果有连接
