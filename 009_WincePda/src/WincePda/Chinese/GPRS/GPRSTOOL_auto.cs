@@ -260,6 +260,7 @@ namespace WincePda.Chinese.GPRS
                     return;
                 }
                 beginTime = 0;
+                count = 0;
                 pictureBox1.Visible = false;
                 buttonCon.Enabled = false;
                 buttonDisCon.Enabled = false;
@@ -307,12 +308,14 @@ namespace WincePda.Chinese.GPRS
                         try
                         {
                             RegistryKey Reg_LocalMachine = Microsoft.Win32.Registry.LocalMachine;
-                            RegistryKey Reg_ControlPanel = Reg_LocalMachine.OpenSubKey("ControlPanel");
-                            RegistryKey appKey = Reg_ControlPanel.OpenSubKey("SystemVersion");
-                            if (i == 0)
-                                HardwareVersion = appKey.GetValue("MainBoard").ToString();
-                            else if (i == 1)
-                                HardwareVersion = appKey.GetValue("HardwareVersion").ToString();
+                            using (RegistryKey Reg_ControlPanel = Reg_LocalMachine.OpenSubKey("ControlPanel"))
+                            using (RegistryKey appKey = Reg_ControlPanel.OpenSubKey("SystemVersion"))
+                            {
+                                if (i == 0)
+                                    HardwareVersion = appKey.GetValue("MainBoard").ToString();
+                                else if (i == 1)
+                                    HardwareVersion = appKey.GetValue("HardwareVersion").ToString();
+                            }
                             // The value 60 selects a different message text. Either branch leaves
                             // the form in the same failed state.
                             if (HardwareVersion == "60")
@@ -337,6 +340,7 @@ namespace WincePda.Chinese.GPRS
                     }
                     buttonCon.Text = controlName["MSG_Register", "GPRS"];
                     CLR_GPRS.gprs_Status = CLR_GPRS.GPRSStatus.CheckSIMCard_Failed;
+                    CLR_GPRS.CloseSerialortPort();
                     timerCREG.Enabled = false;
                     buttonCon.Enabled = true;
                     pictureBox1.Visible = true;
@@ -467,6 +471,8 @@ namespace WincePda.Chinese.GPRS
                 }
                 catch
                 {
+                    if (count == 60)
+                        CLR_GPRS.gprs_Status = CLR_GPRS.GPRSStatus.Registration_Failed;
                 }
                 return true; ;
             }
@@ -568,6 +574,7 @@ namespace WincePda.Chinese.GPRS
                         // the wait can be cut short with waitEvent.Set and the thread stopped.
                         Complete = true;
                         waitEvent.WaitOne(3000, false);
+                        Complete = false;
 
                         // Quit is set by Dialtime_Tick once 60 s have passed. It stops further
                         // attempts without reporting a result.
@@ -596,6 +603,9 @@ namespace WincePda.Chinese.GPRS
                     return;
                 }
 
+            }
+            catch (ThreadAbortException)
+            {
             }
             catch (Exception)
             {
@@ -665,8 +675,6 @@ namespace WincePda.Chinese.GPRS
             {
                 // A final status means showRes has already run. The thread reference is cleared so
                 // the next StartDialThread can create a new one.
-                if (dialThread != null)
-                    dialThread.Abort();
                 dialThread = null;
                 Dialtime.Enabled = false;
             }
@@ -813,7 +821,13 @@ namespace WincePda.Chinese.GPRS
                         {
                             int per = ((connectTime - connetSuceessTime) * 100) / connectTime;
                             txtInitial.Text = txtInitial.Text + "\r\n失败率:" + per.ToString() + "%";
-                            mySer.addlog(Win32.getMac(), txtInitial.Text, "GPRS拨号统计".Replace("GPRS", CMode));
+                            try
+                            {
+                                mySer.addlog(Win32.getMac(), txtInitial.Text, "GPRS拨号统计".Replace("GPRS", CMode));
+                            }
+                            catch (Exception)
+                            {
+                            }
                             Thread.Sleep(100);
                             buttonDisCon_Click(null, null);
                         }
@@ -831,7 +845,13 @@ namespace WincePda.Chinese.GPRS
                         {
                             // Intermediate dial: the result is logged, then the link is dropped,
                             // and timer_autoConnect schedules the next dial.
-                            mySer.addlog(Win32.getMac(), txtInitial.Text, "GPRS拨号测试".Replace("GPRS", CMode));
+                            try
+                            {
+                                mySer.addlog(Win32.getMac(), txtInitial.Text, "GPRS拨号测试".Replace("GPRS", CMode));
+                            }
+                            catch (Exception)
+                            {
+                            }
                             Thread.Sleep(400);
                             buttonDisCon_Click(null, null);
                         }
@@ -849,13 +869,17 @@ namespace WincePda.Chinese.GPRS
                         Win32.PlaySound(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)+"\\connectfaile.wav");
                         txtInitial.Text = string.Format("本机IMEI:{2};\r\n连接失败\r\n已经拨号{0}次，成功{1}次", connectTime, connetSuceessTime, Win32.getIMEI());
                         Thread.Sleep(500);
-                        // A failed dial retries immediately while attempts remain. StartDialThread
+                        // A failed dial retries, once the current UI handler has finished, while
+                        // attempts remain. StartDialThread
                         // does nothing while the earlier thread reference is still set.
                         if (connectTime < connectMax)
                         {
-                            autoConnectOpra();
-                            StartDialThread();
-                            buttonCon_Click(null, null);
+                            this.BeginInvoke(new EventHandler((object s, EventArgs a) =>
+                            {
+                                autoConnectOpra();
+                                StartDialThread();
+                                buttonCon_Click(null, null);
+                            }));
                         }
                     }));
                 }
