@@ -193,6 +193,16 @@ namespace WincePda.Chinese.GPRS
             {
                 // Clearing the thread lets a later Start create a new queue and thread even after
                 // a failed stop.
+                if (mPowerNotificationHandle != IntPtr.Zero)
+                {
+                    StopPowerNotifications(mPowerNotificationHandle);
+                    mPowerNotificationHandle = IntPtr.Zero;
+                }
+                if (mMsgQueueHandle != IntPtr.Zero)
+                {
+                    CloseMsgQueue(mMsgQueueHandle);
+                    mMsgQueueHandle = IntPtr.Zero;
+                }
                 mMessageLoopThread = null;
             }
         }
@@ -216,6 +226,7 @@ namespace WincePda.Chinese.GPRS
                     //if we got something from the message queue, read it
                     if (retval == 0)
                     {
+                        mBusy = true;
                         //get the values of this structure
                         ReadMsgQueue(
                             mMsgQueueHandle, //HANDLE hMsgQ
@@ -228,6 +239,16 @@ namespace WincePda.Chinese.GPRS
                         //new power state flag
                         uint flag = ConvertByteArray(messageBuffer, 4);
                         uint powerState = flag & PowerNotifications.POWER_STATES_MASK;
+                        if (powerState == POWER_STATE_SUSPEND)
+                        {
+                            mSuspended = true;
+                            mBacklightOn = false;
+                        }
+                        else if (powerState == POWER_STATE_ON)
+                        {
+                            mSuspended = false;
+                            mBacklightOn = (flag & POWER_STATE_BACKLIGHTON) != 0;
+                        }
 
                         //if we got something and someone is listening, fire the event
                         if (mNotificationHandler != null)
