@@ -111,9 +111,11 @@ namespace WincePda
         {
             try
             {
-                StreamWriter sw = new StreamWriter(filepath);
-                sw.Write(contentStr);
-                sw.Close();
+                using (StreamWriter sw = new StreamWriter(filepath))
+                {
+                    sw.Write(contentStr);
+                    sw.Close();
+                }
             }
             catch (Exception)
             { }
