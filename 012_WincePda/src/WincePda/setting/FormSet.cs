@@ -468,8 +468,8 @@ namespace WincePda.setting
         }
         /// <summary>
         /// Rebuilds the config file from scratch in a fixed order, one AddXmlNode call per ticked
-        /// box. If any call throws, the exception is discarded and later nodes are not written, so
-        /// the file keeps only what was added before the failure.
+        /// box. If any call throws, later nodes are not written, so the file keeps only what was
+        /// added before the failure; the error is shown and the dialog stays open.
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {           
@@ -604,9 +604,10 @@ namespace WincePda.setting
                 Close();
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                base.DialogResult = DialogResult.None;
+                MessageBox.Show(ex.Message);
             }
         }
         /// <summary>
