@@ -131,9 +131,8 @@ namespace WinCE品质部wifi工具
         {
             if (!IsOrNoOpen)
             {
-                Barcode1D_init();
-                IsOrNoOpen = true;
-                return true;
+                IsOrNoOpen = Barcode1D_init();
+                return IsOrNoOpen;
             }
             return false;
         }
@@ -204,20 +203,22 @@ namespace WinCE品质部wifi工具
         /// <param name="strContent"></param>
         private static void WriteArray(string strPath, string[] strContent)
         {
-            FileStream filse = new FileStream(strPath, FileMode.Create);
-            StreamWriter m_sw = new StreamWriter(filse, Encoding.Default);
-            m_sw.BaseStream.Seek(0, SeekOrigin.Begin);
-            for (int line = 0; line < strContent.Length; ++line)
+            using (FileStream filse = new FileStream(strPath, FileMode.Create))
             {
-                if (strContent[line].Trim() == "\r\n")
+                StreamWriter m_sw = new StreamWriter(filse, Encoding.Default);
+                m_sw.BaseStream.Seek(0, SeekOrigin.Begin);
+                for (int line = 0; line < strContent.Length; ++line)
                 {
-                    continue;
+                    if (strContent[line].Trim().Length == 0)
+                    {
+                        continue;
+                    }
+                    m_sw.WriteLine(strContent[line].Trim());
                 }
-                m_sw.WriteLine(strContent[line].Trim());
+                m_sw.Flush();
+                m_sw.Close();
+                filse.Close();
             }
-            m_sw.Flush();
-            m_sw.Close();
-            filse.Close();
         }
 
         /// <summary>
@@ -246,9 +247,11 @@ namespace WinCE品质部wifi工具
                 }
 
                 //读取当前文件
-                StreamReader m_sr = new StreamReader(FileName, Encoding.Default);
-                szTotalFileContent = m_sr.ReadToEnd();
-                m_sr.Close();
+                using (StreamReader m_sr = new StreamReader(FileName, Encoding.Default))
+                {
+                    szTotalFileContent = m_sr.ReadToEnd();
+                    m_sr.Close();
+                }
             }
             catch (Exception)
             {
@@ -306,7 +309,7 @@ namespace WinCE品质部wifi工具
                     break;
                 }
                 //解析段落项
-                string[] szValueItem = Split(szLine, "=");
+                string[] szValueItem = szLine.Split(new char[] { '=' }, 2);
                 if (szValueItem == null || szValueItem.Length != 2)
                 {
                     continue;
@@ -339,7 +342,7 @@ namespace WinCE品质部wifi工具
             }
 
             //处理尾巴
-            szFileContent[index] = szFileContent[index] + "\r\n" + KeyName + "=" + Default;
+            szFileContent[index - 1] = szFileContent[index - 1] + "\r\n" + KeyName + "=" + Default;
             WriteArray(FileName, szFileContent);
             return Default;
         }
