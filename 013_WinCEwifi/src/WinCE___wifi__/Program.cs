@@ -270,7 +270,7 @@ namespace WinCE品质部wifi工具
                         if (item.Name.Equals(wifiName))
                         {
                             wnic = item as WirelessZeroConfigNetworkInterface;
-                            return;
+                            break;
                         }
                     }
                 }
