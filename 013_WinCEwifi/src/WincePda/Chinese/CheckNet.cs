@@ -13,6 +13,7 @@ namespace WincePda.Chinese
             IPAddress[] IpAddList = localhost.AddressList;
             if (IpAddList.Length == 0)
                 return false;
+            int skipped = 0;
 
             for (int i = 0; i < IpAddList.Length; i++)
             {
@@ -24,6 +25,7 @@ namespace WincePda.Chinese
                 {
                     if (IpAddList[i].ToString() != "192.168.55.101")
                         return true;
+                    skipped++;
                     continue;
                 }
                 else if (IpAddList[i].ToString().StartsWith("172.27"))
@@ -36,7 +38,7 @@ namespace WincePda.Chinese
                 }
             }
 
-            return true;
+            return skipped < IpAddList.Length;
         }
 
         public static bool checkIsChs()
