@@ -67,6 +67,7 @@ namespace DorvaTor.DataAccessLayer
         {
             if (_conn != null)
             {
+                RollbackTransaction();
                 ConnectionString = _conn.ConnectionString = string.Empty;
             }
         }
@@ -75,10 +76,12 @@ namespace DorvaTor.DataAccessLayer
         {
             if (_conn != null)
             {
-                ConnectionString = _conn.ConnectionString = connectionstring;
+                RollbackTransaction();
+                ConnectionString = connectionstring;
+                _conn.Dispose();
             }
-            // The previous connection is dropped without being closed, and any pending transaction
-            // on it can no longer be reached.
+            // The previous connection is closed and disposed after any pending transaction on it
+            // is rolled back.
             _conn = new SqlCeConnection(connectionstring);
             // The factory's SqlCe singleton is replaced with a fresh client built from the new
             // string.
