@@ -76,6 +76,7 @@ namespace DorvaTor.DataAccessLayer
         {
             if (_conn != null)
             {
+                RollbackTransaction();
                 ConnectionString = _conn.ConnectionString = string.Empty;
             }
         }
@@ -84,10 +85,12 @@ namespace DorvaTor.DataAccessLayer
         {
             if (_conn != null)
             {
+                RollbackTransaction();
                 ConnectionString = _conn.ConnectionString = connectionstring;
+                _conn.Dispose();
             }
-            // A new connection replaces the old one without closing it, and any pending
-            // transaction on the old connection is no longer reachable from this instance.
+            // A new connection replaces the old one, which is closed and disposed after any
+            // pending transaction on it is rolled back.
             _conn = new SQLiteConnection(connectionstring);
             // The factory's shared instance is replaced by a fresh client, so callers that keep a
             // reference to this object do not see that swap.
