@@ -35,7 +35,7 @@ namespace DorvaTor.ControlLib.BasicControl
                     this.BeginInvoke(new ChangeProgressHandler(delegate
                     {
                         pictureBox1.Left += 4;
-                        if (pictureBox1.Right >= this.Right)
+                        if (pictureBox1.Right >= this.ClientSize.Width)
                             go = false;
                     }));
                 }
@@ -44,7 +44,7 @@ namespace DorvaTor.ControlLib.BasicControl
                     this.BeginInvoke(new ChangeProgressHandler(delegate
                     {
                         pictureBox1.Left -= 4;
-                        if (pictureBox1.Left <= this.Left)
+                        if (pictureBox1.Left <= 0)
                             go = true;
                     }));
                 }
@@ -65,8 +65,6 @@ namespace DorvaTor.ControlLib.BasicControl
                 t.IsBackground = true;
                 t.Start();
             }
-            else
-                t.Start();
         }
         /// <summary>
         /// 结束线程
@@ -107,7 +105,7 @@ namespace DorvaTor.ControlLib.BasicControl
                 {
                     if (value)
                     {
-                        pictureBox1.Left = this.Left;
+                        pictureBox1.Left = 0;
                         pictureBox1.Visible = true;
                         StartThread();
                     }
@@ -134,7 +132,7 @@ namespace DorvaTor.ControlLib.BasicControl
                 {
                     if (value)
                     {
-                        pictureBox1.Left = this.Left;
+                        pictureBox1.Left = 0;
                         if (!pictureBox1.Visible)
                             pictureBox1.Visible = true;
                         StartThread();
