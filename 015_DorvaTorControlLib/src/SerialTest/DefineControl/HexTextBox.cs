@@ -71,7 +71,7 @@ namespace SerialTest.DefineControl
                         // (8+1)%3==0 and selects " EF" from position 5. Backspace then deletes
                         // that selection, leaving "AB CD". Because the caret is now at 5 and 5%3
                         // is 2, this second check is skipped.
-                        if (this.SelectionStart % 3 == 0)
+                        else if (this.SelectionStart > 0 && this.SelectionStart % 3 == 0)
                         {
                             if (this.Text.Length <= 3)
                                 this.Text = "";
