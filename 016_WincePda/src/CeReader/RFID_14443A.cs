@@ -678,6 +678,7 @@ namespace CeReader
             // Byte 0 is used as an index to the SAK byte, so it must lie inside the buffer.
             if (nRet == 0x00 && getcard0[0] < getcard0.Length)
             {
+                type = tagType.Unknow;
                 //对于ultralight,最高位是1
                 if (getcard0[1] == 0x44 && getcard0[2] == 0x00)
                 {
@@ -689,8 +690,8 @@ namespace CeReader
                     }
                 }
                 // Unless the first check marked the card as Ultralight, the UID length comes from
-                // byte 3 and must be between 1 and 9. The type is read before it is assigned in
-                // this call, so the value the caller passes in affects this branch.
+                // byte 3 and must be between 1 and 9. The type is reset at the start of this call,
+                // so the value the caller passes in does not affect this branch.
                 if (type != tagType.Ultra_light)
                 {
                     //读取序列号的长度
@@ -1060,7 +1061,7 @@ namespace CeReader
         public static bool M1_WriteData(int sector, int block, byte[] dataW)
         {
 
-            if (sector < 0 || sector > 40)
+            if (sector < 0 || sector > 39)
             {
                 return false;
             }
@@ -1084,8 +1085,8 @@ namespace CeReader
                 }
 
                 // This is the same sector-to-block mapping as in VerifySector: sectors 32 to 39
-                // use 16 blocks from block 128, and the others use 4 blocks each. Sector 40 passes
-                // the range check and takes the 4-block branch, giving block 160.
+                // use 16 blocks from block 128, and the others use 4 blocks each. Sectors above 39
+                // are refused by the range check.
                 if (sector > 31 && sector < 40)
                 {
                     nAddBlock = 128 + (sector - 32) * 16;
@@ -1118,7 +1119,7 @@ namespace CeReader
         public static bool M1_ReadData(int sector, int block, ref byte[] dataInBlock)
         {
 
-            if (sector < 0 || sector > 40)
+            if (sector < 0 || sector > 39)
             {
                 return false;
             }
