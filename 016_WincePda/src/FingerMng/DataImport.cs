@@ -64,9 +64,11 @@ namespace FingerMng
                         if (publicClass.EMDownChar(1, CharBuffer))
                         {
                             // The template is first loaded into buffer 1 and only then stored into
-                            // slot i; the result of the store is not checked, so success here only
-                            // means the download worked.
-                            publicClass.EMStorChar(1, i);
+                            // slot i; a failed store is reported as a failed import.
+                            if (!publicClass.EMStorChar(1, i))
+                            {
+                                return false;
+                            }
                             // Removing any existing entry for this slot before adding keeps one
                             // XML entry per slot when a slot is re-imported.
                             clsXMl.removedItem(i.ToString());
@@ -253,8 +255,8 @@ namespace FingerMng
                         myFile.PlaySoundBeep1();
                     }
                     statusBar1.Update();
-                    // On an exception inputIndex is not advanced, so the next tick retries the
-                    // same file; a file that keeps throwing stalls the run until Stop is pressed.
+                    // On an exception inputIndex is advanced in the catch, so a file that throws
+                    // is reported as failed and the run moves on.
                     inputIndex++;
                     // Sleeps on the UI thread, pausing between files; the form does not respond
                     // during the pause.
@@ -265,6 +267,7 @@ namespace FingerMng
                     statusBar1.Text = Path.GetFileName(fileStrs[inputIndex]) + ui.Import_F;
                     WriteLog(Path.GetFileName(fileStrs[inputIndex]) + ui.Import_F);
                     myFile.PlaySoundBeep1();
+                    inputIndex++;
                 }
 
             }
