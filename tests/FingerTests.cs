@@ -56,6 +56,8 @@ namespace Tests
                     Enrol(d, "Tom", "abc", "Please enter an ID between 001 and 999");
                     Enrol(d, "Tom", "1000", "Please enter an ID between 001 and 999");
                     Enrol(d, "", "7", "Name or ID must not be empty");
+                    Enrol(d, "Tom", "0", "Please enter an ID between 001 and 999");
+                    Enrol(d, "   ", "7", "Name or ID must not be empty");
                     Enrol(d, "Tom", "7", "Template collected");
                 });
             }

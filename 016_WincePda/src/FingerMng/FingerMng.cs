@@ -111,8 +111,8 @@ namespace FingerMng
                 PageID = 1;
 
                 //检查名称编号
-                if (string.IsNullOrEmpty(this.Invoke(new TextHandle(GetText), txtName).ToString()) ||
-                    string.IsNullOrEmpty(this.Invoke(new TextHandle(GetText), txtId).ToString()))
+                if (string.IsNullOrEmpty(this.Invoke(new TextHandle(GetText), txtName).ToString().Trim()) ||
+                    string.IsNullOrEmpty(this.Invoke(new TextHandle(GetText), txtId).ToString().Trim()))
                 {
                     wince.gongxiang.myFile.PlaySoundBeep1();
                     this.Invoke(new StatusHandle(SetText), statusBar1, ui.InputNull);// 姓名或编号不能为空
@@ -132,16 +132,16 @@ namespace FingerMng
                     return;
                 }
 
-                // The accepted range is 0 to 999 inclusive; this number is the storage slot on the
+                // The accepted range is 1 to 999 inclusive; this number is the storage slot on the
                 // reader passed to EMStorChar.
-                if (PageID > 999 || PageID < 0)
+                if (PageID > 999 || PageID < 1)
                 {
                     wince.gongxiang.myFile.PlaySoundBeep1();
                     this.Invoke(new StatusHandle(SetText), statusBar1, ui.IdValid);// 请输入001-999之间的编号
                     return;
                 }
 
-                // The name and ID are trimmed only here, after validation, because they become
+                // The name and ID are stored trimmed, after validation, because they become
                 // part of the record file name and the XML entry.
                 name = this.Invoke(new TextHandle(GetText), txtName).ToString().Trim();
                 id = this.Invoke(new TextHandle(GetText), txtId).ToString().Trim();
@@ -238,6 +238,8 @@ namespace FingerMng
             }
             catch (Exception)
             {
+                this.Invoke(new StatusHandle(SetText), statusBar1, ui.ModelSave_F);// 模版保存失败
+                wince.gongxiang.myFile.PlaySoundBeep1();
                 return;
             }
             finally
@@ -273,7 +275,12 @@ namespace FingerMng
                 {
                     // The bitmap is loaded on the UI thread, and it is loaded even when the upload
                     // reported failure.
-                    this.picFingerImg.Image = new Bitmap(imgpath);
+                    Image oldImg = this.picFingerImg.Image;
+                    using (Bitmap fileBmp = new Bitmap(imgpath))
+                    {
+                        this.picFingerImg.Image = new Bitmap(fileBmp);
+                    }
+                    if (oldImg != null) oldImg.Dispose();
                 }));
 
                 if (flag)
@@ -337,7 +344,12 @@ namespace FingerMng
         private bool GetMode2()
         {
             StatusHandle statushandle = new StatusHandle(SetText);
-            wince.chinese.zhiwen.publicClass.EMGetImage();
+            if (!wince.chinese.zhiwen.publicClass.EMGetImage())
+            {
+                this.Invoke(statushandle, statusBar1, ui.Valid_Match_F);// 获取图像失败
+                wince.gongxiang.myFile.PlaySoundBeep1();
+                return false;
+            }
             Thread.Sleep(10);
             if (wince.chinese.zhiwen.publicClass.EMGenChar(2))
             {
@@ -462,7 +474,9 @@ namespace FingerMng
             }
             else
             { 
+                Image oldImg = picFingerImg.Image;
                 picFingerImg.Image = new Bitmap(WincePda.Properties.Resources.photos);
+                if (oldImg != null) oldImg.Dispose();
                 Colect();
             }
         }
