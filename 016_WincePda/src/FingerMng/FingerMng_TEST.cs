@@ -50,7 +50,7 @@ namespace FingerMng {
             PageID = 1;
             try {
                 StatusHandle sh = new StatusHandle(SetText);
-                if (!string.IsNullOrEmpty(this.Invoke(new TextHandle(GetText), txtName).ToString()) && !string.IsNullOrEmpty(this.Invoke(new TextHandle(GetText), txtId).ToString())) {
+                if (!string.IsNullOrEmpty(this.Invoke(new TextHandle(GetText), txtName).ToString().Trim()) && !string.IsNullOrEmpty(this.Invoke(new TextHandle(GetText), txtId).ToString().Trim())) {
                 } else {
                     wince.gongxiang.myFile.PlaySoundBeep1();
                     this.Invoke(sh, statusBar1, ui.InputNull);
@@ -112,6 +112,8 @@ namespace FingerMng {
                     System.Threading.Thread.Sleep(50);
             }
             } catch (Exception) {
+                this.Invoke(new StatusHandle(SetText), statusBar1, ui.ModelSave_F);
+                wince.gongxiang.myFile.PlaySoundBeep1();
             } finally {
                 label3.Invoke(new EventHandler(delegate(object c, EventArgs e) { label3.Text = string.Format(""); }));
                 Cursor.Current = Cursors.Default;
@@ -133,7 +135,7 @@ namespace FingerMng {
                 }
                 int[] QualityScore = new int[1];
                 flag = wince.chinese.zhiwen.publicClass.EMUpImage(1, wince.chinese.zhiwen.publicClass.imgpath, QualityScore);
-                picFingerImg.Invoke(new EventHandler(delegate(object c, EventArgs e) { picFingerImg.Image = new Bitmap(wince.chinese.zhiwen.publicClass.imgpath); }));
+                picFingerImg.Invoke(new EventHandler(delegate(object c, EventArgs e) { Image old = picFingerImg.Image; using (Bitmap src = new Bitmap(wince.chinese.zhiwen.publicClass.imgpath)) { picFingerImg.Image = new Bitmap(src); } if (old != null) old.Dispose(); }));
                 if (flag) {
                     this.Invoke(sh, statusBar1, ui.Pic_S);
                     wince.gongxiang.myFile.PlaySoundBeep();
@@ -171,7 +173,11 @@ namespace FingerMng {
         }
         private bool GetMode2() {
             StatusHandle sh = new StatusHandle(SetText);
-                wince.chinese.zhiwen.publicClass.EMGetImage();
+                if(!wince.chinese.zhiwen.publicClass.EMGetImage()) {
+                    this.Invoke(sh, statusBar1, ui.Model2_F);
+                    wince.gongxiang.myFile.PlaySoundBeep1();
+                    return false;
+                }
                 System.Threading.Thread.Sleep(10);
                 if(wince.chinese.zhiwen.publicClass.EMGenChar(2)) {
                     this.Invoke(sh, statusBar1, ui.Model2_S);
@@ -253,10 +259,13 @@ namespace FingerMng {
                 if (start_id < 0 || end_id > 1000) { MessageBox.Show("id的值必须在0-1000之间!");return; }
             } catch (Exception) {
                 MessageBox.Show("id的值必须在0-1023之间!");
+                return;
             }
             if (th != null) {//already exist a thread
             } else {
+                Image old = picFingerImg.Image;
                 picFingerImg.Image = new Bitmap(WincePda.Properties.Resources.photos);
+                if (old != null) old.Dispose();
                 Colect();
             }
         }
