@@ -65,9 +65,11 @@ namespace FingerMng
                 byte[] arrVersion = new byte[512];
                 // The return value is ignored; only an exception makes the version empty.
                 bool iRet = publicClass.EMReadSysPara(arrVersion);
-                // The first 8 bytes are skipped and the remaining 504 are decoded as ASCII, so
-                // unused buffer bytes end up in the text as trailing characters.
+                // The first 8 bytes are skipped and the remaining 504 are decoded as ASCII; the
+                // text ends at the first unused (NUL) buffer byte.
                 string ss = System.Text.Encoding.ASCII.GetString(arrVersion, 8, arrVersion.Length - 8);
+                int nul = ss.IndexOf('\0');
+                if (nul >= 0) ss = ss.Substring(0, nul);
                 return ss;
             }
             catch (Exception)
