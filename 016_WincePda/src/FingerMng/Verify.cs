@@ -200,7 +200,15 @@ namespace FingerMng
                     // Loaded on the UI thread even when the upload flag is false, so a missing or
                     // stale file can throw here; the catch below turns that into the failure
                     // message.
-                    picFingerImg.Image = new Bitmap(imgpath);
+                    Image old = picFingerImg.Image;
+                    using (Bitmap tmp = new Bitmap(imgpath))
+                    {
+                        picFingerImg.Image = new Bitmap(tmp);
+                    }
+                    if (old != null)
+                    {
+                        old.Dispose();
+                    }
                 }));
 
                 if (flag)
@@ -324,11 +332,17 @@ namespace FingerMng
                     num++;
                 }
             }
+            catch (ThreadAbortException)
+            {
+                throw;
+            }
             catch
             {
+                this.Invoke(new StatusHandle(SetText), new object[] { statusBar1, ui.Valid_Match_F });
+                myFile.PlaySoundBeep1();
             }
-            // Runs even when the body threw, because the catch is empty; without this the form
-            // would stay disabled.
+            // Runs even when the body threw, because the catch does not rethrow; without this the
+            // form would stay disabled.
             Cursor.Current = Cursors.Default;
             Invoke(new EventHandler(delegate
             {
@@ -387,7 +401,9 @@ namespace FingerMng
         private void btnBegin_Click(object sender, EventArgs e)
         {
             // Resets the picture to the placeholder before every start or stop.
+            Image old = picFingerImg.Image;
             picFingerImg.Image = new Bitmap(WincePda.Properties.Resources.photos);
+            if (old != null) old.Dispose();
 
             if (chkMulti.Checked)
             {
@@ -457,15 +473,14 @@ namespace FingerMng
         {
             // Changing the mode always stops a running continuous check, so the user has to press
             // the button again to start in the new mode.
-            isThreadRun = chkMulti.Checked;
+            isThreadRun = false;
             if (btnBegin.Text == ui.btnStop)
             {
                 btnBegin.Text = ui.btnBegin;
-                isThreadRun = false;
-                if (autoThread != null)
-                {
-                    KillThread(autoThread);
-                }
+            }
+            if (autoThread != null && autoThread.IsAlive)
+            {
+                KillThread(autoThread);
             }
         }
         private void menuImport_Click(object sender, EventArgs e)
