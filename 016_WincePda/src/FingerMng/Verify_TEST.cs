@@ -127,7 +127,12 @@ namespace FingerMng
                 }
                 picFingerImg.Invoke(new EventHandler(delegate
                 {
-                    this.picFingerImg.Image = new Bitmap(publicClass.imgpath);
+                    Image oldImg = this.picFingerImg.Image;
+                    using (Bitmap src = new Bitmap(publicClass.imgpath))
+                    {
+                        this.picFingerImg.Image = new Bitmap(src);
+                    }
+                    if (oldImg != null) oldImg.Dispose();
                 }));
 
 
@@ -243,8 +248,14 @@ namespace FingerMng
 
                 }
             }
+            catch (ThreadAbortException)
+            {
+                throw;
+            }
             catch
             {
+                this.Invoke(ShowStatus, new object[] { statusBar1, ui.Valid_Match_F });
+                myFile.PlaySoundBeep1();
             }
             Cursor.Current = Cursors.Default;
             this.Invoke(new EventHandler(delegate
@@ -321,9 +332,19 @@ namespace FingerMng
 
         private void btnBegin_Click(object sender, EventArgs e)
         {
-            pageStar = int.Parse(textBox3.Text);
-            pageEnd = int.Parse(textBox4.Text);
+            try
+            {
+                pageStar = int.Parse(textBox3.Text);
+                pageEnd = int.Parse(textBox4.Text);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("页码范围必须是数字");
+                return;
+            }
+            Image oldImage = this.picFingerImg.Image;
             this.picFingerImg.Image = new Bitmap(WincePda.Properties.Resources.photos);
+            if (oldImage != null) oldImage.Dispose();
             if (chkMulti.Checked)
             {
                 //自动连续验证
@@ -398,16 +419,14 @@ namespace FingerMng
         /// <param name="e"></param>
         private void chkMulti_CheckStateChanged(object sender, EventArgs e)
         {
-            isThreadRun = chkMulti.Checked;
+            isThreadRun = false;
             if (btnBegin.Text.Equals(ui.btnStop))
             {
                 btnBegin.Text = this.ui.btnBegin;
-
-                isThreadRun = false;
-                if (autoThread != null)
-                {
-                    KillThread(autoThread);
-                }
+            }
+            if (autoThread != null && autoThread.IsAlive)
+            {
+                KillThread(autoThread);
             }
         }
         #region 菜单
@@ -476,6 +495,8 @@ namespace FingerMng
             catch (Exception)
             {
                 MessageBox.Show("id必须是0-1023的数组");
+                Cursor.Current = Cursors.Default;
+                return;
             }
             byte[] charBuffer1 = new byte[512]; byte[] charBuffer2 = new byte[512];
             if (publicClass.EMLoadChar(1, pageIDtest))
