@@ -57,6 +57,12 @@ namespace PersonManagement
           Sound.MessageBeepError();
           return;
         }
+        if (!FitsSector(txtName.Text.Trim()) || !FitsSector(txtXingBie.Text.Trim()) || !FitsSector(txtID.Text.Trim()) || !FitsSector(txtTel.Text.Trim()) || !FitsSector(txtHuji.Text.Trim()))
+        {
+          ShowMsg("输入信息过长");
+          Sound.MessageBeepError();
+          return;
+        }
         RFID_14443A.tagType tagtype = RFID_14443A.tagType.Unknow;
         bool bret = RFID_14443A.GetTagID(ref data, ref tagtype);
         if (bret == false)
@@ -124,11 +130,15 @@ namespace PersonManagement
           + txtTel.Text.Trim() + "&" + txtHuji.Text.Trim();
         FileClass.WriteBin(content);
       }
-      catch
+      catch (Exception ex)
       {
-        ShowMsg("写入错误，默认密码不正确");
+        ShowMsg("写入错误：" + ex.Message);
         Sound.MessageBeepError();
       }
+    }
+    private bool FitsSector(string msg)
+    {
+      return Encoding.GetEncoding("GB2312").GetByteCount(msg.Length.ToString("X2") + msg) <= 48;
     }
     private bool WriteSector(int sector, string msg)
     {
