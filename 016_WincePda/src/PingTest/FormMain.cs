@@ -80,22 +80,20 @@ namespace PingTest
                     Foundwzc = true;
 
                     if (iface is WirelessZeroConfigNetworkInterface)
-                        m_wzc = iface as WirelessZeroConfigNetworkInterface;
-                    else
                     {
-                        txtAP.Text = "No WZC adapter found";
-                        txtAPvalue.Text = "0";
+                        m_wzc = iface as WirelessZeroConfigNetworkInterface;
+                        break;
                     }
                 }
-                // Only the first interface is examined; the break runs whether or not it was null
-                // or wireless.
-                break;
+                // Interfaces are examined until the first wireless one is found.
             }
 
             if (Foundwzc)
             {
                 if (m_wzc == null)
                 {
+                    txtAP.Text = "No WZC adapter found";
+                    txtAPvalue.Text = "0";
                     return;
                 }
                 // Leaves txtAP holding the last preferred access point's name, which the nearby
