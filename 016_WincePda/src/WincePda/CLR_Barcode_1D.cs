@@ -132,9 +132,10 @@ static extern void Barcode1D_scan_stop();
         {
             try
             {
-                System.IO.StreamWriter writer = new System.IO.StreamWriter(filepath);
-                writer.Write(contentStr);
-                writer.Close();
+                using (System.IO.StreamWriter writer = new System.IO.StreamWriter(filepath))
+                {
+                    writer.Write(contentStr);
+                }
             }
             catch (System.Exception ex)
             { }
