@@ -102,6 +102,11 @@ namespace WincePda.Chinese
             // from queuing and keeps the spacing between scans at roughly the interval plus the
             // scan time.
             timerScan.Enabled = false;
+            if (flag_Scan)
+            {
+                timerScan.Enabled = true;
+                return;
+            }
 
             int temp_codeType = comboBox1.SelectedIndex;
 
@@ -123,8 +128,10 @@ namespace WincePda.Chinese
             // The timer is stopped before the decoder is deinitialised, so no tick can call
             // SoftDecoding_Scan afterwards.
             timerScan.Enabled = false;//关闭不再读取
-            CommonClass_2D_S.SoftDecoding_Deinit();
+            if (flag_Scan)
+                CommonClass_2D_S.SoftDecoding_Scan_Stop();
             th_Stop();
+            CommonClass_2D_S.SoftDecoding_Deinit();
         }
 
         private void btnScan_Click(object sender, EventArgs e)
