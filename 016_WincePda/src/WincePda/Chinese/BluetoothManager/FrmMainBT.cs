@@ -298,8 +298,10 @@ namespace WincePda.Chinese.BluetoothManager
                     }
                 }, true);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                lblMsg.Text = ex.Message;
+                MessageBoxEx.Instance.ShowError(ex.Message);
             }
         }
 
@@ -329,7 +331,7 @@ namespace WincePda.Chinese.BluetoothManager
 
                 // The placeholders "A" and "B" in the confirm text are replaced by plain string
                 // replacement, so every capital A or B in the localized text is replaced as well.
-                if (DialogResult.Yes == MessageBox.Show(ui.Msg_ConfirmSend.Replace("A", fileName).Replace("B", deviceName),
+                if (DialogResult.Yes == MessageBox.Show(ui.Msg_ConfirmSend.Replace("B", "\0").Replace("A", fileName).Replace("\0", deviceName),
                                     ui.Msg_SystemTips, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
                 {
                     // The device is saved to history once the user confirms, before the transfer
@@ -419,8 +421,9 @@ namespace WincePda.Chinese.BluetoothManager
                 FrmPrintBT frm = new FrmPrintBT(this.targetName, this.targetAddress);
                 frm.ShowDialog();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBoxEx.Instance.ShowError(ex.Message);
             }
         }
 
