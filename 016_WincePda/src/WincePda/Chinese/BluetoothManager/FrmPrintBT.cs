@@ -242,9 +242,9 @@ namespace WincePda.Chinese.BluetoothManager
             }
             finally
             {
-                // Runs after the socket catch too, so Print is enabled again even after the catch
-                // has disabled it.
-                this.btnPrint.Enabled = true;
+                // Runs after the socket catch too, so Print is enabled again only while the link
+                // is still up.
+                this.btnPrint.Enabled = client != null && client.Connected;
                 this.btnOpenFile.Enabled = true;
             }
         }
@@ -261,9 +261,11 @@ namespace WincePda.Chinese.BluetoothManager
             {
                 // Encoding.Default reads the file in the device's ANSI code page, which matches
                 // what the print step encodes back for Chinese devices.
-                StreamReader sr = new StreamReader(dialog.FileName, System.Text.Encoding.Default);
-                string s = sr.ReadToEnd();
-                this.txtContent.Text = s;
+                using (StreamReader sr = new StreamReader(dialog.FileName, System.Text.Encoding.Default))
+                {
+                    string s = sr.ReadToEnd();
+                    this.txtContent.Text = s;
+                }
             }
         }
 
@@ -478,7 +480,9 @@ namespace WincePda.Chinese.BluetoothManager
                                        //Create Bluetooth endpoint
                                        endPoint = new BluetoothEndPoint(ba, BluetoothService.SerialPort);
                                        // A new client is made on every attempt; earlier failed
-                                       // clients are dropped without Close.
+                                       // clients are closed first.
+                                       if (client != null)
+                                           client.Close();
                                        client = new BluetoothClient();
                                        client.Connect(endPoint);      //Start connect printer
                                    }
