@@ -89,8 +89,15 @@ namespace WincePda.Chinese.BluetoothManager
         public static BluetoothDeviceInfo[] SearchBluetooth()
         {
             BluetoothClient client1 = new BluetoothClient();
-            BluetoothDeviceInfo[] infoArray1 = client1.DiscoverDevices();
-            return infoArray1;
+            try
+            {
+                BluetoothDeviceInfo[] infoArray1 = client1.DiscoverDevices();
+                return infoArray1;
+            }
+            finally
+            {
+                client1.Close();
+            }
         }
 
         public enum RadioMode
