@@ -207,9 +207,9 @@ namespace WincePda.Chinese.Camera
                     // (count 1 to 2), and later shots never wait.
                     for (int i = 0; i < 2; i++)
                     {
-                        // TimeSpan.Seconds is only the seconds component, not the total, so a gap
-                        // of 1 minute 1 second reads as 1 and still triggers a wait.
-                        if (System.DateTime.Now.Subtract(dt).Seconds < 2)
+                        // TimeSpan.TotalSeconds is the whole gap, so a gap of 1 minute 1 second
+                        // does not trigger a wait.
+                        if (System.DateTime.Now.Subtract(dt).TotalSeconds < 2)
                         {
                             System.Threading.Thread.Sleep(1000);
                             continue;
@@ -260,7 +260,8 @@ namespace WincePda.Chinese.Camera
                 }
                 CameraUtility.Camera_Led_Ctrl(false);
             }
-            txtpath.Text = name;
+            if (flag)
+                txtpath.Text = name;
             btnPhotos.Enabled = true;
         }
         #endregion
@@ -364,9 +365,12 @@ namespace WincePda.Chinese.Camera
                 try
                 {
                     txtPicPath.Text = o.FileName;
-                    // Each image opened creates a new Bitmap, and the previous Image is not
+                    // Each image opened creates a new Bitmap, and the previous Image is
                     // disposed. A file that can't be loaded is ignored.
+                    Image oldImage = picPhotos.Image;
                     picPhotos.Image = new Bitmap(txtPicPath.Text);
+                    if (oldImage != null)
+                        oldImage.Dispose();
                 }
                 catch (Exception ex)
                 {
@@ -461,7 +465,8 @@ namespace WincePda.Chinese.Camera
                 {
                     if (btnPhotos.Visible)
                     {
-                        btnPhotos_Click(null, null);
+                        if (btnPhotos.Enabled)
+                            btnPhotos_Click(null, null);
                     }
                     else if (btnPreview.Visible)
                     {
