@@ -214,6 +214,7 @@ namespace WincePda.Chinese.GPS
             if (btnGet.Enabled)
             {
                 initGpsData();
+                strReceive = String.Empty;
                 try
                 {
                     if (myGPS.Gps_OpenSerial())
@@ -313,16 +314,19 @@ namespace WincePda.Chinese.GPS
                 if (isOpen)
                 {
                     readByte = new byte[1024];
-                    // The return value is not used, so the decode below always covers all 1024
-                    // bytes of the buffer, whatever actually arrived.
+                    // The return value is not used; the decode below stops at the first zero byte,
+                    // where the unfilled part of the buffer begins.
                     myGPS.Gps_ReceiveData(readByte, readByte.Length);
+                    int len = Array.IndexOf(readByte, (byte)0);
+                    if (len < 0)
+                        len = readByte.Length;
 
-                    strReceive += Encoding.ASCII.GetString(readByte, 0, readByte.Length);
-                    // Every read adds 1024 characters, so the total always passes 1000 after the
-                    // append. Parsing therefore works on this tick's chunk alone.
+                    strReceive += Encoding.ASCII.GetString(readByte, 0, len);
+                    // Past 1000 characters only the newest 1000 are kept, so a sentence split
+                    // across two reads still reaches the parser whole.
                     if (strReceive.Length > 1000)
                     {
-                        strReceive = Encoding.ASCII.GetString(readByte, 0, readByte.Length);
+                        strReceive = strReceive.Substring(strReceive.Length - 1000);
                     }
                     //解析数据：
                     myGPS.AnalysisGPSData(strReceive, ref gpsData);
@@ -418,9 +422,16 @@ namespace WincePda.Chinese.GPS
             //打开AGPS:
             if (!gprs.initMode())
             {
-                // On this early return only the wait animation stops. The button re-enabling at
-                // the end of the method is not reached.
+                // On this early return the wait animation stops, a connection that existed before
+                // is redialled and the buttons are enabled again.
+                if (!gprs.flag)
+                    gprs.StartDialThread();
                 iswait = false;
+                this.Invoke(new EventHandler(delegate(object sender, EventArgs e) {
+                    btnGet.Enabled = false;
+                    btnStop.Enabled = true;
+                    button1.Enabled = true;
+                }));
                 return;
             }
             if (AGPS_GPRS.CLR_GPRS.OpenSerialortPort())
@@ -561,21 +572,27 @@ namespace WincePda.Chinese.GPS
                                     if (MySocket.Poll(100, SelectMode.SelectRead))
                                     {
                                         int result = MySocket.Receive(dataBytes);
-                                        if (result > 1)
+                                        if (Flag_IsEnabledGPRSAndGPS)
+                                        {
+                                            // Later chunks of the reply go to the GPS until the
+                                            // server closes the connection.
+                                            if (result == 0)
+                                                break;
+                                            SendData(dataBytes, result);
+                                        }
+                                        else if (result > 1)
                                         {
                                             string rstStr = System.Text.Encoding.ASCII.GetString(dataBytes, 0, result);
                                             // Only a chunk that contains this content-type text
-                                            // counts as the reply. After seeing it, the socket is
-                                            // closed, the GPS port is opened again and the same
-                                            // received bytes are written to the GPS.
+                                            // starts the reply. After seeing it, the GPS port is
+                                            // opened again and the received bytes are written to
+                                            // the GPS.
                                             if (rstStr.Contains("application/ubx"))
                                             {
-                                                MySocket.Close();
                                                 myGPS.Gps_OpenSerial();
                                                 Flag_IsEnabledGPRSAndGPS = true;
 
                                                 SendData(dataBytes, result);
-                                                break;
 
                                             }
                                         }
@@ -602,6 +619,8 @@ namespace WincePda.Chinese.GPS
                         }
                         Thread.Sleep(500);
                     }
+                    if (MySocket != null)
+                        MySocket.Close();
                 }
             }
             if (gprs.flag)
@@ -728,9 +747,9 @@ namespace WincePda.Chinese.GPS
             {
                 picWait.Visible = true;
             }));
+            iswait = true;
             new Thread(() =>
             {
-                iswait = true;
                 imageList1.Images.Clear();
                 imageList1.Images.Add(Properties.Resources.aa1);
                 imageList1.Images.Add(Properties.Resources.aa2);
