@@ -159,6 +159,7 @@ namespace WincePda.Chinese.ISO14443A
             }
             catch
             {
+                statusBar1.Text = ui.statusBar1_F;
             }
         }
 
@@ -212,6 +213,7 @@ namespace WincePda.Chinese.ISO14443A
             }
             catch
             {
+                MessageBox.Show(ui.Msg_Modify_F);
             }
         }
 
@@ -432,6 +434,7 @@ namespace WincePda.Chinese.ISO14443A
             }
             catch
             {
+                appMsgBox.Text = ui.appMsgBox_Get_P_F;
             }
         }
 
@@ -439,12 +442,14 @@ namespace WincePda.Chinese.ISO14443A
         {
             Mifare_Desfire_Card fmMifareCard = new Mifare_Desfire_Card();
             fmMifareCard.ShowDialog();
+            fmMifareCard.Dispose();
         }
 
         private void menuFile_Click(object sender, EventArgs e)
         {
             Mifare_Desfire_File fmMifareFile = new Mifare_Desfire_File();
             fmMifareFile.ShowDialog();
+            fmMifareFile.Dispose();
         }
     }
 }
