@@ -212,8 +212,8 @@ namespace WincePda.Chinese.ISO14443A
                 rt = CeReader.RFID_14443A.ModifyDesPiccPsw(cKeyNo, pwdNew, pwdNew.Length);
                 if (rt)
                 {
-                    // The message is shown after a successful change. Exceptions are swallowed by
-                    // the empty catch, so a failure outside the call leaves the status bar
+                    // The message is shown after a successful change. Exceptions are shown by
+                    // the catch in a message box, and the status bar is left
                     // unchanged.
                     statusBar1.Text = ui.statusBar1_Password_S;
                     MessageBox.Show(ui.Msg_password_Invalid);
@@ -223,8 +223,9 @@ namespace WincePda.Chinese.ISO14443A
                     statusBar1.Text = ui.statusBar1_Password_F;
                 }
             }
-            catch
+            catch (Exception E)
             {
+                MessageBox.Show(E.Message.ToString());
             }
 
         }
@@ -344,12 +345,20 @@ namespace WincePda.Chinese.ISO14443A
                 txtMsgShow.Text = ui.txtMsgShow_DeleteFailed;
                 return;
             }
-            // The combo text must have at least 6 hex characters. Shorter text makes Substring
-            // throw here, and this is outside the try block.
-            for (int i = 0; i < 3; i++)
+            // The combo text must have at least 6 hex characters. Shorter or non-hex text makes
+            // this throw, and the message is shown before returning.
+            try
             {
-                SID[i] = appIdAll.Substring(i * 2, 2);
-                id[i] = Convert.ToByte(SID[i],16);
+                for (int i = 0; i < 3; i++)
+                {
+                    SID[i] = appIdAll.Substring(i * 2, 2);
+                    id[i] = Convert.ToByte(SID[i],16);
+                }
+            }
+            catch (Exception E)
+            {
+                MessageBox.Show(E.Message.ToString());
+                return;
             }
 
 
@@ -557,6 +566,7 @@ namespace WincePda.Chinese.ISO14443A
             }
             catch (Exception)
             {
+                textDesUid.Text = ui.textDesUid_R_F;
             }
         }
 
@@ -603,12 +613,14 @@ namespace WincePda.Chinese.ISO14443A
         {
             Mifare_Desfire_App ff = new Mifare_Desfire_App();//新建应用窗口
             ff.ShowDialog();
+            ff.Dispose();
         }
 
         private void menuFile_Click(object sender, EventArgs e)
         {
                 Mifare_Desfire_File ff = new Mifare_Desfire_File();//新建文件窗口
                 ff.ShowDialog();
+                ff.Dispose();
         }
 
         private void tabPage12_Click(object sender, EventArgs e)
