@@ -343,9 +343,9 @@ namespace WincePda.Chinese.ISO14443A
         /// <returns></returns>
         public static bool M1_WriteData(int sector, int block, byte[] dataW)
         {
-            // Accepts sectors 0 to 40. The block offset is not range-checked and is added to the
+            // Accepts sectors 0 to 39. The block offset is not range-checked and is added to the
             // sector's first block.
-            if (sector < 0 || sector > 40)          //块地址校验
+            if (sector < 0 || sector > 39)          //块地址校验
             {
                 return false;
             }
@@ -367,7 +367,7 @@ namespace WincePda.Chinese.ISO14443A
 
             // Sectors 32 to 39 are 16 blocks each, starting at block 128. For example, sector 33
             // starts at 128 + 16 = 144. Other sectors are 4 blocks each, so sector 5 starts at
-            // block 20. Sector 40 falls into the 4-block formula and gives 160.
+            // block 20.
             if (sector > 31 && sector < 40)
             {
                 nBlock = 128 + (sector - 32) * 16;
@@ -388,7 +388,7 @@ namespace WincePda.Chinese.ISO14443A
         /// </summary>
         public static bool M1_ReadData(int sector, int block, ref byte[] dataInBlock)
         {
-            if (sector < 0 || sector > 40)
+            if (sector < 0 || sector > 39)
             {
                 return false;
             }
