@@ -372,8 +372,9 @@ namespace WincePda.Chinese.ISO14443A
                 }
 
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                textBoxRes.Text = ui.txt_ReadFailed + " " + ex.Message + "\r\n" + this.textBoxRes.Text;
             }
 
 
@@ -456,12 +457,14 @@ namespace WincePda.Chinese.ISO14443A
         {
             Mifare_One dialog = new Mifare_One();
             dialog.ShowDialog();
+            dialog.Dispose();
         }
         //菜单-Ultralight卡
         private void menuItem2_Click(object sender, EventArgs e)
         {
             ultra_light newDialog = new ultra_light();
             newDialog.ShowDialog();
+            newDialog.Dispose();
         }
         //菜单-应用演示
         private void menuItem3_Click(object sender, EventArgs e)
@@ -470,6 +473,7 @@ namespace WincePda.Chinese.ISO14443A
             //读取数据演示
             PersonManagement.frmMain newfrm = new PersonManagement.frmMain();
             newfrm.ShowDialog();
+            newfrm.Dispose();
         }
 
         //清空ID列表
@@ -501,12 +505,14 @@ namespace WincePda.Chinese.ISO14443A
         {
             HelpForm newfrm = new HelpForm();
             newfrm.ShowDialog();
+            newfrm.Dispose();
         }
 
         private void menuItem5_Click(object sender, EventArgs e)
         {
             HF14443A_ID_Set newfrm = new HF14443A_ID_Set();
             newfrm.ShowDialog();
+            newfrm.Dispose();
         }
 
         //保存扫描记录
@@ -566,12 +572,14 @@ namespace WincePda.Chinese.ISO14443A
             //Mifare_DeSFire测试
             Mifare_Desfire_Card newfrm = new Mifare_Desfire_Card();
             newfrm.ShowDialog();
+            newfrm.Dispose();
         }
         //菜单 CPU卡读写
         private void menuCPU_Click(object sender, EventArgs e)
         {
             global::ISO14443A.CPU_A newfrm = new global::ISO14443A.CPU_A();
             newfrm.ShowDialog();
+            newfrm.Dispose();
         }
 
         private void timer_Load_Tick(object sender, EventArgs e)
