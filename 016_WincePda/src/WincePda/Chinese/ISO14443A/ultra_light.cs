@@ -58,7 +58,7 @@ namespace WincePda.Chinese.ISO14443A
                     textBoxRes.Text = ui.txt_ReadFailed;
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { textBoxRes.Text = ui.txt_ReadFailed + "\r\n" + textBoxRes.Text; }
         }
 
         private void buttonUltWrite_Click(object sender, EventArgs e)
@@ -161,8 +161,7 @@ namespace WincePda.Chinese.ISO14443A
             catch (Exception)
             {
                 // Any exception during the ID read or the block read ends up here as a read
-                // failure. The ID read button instead swallows exceptions without logging
-                // anything.
+                // failure. The ID read button likewise logs a read failure.
                 textBoxRes.Text = ui.txtReadFaile + "\r\n" + textBoxRes.Text;
             }
         }
