@@ -188,15 +188,16 @@ namespace Tests
                 Ui.Get<TextBox>(k, "txtKey").Text = "1A2B3C";
                 Ui.Click(k, "btnCheck");
                 f.Show();
-                foreach (string[] e in new[] { new[] { "x", "" }, new[] { "16", "" }, new[] { "4", "12345678" }, new[] { "5", "1234567" } })
+                foreach (string[] e in new[] { new[] { "x", "" }, new[] { "16", "" }, new[] { "4", "12345678" }, new[] { "5", "1234567" }, new[] { "5", "12-45678" } })
                 {
                     Ui.Get<TextBox>(f, "txt_pageindex").Text = e[0];
                     Ui.Get<TextBox>(f, "txtData").Text = e[1];
                     Ui.Click(f, "btnOK");
                 }
             }
-            Assert.Equal(new[] { "The key must be 8 hex digits", "Please enter a number", "The page must be between 0 and 15", "Please enter a page number", "The data must be 8 hex digits" }, Ui.Messages);
+            Assert.Equal(new[] { "The key must be 8 hex digits", "Please enter a number", "The page must be between 0 and 15", "Please enter a page number", "The data must be 8 hex digits", "The data must be 8 hex digits" }, Ui.Messages);
             Assert.False(File.Exists(Path.Combine(dev, "lf/page4")));
+            Assert.False(File.Exists(Path.Combine(dev, "lf/page5")));
         }
     }
 }

@@ -302,7 +302,7 @@ namespace WincePda.Chinese.LF
                     MessageBox.Show(ui.Msg_Page);
                     return;
                 }
-                else if (txtData.TextLength != 8)
+                else if (txtData.Text.Trim().Length != 8)
                 {
                     MessageBox.Show(ui.Msg_Leng8);
                     return;
@@ -314,10 +314,18 @@ namespace WincePda.Chinese.LF
                 // 0xCD.
                 byte[] bytesVal = new byte[4];
                 string[] strbytes = new string[4];
-                for (int i = 0; i < 4; i++)
+                try
                 {
-                    strbytes[i] = sht.Substring(2 * i, 2);
-                    bytesVal[i]=Convert.ToByte(strbytes[i], 16);
+                    for (int i = 0; i < 4; i++)
+                    {
+                        strbytes[i] = sht.Substring(2 * i, 2);
+                        bytesVal[i]=Convert.ToByte(strbytes[i], 16);
+                    }
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show(ui.Msg_Leng8);
+                    return;
                 }
 
                 if (key == null)//不带密码
