@@ -128,6 +128,8 @@ namespace Tests
                 };
                 login("ann", "123");                                // wrong password: no files
                 Assert.Equal("Login failed or no resources", note.Text);
+                Ui.Click(f, "btn_Down");                            // nothing left to download
+                Assert.Equal("Please select a resource to download", Ui.Messages.Last());
                 login("ann", "pw1");                                // her files beside everybody's
                 Assert.Equal(new[] { "ann.cab", "update.cab" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
                 list.Items[0].Focused = true;

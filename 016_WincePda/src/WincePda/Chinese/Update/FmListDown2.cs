@@ -108,7 +108,7 @@ namespace WincePda.Chinese.Update
             }
             if (CheckNet.checkNet() == true)
             {
-                myUrl = string.Format(@"http://{1}/Down/DemoDown.ashx?fileName={0}", allItems[listView1.FocusedItem.Index].url, serIp);
+                myUrl = string.Format(@"http://{1}/Down/DemoDown.ashx?fileName={0}", Uri.EscapeDataString(allItems[listView1.FocusedItem.Index].url), serIp);
 
                 this.btn_Down.Enabled = false;
                 timerDown.Enabled = true;
@@ -149,7 +149,7 @@ namespace WincePda.Chinese.Update
         {
             timerDown.Enabled = false;
 
-            string fn = myUrl.Substring(myUrl.LastIndexOf("=") + 1);
+            string fn = Uri.UnescapeDataString(myUrl.Substring(myUrl.LastIndexOf("=") + 1));
             fn = fn.Substring(fn.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
             string FileName = fileDir + fn;
             if (File.Exists(FileName) == true)
@@ -196,11 +196,12 @@ namespace WincePda.Chinese.Update
                 progressBar1.Visible = true;
 
                 HttpWebRequest myReq = (HttpWebRequest)HttpWebRequest.Create(url);
-                HttpWebResponse response = (HttpWebResponse)myReq.GetResponse();
+                using (HttpWebResponse response = (HttpWebResponse)myReq.GetResponse())
+                using (Stream st = response.GetResponseStream())
+                using (FileStream so = new System.IO.FileStream(fileName, FileMode.Create))
+                {
                 long totalBytes = response.ContentLength;
                 long totalDownloadedByte = 0;
-                Stream st = response.GetResponseStream();
-                FileStream so = new System.IO.FileStream(fileName, FileMode.Create);
                 byte[] by = new byte[1024];
 
                 int osize = st.Read(by, 0, (int)by.Length);
@@ -223,6 +224,7 @@ namespace WincePda.Chinese.Update
                 response.Close();
                 myReq.Abort();
                 return true;
+                }
             }
             catch (System.Exception ex)
             {
@@ -324,9 +326,11 @@ namespace WincePda.Chinese.Update
                 }
                 else
                 {
+                    listView1.Items.Clear();
                     lblDownLoad.Text = ui.LoginFialed;
                 }
             }
+            fm.Dispose();
 
         }
 
