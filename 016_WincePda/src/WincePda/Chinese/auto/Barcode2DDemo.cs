@@ -244,7 +244,7 @@ namespace WincePda.Chinese.auto
 
             // The run ends when the total reads, not the successes, reach SetNumber. Closing the
             // form triggers logging and releases the module.
-            if (labelSum.Text == this.SetNumber.ToString()) this.Close();
+            if (Convert.ToInt32(labelSum.Text) >= this.SetNumber) this.Close();
         }
 
         private void Barcode2DDemo_KeyDown(object sender, KeyEventArgs e)
