@@ -269,10 +269,16 @@ namespace WincePda.Chinese.auto.GPRS
                 cb = Convert.ToUInt32(Marshal.SizeOf(conn[0]) * conn.Length);
                 if (RasEnumConnections(conn, ref cb, ref cConnections) != 0)
                 {
-                    // A second failure returns null instead of a partial array. cConnections is
-                    // never read, so callers walk the whole array length.
-                    conn = null;
+                    // A second failure returns an empty array instead of a partial array.
+                    conn = new _RASCONN[0];
                 }
+            }
+            // Only the entries RAS reports as filled are handed to callers.
+            if (cConnections < conn.Length)
+            {
+                _RASCONN[] used = new _RASCONN[cConnections];
+                Array.Copy(conn, used, (int)cConnections);
+                conn = used;
             }
             return conn;
         }
@@ -287,6 +293,8 @@ namespace WincePda.Chinese.auto.GPRS
             List<string> All_name = new List<string>();
             // Each subkey of Comm\RasBook is treated as a phonebook entry name.
             Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Comm\RasBook");
+            if (rk == null)
+                return All_name;
             string[] rvInfo = rk.GetSubKeyNames();
             for (int i = 0; i < rvInfo.Length; i++)
             {
@@ -447,7 +455,11 @@ namespace WincePda.Chinese.auto.GPRS
             if (R == 0)
                 return true;
             else
+            {
+                if (RasConn != IntPtr.Zero)
+                    RasHangUp(RasConn);
                 return false;
+            }
         }
 
         #region 判断系统是否连接网络
@@ -459,7 +471,7 @@ namespace WincePda.Chinese.auto.GPRS
         {
             if (isGPRSNet())//是否是GPRS
             {
-                return false;
+                return true;
             }
 
             return false;
