@@ -80,11 +80,11 @@ namespace WincePda.Chinese.auto.GPRS
             else
             {
                 // Keeps the buffer short by cutting it back to the last "CSQ:" reply. If a long
-                // buffer holds no "CSQ:", LastIndexOf gives -1, Substring throws, and
-                // timerData_Tick's catch drops that read.
+                // buffer holds no "CSQ:", the buffer is cleared.
                 if (dataStr.Length > 100)
                 {
-                    dataStr = dataStr.Substring(dataStr.LastIndexOf("CSQ:"));
+                    int csqIndex = dataStr.LastIndexOf("CSQ:");
+                    dataStr = csqIndex >= 0 ? dataStr.Substring(csqIndex) : string.Empty;
                 }
                 dataStr += rec;
                 // A reading is parsed only once both the value and the closing OK have arrived,
@@ -97,9 +97,9 @@ namespace WincePda.Chinese.auto.GPRS
                         // Newest reading goes on top so the latest value is visible without
                         // scrolling.
                         this.textBox1.Text = controlName["MSG_2", "GPRSHelp"] + tem + "\r\n" + this.textBox1.Text;
-                        // Keeps only the last reply, so the parsed reading is not shown again on
-                        // the next read.
-                        dataStr = dataStr.Substring(dataStr.LastIndexOf("CSQ:"));
+                        // Clears the buffer, so the parsed reading is not shown again on the next
+                        // read.
+                        dataStr = string.Empty;
                         // Resets the timer1 count, so while readings keep coming the "no return
                         // data" branch is not reached.
                         num_timer = 0; 
@@ -321,10 +321,14 @@ namespace WincePda.Chinese.auto.GPRS
                             RegistryKey LocalMachine = Registry.LocalMachine;
                             RegistryKey ControlPanel = LocalMachine.OpenSubKey("ControlPanel");
                             RegistryKey SystemVersion = ControlPanel.OpenSubKey("SystemVersion");
+                            ControlPanel.Close();
+                            object MainBoardValue = SystemVersion.GetValue("MainBoard");
+                            object HardwareVersionValue = SystemVersion.GetValue("HardwareVersion");
+                            SystemVersion.Close();
                             if(i == 0)
-                                HardwareVersion = SystemVersion.GetValue("MainBoard").ToString();
+                                HardwareVersion = MainBoardValue.ToString();
                             else if(i == 1)
-                                HardwareVersion = SystemVersion.GetValue("HardwareVersion").ToString();
+                                HardwareVersion = HardwareVersionValue.ToString();
                             if (HardwareVersion == "60")
                             {
                                 textBox1.Text = controlName["MSG_11", "GPRSHelp"];//实时更新GPRS信息
@@ -405,8 +409,10 @@ namespace WincePda.Chinese.auto.GPRS
                 timer1.Enabled = false;
                 Stop_testSingnal();
                 this.btnCheckSignal.Text = controlName["btnCheckSignal", "GPRSHelp"];
-                // Gives the stopped thread and the modem time to settle before the manual command.
+                // Gives the stopped thread and the modem time to settle before the manual command;
+                // the last reply is then read and discarded.
                 System.Threading.Thread.Sleep(1000);
+                CLR_GPRS.ReadSyncPort(new byte[1024]);
             }
             this.textBox1.Text = string.Empty;
             if (isThereConnect())
@@ -520,7 +526,8 @@ namespace WincePda.Chinese.auto.GPRS
         {
             timerClose.Enabled = false;
             // Stops polling first so no new readings change the text while it is logged.
-            button2_Click(null, null);
+            if (this.btnCheckSignal.Text == controlName["btnCheckSignal2", "GPRSHelp"])
+                button2_Click(null, null);
 
             // The log is the text box content; an empty text box means no log, no upload and no
             // test status.
@@ -550,7 +557,7 @@ namespace WincePda.Chinese.auto.GPRS
                     WincePda.Service.baseweb web = new WincePda.Service.baseweb();
                     web.add_log(Win32.getMac(), record, "GPRS信号自检");
                     //添加测试状态
-                    if (textBox1.Text.Contains("串口") || textBox1.Text.Contains("Serial port"))
+                    if (textBox1.Text.Contains(controlName["MSG_7", "GPRSHelp"]))
                     {
                         web.testStatus(Win32.getMac(), "GPRS信号自检测试失败，串口被占用");
                     }
