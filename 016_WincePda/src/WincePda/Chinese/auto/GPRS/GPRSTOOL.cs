@@ -234,6 +234,7 @@ namespace WincePda.Chinese.auto.GPRS
                     return;
                 }
                 this.beginTime = 0;
+                this.count = 0;
                 pictureBox1.Visible = false;
                 buttonCon.Enabled = false;
                 buttonDisCon.Enabled = false;
@@ -282,12 +283,14 @@ namespace WincePda.Chinese.auto.GPRS
                             try
                             {
                                 RegistryKey loLocalMachineKey = Registry.LocalMachine;
-                                RegistryKey loControlPanel = loLocalMachineKey.OpenSubKey("ControlPanel");
-                                RegistryKey loSystemVersion = loControlPanel.OpenSubKey("SystemVersion");
-                                if (a == 0)
-                                    HardwareVersion = loSystemVersion.GetValue("MainBoard").ToString();
-                                else if (a == 1)
-                                    HardwareVersion = loSystemVersion.GetValue("HardwareVersion").ToString();
+                                using (RegistryKey loControlPanel = loLocalMachineKey.OpenSubKey("ControlPanel"))
+                                using (RegistryKey loSystemVersion = loControlPanel.OpenSubKey("SystemVersion"))
+                                {
+                                    if (a == 0)
+                                        HardwareVersion = loSystemVersion.GetValue("MainBoard").ToString();
+                                    else if (a == 1)
+                                        HardwareVersion = loSystemVersion.GetValue("HardwareVersion").ToString();
+                                }
                                 if (HardwareVersion == "60")
                                 {
                                     Initial.Text = controlName["MSG_2", "GPRS"];
@@ -308,8 +311,9 @@ namespace WincePda.Chinese.auto.GPRS
                                 continue;
                             }
                         }
-                        // The timer is stopped and the port left open here; the next "register"
+                        // The port is closed and the timer stopped here; the next "register"
                         // click calls initFormText, which reopens the port.
+                        CLR_GPRS.CloseSerialortPort();
                         timerCREG.Enabled = false;
                         buttonCon.Enabled = true;
                         pictureBox1.Visible = true;
@@ -350,9 +354,9 @@ namespace WincePda.Chinese.auto.GPRS
         }
         private bool Send_data(string str)
         {
-            // count is shared with the registration sequence and reset to 0 only when timerCREG
-            // reaches Registration_OK or Registration_Failed; at 600 ms per tick, the 60th
-            // unanswered send marks registration failed, roughly 36 s plus the 100 ms sleeps.
+            // count is shared with the registration sequence and reset to 0 when polling starts and
+            // when timerCREG reaches Registration_OK or Registration_Failed; at 600 ms per tick, the
+            // 60th unanswered send marks registration failed, roughly 36 s plus the 100 ms sleeps.
             count++;
             try
             {
@@ -379,7 +383,7 @@ namespace WincePda.Chinese.auto.GPRS
                     {
                         CLR_GPRS.gprs_Status = CLR_GPRS.GPRSStatus.Registration_OK;
                     }
-                    else if (count == 60)
+                    else if (count >= 60)
                     {
                         CLR_GPRS.gprs_Status = CLR_GPRS.GPRSStatus.Registration_Failed;
                     }
@@ -466,6 +470,7 @@ namespace WincePda.Chinese.auto.GPRS
                         // before Set is what lets the thread exit early instead of finishing the 3
                         // s wait and dialling again.
                         waitEvent.WaitOne(3 * 1000, false);
+                        Complete = false;
                         if (Quit)
                         { 
                             return;                       
@@ -491,8 +496,10 @@ namespace WincePda.Chinese.auto.GPRS
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (ex is ThreadAbortException && CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Connected)
+                    return;
                 CLR_GPRS.gprs_Status = CLR_GPRS.GPRSStatus.Disconnected;
                 showRes(CLR_GPRS.GPRSStatus.Disconnected);
             }
@@ -550,9 +557,6 @@ namespace WincePda.Chinese.auto.GPRS
             // reference so a later StartDialThread can create a new one.
             if (CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Connected || CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Disconnected)
             {
-                //如果拨号线程还没有自动终止,停止拨号线程
-                if (dialThread != null)
-                    dialThread.Abort();
                 dialThread = null;
                 Dialtime.Enabled = false;//关闭等待窗口
             }
