@@ -392,6 +392,7 @@ namespace WincePda.Chinese.auto.GPS
 		private void btnGet_Click(object sender, EventArgs e)
 		{
 			this.initGpsData();
+			this.strReceive = string.Empty;
 			try
 			{
 				if (this.myGPS.Gps_OpenSerial())
@@ -444,6 +445,10 @@ namespace WincePda.Chinese.auto.GPS
 			this.timer1.Dispose();
 			this.timerTcp.Enabled = false;
 			this.timerTcp.Dispose();
+			if (this.MySocket != null)
+			{
+				this.MySocket.Close();
+			}
 			this.timerShowData.Enabled = false;
 			this.timerShowData.Dispose();
 			this.timerGet.Enabled = false;
@@ -508,6 +513,10 @@ namespace WincePda.Chinese.auto.GPS
 				catch (Exception)
 				{
 					this.timer1.Enabled = false;
+					if (this.MySocket != null)
+					{
+						this.MySocket.Close();
+					}
 				}
 				return;
 			}
@@ -583,8 +592,9 @@ namespace WincePda.Chinese.auto.GPS
 			}
 		}
 		/// <summary>
-		/// Reads one 1024-byte block and parses it into gpsData in place. Read or parse errors are
-		/// ignored, so the last parsed values stay on screen.
+		/// Reads one 1024-byte block, keeps the newest 1000 characters received so a sentence split
+		/// across two reads reaches the parser whole, and parses them into gpsData in place. Read
+		/// or parse errors are ignored, so the last parsed values stay on screen.
 		/// </summary>
 		private void timerShowData_Tick(object sender, EventArgs e)
 		{
@@ -594,7 +604,16 @@ namespace WincePda.Chinese.auto.GPS
 				{
 					byte[] array = new byte[1024];
 					this.myGPS.Gps_ReceiveData(array, array.Length);
-					this.strReceive = ASCIIEncoding.ASCII.GetString(array, 0, array.Length);
+					int num = Array.IndexOf(array, (byte)0);
+					if (num < 0)
+					{
+						num = array.Length;
+					}
+					this.strReceive += ASCIIEncoding.ASCII.GetString(array, 0, num);
+					if (this.strReceive.Length > 1000)
+					{
+						this.strReceive = this.strReceive.Substring(this.strReceive.Length - 1000);
+					}
 					this.myGPS.AnalysisGPSData(this.strReceive, ref this.gpsData);
 				}
 			}
