@@ -291,10 +291,11 @@ namespace WincePda.Chinese.auto.ISO14443A
             WincePda.Service.baseweb web = new WincePda.Service.baseweb();
             web.testStatus(Win32.getMac(), "正在测试14443A");
             // When the server supplies no count, the default is 15. This only happens in Load, so
-            // lblSetNumber keeps showing the 0 that the server returned.
+            // lblSetNumber is updated here to show the default.
             if (SetNumber == 0)
             {
                 SetNumber = 15;
+                lblSetNumber.Text = SetNumber.ToString();
             }
             RFID_14443A.InitModule();
             this.btnTest.Focus();
@@ -477,9 +478,9 @@ namespace WincePda.Chinese.auto.ISO14443A
             {
                 btnTest_Click(null, null);
             }
-            // The test stops on an exact string match. The write test adds 2 in a single tick, so
-            // any target the counter jumps past is never matched, and the timer keeps running.
-            if (labelSum.Text == SetNumber.ToString())
+            // The test stops once the counter has reached the target, even when the write test
+            // adds 2 in a single tick.
+            if (Convert.ToInt32(labelSum.Text) >= SetNumber)
             {
                 timerScan.Enabled = false;
                 this.Close();
