@@ -259,9 +259,9 @@ namespace WincePda.Chinese.auto.barcode_2D_soft
 
                
             }
-            // Manual scans also raise labelSum. The timer closes the form only on the tick where
-            // the attempt count equals SetNumber exactly.
-            if (labelSum.Text == SetNumber.ToString())
+            // Manual scans also raise labelSum, so the timer closes the form on the first tick
+            // where the attempt count has reached SetNumber.
+            if (Convert.ToInt32(labelSum.Text) >= SetNumber)
             {
                 this.Close();
 
@@ -310,7 +310,11 @@ namespace WincePda.Chinese.auto.barcode_2D_soft
         {
             // The interval is in milliseconds and follows the spinner, which runs from 0 to 3000
             // in steps of 100 and starts at 1000. Changing it takes effect while the timer runs.
-            timerScan.Interval = (int)numericUpDown1.Value;
+            // A zero value leaves the current interval in place.
+            if (numericUpDown1.Value > 0)
+            {
+                timerScan.Interval = (int)numericUpDown1.Value;
+            }
 
         }
 
