@@ -328,6 +328,12 @@ namespace WincePda.InternalTest
                 case 3:
                     am = OpenNETCF.Net.NetworkInformation.AuthenticationMode.WPA_PSK;
                     break;
+                case 4:
+                    am = OpenNETCF.Net.NetworkInformation.AuthenticationMode.WPA2;
+                    break;
+                case 5:
+                    am = OpenNETCF.Net.NetworkInformation.AuthenticationMode.WPA2_PSK;
+                    break;
             }
             OpenNETCF.Net.NetworkInformation.WEPStatus pwep = OpenNETCF.Net.NetworkInformation.WEPStatus.Invalid;
             // For Open and Shared, encryption index 0 means Disabled and anything else means WEP
@@ -358,11 +364,11 @@ namespace WincePda.InternalTest
                             txt_pwd.Text,
                            am,
                            pwep,out state);
-            // Success always shows 正在连接. On failure, 连接失败 replaces state only when ConnectAP
-            // filled it in; otherwise the label is set to the empty string.
+            // Success always shows 正在连接. On failure, 连接失败 is shown only when ConnectAP
+            // left state empty; otherwise the reported reason is shown.
             if (result) 
                 state = "正在连接";
-            else if(!string.IsNullOrEmpty(state))
+            else if(string.IsNullOrEmpty(state))
                 state = "连接失败";
             label_info.Text = state;
         }
