@@ -151,6 +151,7 @@ namespace WincePda.LF
                 fm = new Chinese.LF.FormEM4305(GetByte(DataKey));
                 fm.ShowDialog();
             }
+            fm.Dispose();
         }
 
         private void btnDisableKey_Click(object sender, EventArgs e)
