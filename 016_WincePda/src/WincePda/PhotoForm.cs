@@ -199,10 +199,14 @@ namespace WincePda
                 }
 
                 bool isok = CommonClass_2D_S.SoftDecoding_Select_SnapshotMode();
-                // Incremented before the path is built, so each capture in this session gets a new
-                // file name even if an earlier one failed.
-                PhotoName++;
-                PhotoPath = path + "/" + PhotoName.ToString() + ".jpg";
+                // Incremented before the path is built, skipping names already on disk, so each
+                // capture gets a new file name even if an earlier one failed.
+                do
+                {
+                    PhotoName++;
+                    PhotoPath = path + "/" + PhotoName.ToString() + ".jpg";
+                }
+                while (System.IO.File.Exists(PhotoPath));
                 // Success needs both a true result from the snapshot call and the file actually
                 // being on disk.
                 if (CommonClass_2D_S.SoftDecoding_Snapshot(3000, PhotoPath))
@@ -211,6 +215,7 @@ namespace WincePda
                     {
                         // The loaded bitmap stays as the fallback image if rotation or saving
                         // fails.
+                        Image oldImage = pictureBox1.Image;
                         System.Drawing.Bitmap btmp = new Bitmap(PhotoPath);
                         // Smart6 devices show and keep the image as captured; all other device
                         // types get a 180-degree copy.
@@ -222,9 +227,15 @@ namespace WincePda
                                 // The rotated image is shown only when it was also written back
                                 // over the file, so the screen matches what is stored.
                                 if (Save(bitmap180, PhotoPath))
+                                {
                                     pictureBox1.Image = bitmap180;
+                                    btmp.Dispose();
+                                }
                                 else
+                                {
                                     pictureBox1.Image = btmp;
+                                    bitmap180.Dispose();
+                                }
                             }
                             else
                             {
@@ -235,6 +246,10 @@ namespace WincePda
                         {
                             pictureBox1.Image = btmp;
                         }
+                        if (oldImage != null && oldImage != pictureBox1.Image)
+                            oldImage.Dispose();
+                        if (!System.IO.File.Exists(PhotoPath))
+                            btmp.Save(PhotoPath, System.Drawing.Imaging.ImageFormat.Jpeg);
 
                         PDA_Common.SoundFile.PlaySound(PDA_Common.SoundFile.SoundType.NewCpd);
                         this.lblPath.Text = ui.lblPath + PhotoPath;
@@ -298,6 +313,7 @@ namespace WincePda
         /// </summary>
         public unsafe Bitmap Mbp(Bitmap m_Bmp,int angle)
         {
+            System.Drawing.Imaging.BitmapData bmData_ = null;
             try
             {
                 int PhotoHeight = m_Bmp.Height;
@@ -305,7 +321,7 @@ namespace WincePda
                 Bitmap btm = null;
                 // Both bitmaps are locked as 24 bpp, so every pixel is 3 bytes and rows lie Stride
                 // bytes apart, which can exceed Width*3 by row padding.
-                System.Drawing.Imaging.BitmapData bmData_ = m_Bmp.LockBits(new System.Drawing.Rectangle(0, 0, PhotoWidth, PhotoHeight), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                bmData_ = m_Bmp.LockBits(new System.Drawing.Rectangle(0, 0, PhotoWidth, PhotoHeight), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                 System.Drawing.Imaging.BitmapData bmData;
                 byte* scan0_ = (byte*)bmData_.Scan0.ToPointer();
                 byte* scan0;
@@ -406,13 +422,15 @@ namespace WincePda
                 return btm;
             }catch
             {
+                if (null != bmData_)
+                    m_Bmp.UnlockBits(bmData_);
                 return null;
             }
         }
        
         /// <summary>
-        /// Shows a JPEG already stored in the photo folder; the path label is set before loading,
-        /// and a load failure leaves the old image in place without a message.
+        /// Shows a JPEG already stored in the photo folder; the path label is set after loading,
+        /// and a load failure leaves the old image and label in place without a message.
         /// </summary>
         private void btnRecord_Click(object sender, EventArgs e)
         {
@@ -424,8 +442,11 @@ namespace WincePda
             {
                 try
                 {
-                    this.lblPath.Text = ui.lblPath + open.FileName;
+                    Image oldImage = pictureBox1.Image;
                     pictureBox1.Image = new Bitmap(open.FileName);
+                    this.lblPath.Text = ui.lblPath + open.FileName;
+                    if (oldImage != null)
+                        oldImage.Dispose();
 
                 }
                 catch (Exception)
