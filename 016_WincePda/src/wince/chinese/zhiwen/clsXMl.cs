@@ -56,10 +56,12 @@ namespace wince.chinese.zhiwen
         {
             try
             {
-                // Removing a node while enumerating ChildNodes can skip the sibling that follows
-                // it or end the loop, so matching items right after a removed one may survive.
-                foreach (XmlNode gmgc in GetRootNode().ChildNodes)
+                // Walks the children from last to first, so removing a node does not disturb the
+                // ones still to be visited.
+                XmlNodeList items = GetRootNode().ChildNodes;
+                for (int i = items.Count - 1; i >= 0; i--)
                 {
+                    XmlNode gmgc = items[i];
                     if (gmgc.Name == "Item")
                     {
                         // Matches by the first child, userName, whereas removedItem matches by the
@@ -106,8 +108,10 @@ namespace wince.chinese.zhiwen
         {
             try
             {
-                foreach (XmlNode gmgc in GetRootNode().ChildNodes)
+                XmlNodeList items = GetRootNode().ChildNodes;
+                for (int i = items.Count - 1; i >= 0; i--)
                 {
+                    XmlNode gmgc = items[i];
                     if (gmgc.Name == "Item")
                     {
                         // Matches the second child, ID, so Item elements must keep userName first
@@ -122,15 +126,10 @@ namespace wince.chinese.zhiwen
                         }
                     }
                 }
+                xmlSave();
             }
             catch
             { }
-            finally
-            {
-                // The save runs even after an exception, writing out whatever was removed before
-                // the failure.
-                xmlSave();
-            }
 
         }
         /// <summary>
