@@ -25,15 +25,13 @@ namespace wince.gongxiang
         {
             try
             {
-                System.IO.FileStream fs = new System.IO.FileStream(filePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                using (System.IO.FileStream fs = new System.IO.FileStream(filePath, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                 // ReadFile decodes with the same Encoding.Default, so text saved here reads back
                 // with the matching code page.
-                System.IO.StreamWriter sw = new System.IO.StreamWriter(fs, System.Text.Encoding.Default);
-                sw.Write( conternStr );
-                // Closing the writer flushes its buffered text into the stream before the stream
-                // itself is closed.
-                sw.Close();
-                fs.Close();
+                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(fs, System.Text.Encoding.Default))
+                {
+                    sw.Write( conternStr );
+                }
                 return true;
             }
             catch (System.Exception ex)
@@ -71,8 +69,7 @@ namespace wince.gongxiang
         {
             try
             {
-                Sound.Play(filePath1);
-                return true;
+                return Sound.Play(filePath1);
             }
             catch (System.Exception ex)
             {
@@ -88,8 +85,7 @@ namespace wince.gongxiang
         {
             try
             {
-                Sound.Play(filePath2);
-                return true;
+                return Sound.Play(filePath2);
             }
             catch (System.Exception ex)
             {
@@ -128,6 +124,9 @@ namespace wince.gongxiang
             [DllImport( "CoreDll.DLL", EntryPoint = "PlaySound", SetLastError = true )]
             private static extern int WCE_PlaySoundBytes( byte[] szSound, IntPtr hMod, int flags );
 
+            // Keeps the array of the sound being played fixed in memory until the next one starts.
+            private static GCHandle bufferHandle;
+
             public static bool Play( string filePath )
             {
                 try
@@ -152,15 +151,26 @@ namespace wince.gongxiang
             }
 
             /// <summary>
-            /// The stream must support Length; reading starts at its current position.
+            /// The stream must support Length and seeking; it is read from the start.
             /// </summary>
             public static void Play( Stream stream )
             {
                 byte[] buffer = new Byte[stream.Length];
-                stream.Read( buffer, 0, (int)stream.Length );
+                stream.Position = 0;
+                int offset = 0;
+                while (offset < buffer.Length)
+                {
+                    int read = stream.Read( buffer, offset, buffer.Length - offset );
+                    if (read <= 0)
+                        break;
+                    offset += read;
+                }
+                GCHandle previous = bufferHandle;
+                bufferHandle = GCHandle.Alloc( buffer, GCHandleType.Pinned );
                 // SND_MEMORY makes PlaySound treat the array as a whole wave file image instead of
                 // a name.
                 WCE_PlaySoundBytes( buffer, IntPtr.Zero, (int)(Flags.SND_MEMORY | Flags.SND_ASYNC) );
+                if (previous.IsAllocated) previous.Free();
             }
         }
     }
