@@ -72,8 +72,7 @@ namespace CeReader
         private void  creatPath(string PhotosPath)
         {
  
-            // A failure to create the folder is swallowed, so it only shows up later when a photo
-            // is written.
+            // A failure to create the folder is passed on to the caller.
             try
             {
                 if (!Directory.Exists(PhotosPath))
@@ -83,7 +82,7 @@ namespace CeReader
             }
             catch (Exception)
             {
-
+                throw;
             }
 
 
