@@ -80,7 +80,7 @@ namespace wince.chinese.zhiwen
             PageID = 1;
             try
             {
-                if ((string.IsNullOrEmpty(txt_input_name.Text)) || string.IsNullOrEmpty(txt_index.Text))
+                if ((string.IsNullOrEmpty(txt_input_name.Text.Trim())) || string.IsNullOrEmpty(txt_index.Text.Trim()))
                 {
                     MessageBox.Show(controlName["MsG_User_ID", "FmGet"]);
                     wince.gongxiang.myFile.PlaySoundBeep1();
@@ -195,12 +195,12 @@ namespace wince.chinese.zhiwen
 
         private bool GetMode1()
         {
-            publicClass.EMGetImage();
+            bool got = publicClass.EMGetImage();
             // A short pause separates taking the image from extracting its features.
             Thread.Sleep(10);
             // Buffer 1 holds the first capture. GetMode2 fills buffer 2, and both are merged by
             // EMRegModel.
-            if (publicClass.EMGenChar(1))
+            if (got && publicClass.EMGenChar(1))
             {
                 statusBar1.Invoke(new EventHandler((Object e, EventArgs t) =>
                 {
@@ -221,9 +221,9 @@ namespace wince.chinese.zhiwen
         }
         private bool GetMode2()
         {
-            publicClass.EMGetImage();
+            bool got = publicClass.EMGetImage();
             Thread.Sleep(10);
-            if (publicClass.EMGenChar(2))
+            if (got && publicClass.EMGenChar(2))
             {
                 statusBar1.Invoke(new EventHandler((Object e, EventArgs t) =>
                 {
@@ -332,7 +332,7 @@ namespace wince.chinese.zhiwen
                 r = publicClass.EMUpImage(1, imgpath, numB);
                 pictureBox1.Invoke(new EventHandler((Object e, EventArgs t) =>
                 {
-                    pictureBox1.Image = new Bitmap(imgpath);
+                    ShowBitmap(pictureBox1);
                 }));
                 if (r)
                 {
@@ -364,6 +364,12 @@ namespace wince.chinese.zhiwen
                 return false;
             }
         }
+        private void ShowBitmap(PictureBox box)
+        {
+            Image old = box.Image;
+            using (Bitmap src = new Bitmap(imgpath)) { box.Image = new Bitmap(src); }
+            if (old != null) old.Dispose();
+        }
         /// <summary>
         /// 使用指纹模块自己保存的数据比对出指纹
         /// </summary>
@@ -376,6 +382,13 @@ namespace wince.chinese.zhiwen
                 textBoxId.Text = string.Empty;
                 textBoxName.Text = string.Empty;
                 bool r = publicClass.EMGetImage();
+                if (!r)
+                {
+                    statusBar1.Text = controlName["MsG_AcquisitionFailed", "FmGet"];
+                    wince.gongxiang.myFile.PlaySoundBeep1();
+                    Cursor.Current = Cursors.Default;
+                    return;
+                }
                 Thread.Sleep(10);
                 // Feature extraction and search are tried up to three times on the same captured
                 // image. Only the third failure shows a message, and a match ends the loop early.
@@ -403,7 +416,7 @@ namespace wince.chinese.zhiwen
                             {
                                 int[] len = new int[1];
                                 r = publicClass.EMUpImage(1, imgpath, len);
-                                pictureBox2.Image = new Bitmap(imgpath);
+                                ShowBitmap(pictureBox2);
                                 wince.gongxiang.myFile.PlaySoundBeep();
                             }
                             break;
@@ -418,7 +431,7 @@ namespace wince.chinese.zhiwen
                                 {
                                     int[] len = new int[1];
                                     r = publicClass.EMUpImage(1, imgpath, len);
-                                    pictureBox2.Image = new Bitmap(imgpath);
+                                    ShowBitmap(pictureBox2);
                                     wince.gongxiang.myFile.PlaySoundBeep();
                                 }
                             }
@@ -478,7 +491,7 @@ namespace wince.chinese.zhiwen
                         // then is the XML name map updated.
                         if (publicClass.EMDownChar(1, data))
                         {                          
-                            publicClass.EMStorChar(1, index);
+                            if (!publicClass.EMStorChar(1, index)) return false;
                             clsXMl.removedItem(index.ToString());
                             clsXMl.AddXmlNode(xx[0], index.ToString());
                             return true;
@@ -525,7 +538,13 @@ namespace wince.chinese.zhiwen
                 }
                 statusBar1.Text = controlName["MsG_ImportingData", "FmGet"];
                 string filePath = zwRecorPath + "\\" + listBox1.SelectedItem.ToString();
-                DownChar(filePath);
+                if (!DownChar(filePath))
+                {
+                    MessageBox.Show(controlName["MsG_SaveFailure", "FmGet"]);
+                    wince.gongxiang.myFile.PlaySoundBeep1();
+                    statusBar1.Text = "";
+                    return;
+                }
                 MessageBox.Show(controlName["MsG_ImportComplete", "FmGet"]);
                 wince.gongxiang.myFile.PlaySoundBeep();
                 statusBar1.Text = "";
@@ -574,7 +593,7 @@ namespace wince.chinese.zhiwen
             }
             else
             {
-                statusBar1.Text = controlName["MsG_ImportComplete", "FmGet"]; ;
+                statusBar1.Text = controlName["MsG_ImportingData", "FmGet"]; ;
                 btn_insert_single.Enabled = false;
                 btnClear.Enabled = false;
                 btnLook.Enabled = false;
@@ -594,15 +613,22 @@ namespace wince.chinese.zhiwen
             if (inputIndex < listBox1.Items.Count)
             {
                 string filePath = zwRecorPath + "\\" + listBox1.Items[inputIndex].ToString();
-                DownChar(filePath);
-                statusBar1.Text = listBox1.Items[inputIndex].ToString() + controlName["MsG_ImportingData", "FmGet"];
-                wince.gongxiang.myFile.PlaySoundBeep();
+                if (!DownChar(filePath))
+                {
+                    statusBar1.Text = listBox1.Items[inputIndex].ToString() + controlName["MsG_SaveFailure", "FmGet"];
+                    wince.gongxiang.myFile.PlaySoundBeep1();
+                }
+                else
+                {
+                    statusBar1.Text = listBox1.Items[inputIndex].ToString() + controlName["MsG_ImportingData", "FmGet"];
+                    wince.gongxiang.myFile.PlaySoundBeep();
+                }
                 inputIndex++;
             }
             else
             {
                 timerInput.Enabled = false;
-                MessageBox.Show(controlName["MsG_ImportingData", "FmGet"]);
+                MessageBox.Show(controlName["MsG_ImportComplete", "FmGet"]);
                 wince.gongxiang.myFile.PlaySoundBeep();
                 statusBar1.Text = "";
                 btnAllInsert.Enabled = true;
@@ -648,7 +674,9 @@ namespace wince.chinese.zhiwen
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
-            if (publicClass.EMGenChar(1))
+            bool got = publicClass.EMGetImage();
+            Thread.Sleep(10);
+            if (got && publicClass.EMGenChar(1))
             {
                 statusBar1.Text = controlName["MsG_TemplateSuccess_1", "FmGet"];
                 wince.gongxiang.myFile.PlaySoundBeep();
