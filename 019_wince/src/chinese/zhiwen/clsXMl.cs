@@ -60,8 +60,9 @@ private const int backlight  = 10;
                 // swallowed without saving.
                 XmlNode head = GetRootNode();
                 XmlNode node;
-                foreach (XmlNode j in head.ChildNodes)
+                for (int k = head.ChildNodes.Count - 1; k >= 0; k--)
                 {
+                 XmlNode j = head.ChildNodes[k];
                  node = j;
                 if (node.Name == "Item")
                 {
@@ -120,8 +121,9 @@ private const int backlight  = 10;
                 string str = string.Empty;
                 XmlNode node;
 
-                foreach (XmlNode j in head.ChildNodes)
+                for (int k = head.ChildNodes.Count - 1; k >= 0; k--)
                 {
+                    XmlNode j = head.ChildNodes[k];
                     node = j;
                     if (node.Name == "Item")
                     {
@@ -143,16 +145,13 @@ private const int backlight  = 10;
                 }
 
                
+                // Runs only when loading and matching succeed, so a failed call leaves the file
+                // as it was.
+                xmlSave();
             }
             catch
             {
                  
-            }
-            finally
-            {
-                // Runs even when loading or matching throws, so xmlSave writes whatever the shared
-                // document holds at that point.
-                xmlSave();
             }
         }
 
