@@ -28,12 +28,14 @@ namespace wince.gongxiang
 
             try
             {
-                FileStream newFileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write);
-                StreamWriter streamWriter = new StreamWriter(newFileStream, System.Text.Encoding.Default);//解决中文乱码问题;
-                streamWriter.Write(conternStr);
-                streamWriter.Close();
-                newFileStream.Close();
-                return true;
+                using (FileStream newFileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write))
+                using (StreamWriter streamWriter = new StreamWriter(newFileStream, System.Text.Encoding.Default))//解决中文乱码问题;
+                {
+                    streamWriter.Write(conternStr);
+                    streamWriter.Close();
+                    newFileStream.Close();
+                    return true;
+                }
             }
             catch (Exception ex)
             {
@@ -72,6 +74,8 @@ namespace wince.gongxiang
             private static extern int WCE_PlaySound(string szSound, IntPtr hMod, int flags);
             [DllImport("CoreDll.DLL", EntryPoint = "PlaySound", SetLastError = true)]
             private static extern int WCE_PlaySoundBytes(byte[] szSound, IntPtr hMod, int flags);
+
+            private static GCHandle playHandle;
 
             /// <summary>
             /// Values follow the Windows PlaySound flag bits and are combined with bitwise OR
@@ -125,8 +129,20 @@ namespace wince.gongxiang
                 // The buffer is sized to the stream's whole length, and SND_MEMORY tells PlaySound
                 // that the bytes are the WAV data itself rather than a path.
                 byte[] buffer = new byte[(int)stream.Length];
-                stream.Read(buffer, 0, (int)stream.Length);
+                stream.Position = 0;
+                int offset = 0;
+                while (offset < buffer.Length)
+                {
+                    int read = stream.Read(buffer, offset, buffer.Length - offset);
+                    if (read <= 0)
+                        break;
+                    offset += read;
+                }
+                GCHandle oldHandle = playHandle;
+                playHandle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
                 WCE_PlaySoundBytes(buffer, IntPtr.Zero, (int)Flags.SND_MEMORY | (int)Flags.SND_ASYNC);
+                if (oldHandle.IsAllocated)
+                    oldHandle.Free();
             }
 
         }
@@ -137,9 +153,7 @@ namespace wince.gongxiang
         {
             try
             {
-                // Sound.Play catches its own errors, and its bool result is not passed on here.
-                Sound.Play(filePath1);
-                return true;
+                return Sound.Play(filePath1);
             }
             catch (Exception ex)
             {
@@ -151,8 +165,7 @@ namespace wince.gongxiang
         {
             try
             {
-                Sound.Play(filePath2);
-                return true;
+                return Sound.Play(filePath2);
             }
             catch (Exception ex)
             {
