@@ -87,11 +87,19 @@ namespace PDA_Common
         private static string filePingfinish = getCurPath() + "\\pingfinish.wav";       
 
 
+        private static GCHandle soundHandle;
+
         public static void PlaySound(Stream stream)
         {
             Byte[] tempBuffer = new byte[stream.Length];
             stream.Read(tempBuffer, 0, (int)stream.Length);
+            GCHandle oldHandle = soundHandle;
+            soundHandle = GCHandle.Alloc(tempBuffer, GCHandleType.Pinned);
             WCE_PlaySoundBytes(tempBuffer, IntPtr.Zero, (int)(Flags.SND_MEMORY | Flags.SND_ASYNC));
+            if (oldHandle.IsAllocated)
+            {
+                oldHandle.Free();
+            }
         }
 
 
@@ -108,9 +116,8 @@ namespace PDA_Common
             {
                 if (File.Exists(filePath))
                 {
-                    WCE_PlaySound(filePath, System.IntPtr.Zero,
-                                  (int)(Flags.SND_FILENAME | Flags.SND_ASYNC));
-                    return true;
+                    return WCE_PlaySound(filePath, System.IntPtr.Zero,
+                                         (int)(Flags.SND_FILENAME | Flags.SND_ASYNC)) != 0;
                 }
                 else
                 {
