@@ -49,7 +49,7 @@ namespace ProcessCom
                 th32ParentProcessID = GetUInt(aData, ParentProcessIDOffset);
                 pcPriClassBase = GetUInt(aData, PriClassBaseOffset);
                 dwFlags = GetUInt(aData, dwFlagsOffset);
-                szExeFile = GetString(aData, ExeFileOffset, MAX_PATH);
+                szExeFile = GetString(aData, ExeFileOffset, MAX_PATH * 2);
                 th32MemoryBase = GetUInt(aData, MemoryBaseOffset);
                 th32AccessKey = GetUInt(aData, AccessKeyOffset);
             }
@@ -211,7 +211,7 @@ namespace ProcessCom
         {
             IntPtr hProc = ProcessAPI.OpenProcess(PROCESS_TERMINATE, false, (int)handle);
 
-            if (hProc != (IntPtr)INVALID_HANDLE_VALUE)
+            if (hProc != IntPtr.Zero)
             {
                 bool erm = TerminateProcess(hProc, 0);
                 ProcessAPI.CloseHandle(hProc);
@@ -257,7 +257,10 @@ namespace ProcessCom
                 {
                     throw new Exception("Exception: " + VarE.Message);
                 }
-                CloseToolhelp32Snapshot(hShot);
+                finally
+                {
+                    CloseToolhelp32Snapshot(hShot);
+                }
                 return (ProcessAPI[])alWindows.ToArray(typeof(ProcessAPI));
             }
             else throw (new Exception("Unable to create snapshot"));
