@@ -125,6 +125,13 @@ namespace WincePda.Chinese.CDMA
                 }
             }
 
+            if (Connections != null && numConns < Connections.Length)
+            {
+                _RASCONN[] used = new _RASCONN[numConns];
+                Array.Copy(Connections, used, (int)numConns);
+                Connections = used;
+            }
+
             return Connections;
         }
         #endregion
@@ -255,7 +262,7 @@ namespace WincePda.Chinese.CDMA
         public void DicConnectAll()
         {
             _RASCONN[] rasconn = EnumerateConnections();
-            for (int i = 0; i < rasconn.Length; i++)
+            for (int i = 0; rasconn != null && i < rasconn.Length; i++)
             {
                 RasHangUp(rasconn[i].ConnectionHandle);
             }
@@ -292,7 +299,7 @@ namespace WincePda.Chinese.CDMA
         public bool CDMAIsCon(string mEntryName)
         {
             _RASCONN[] rasconn = EnumerateConnections();
-            for (int i = 0; i < rasconn.Length; i++)
+            for (int i = 0; rasconn != null && i < rasconn.Length; i++)
             {
                 if (rasconn[i].EntryName == mEntryName)
                     return true;
@@ -367,7 +374,7 @@ namespace WincePda.Chinese.CDMA
         {
             List<string> li = new List<string>();
             _RASCONN[] rasconn = EnumerateConnections();
-            for (int i = 0; i < rasconn.Length; i++)
+            for (int i = 0; rasconn != null && i < rasconn.Length; i++)
             {
                 li.Add(rasconn[i].EntryName);
             }
@@ -383,6 +390,8 @@ namespace WincePda.Chinese.CDMA
         {
             List<string> li = new List<string>();
             RegistryKey rasKey = Registry.CurrentUser.OpenSubKey(@"Comm\RasBook");
+            if (rasKey == null)
+                return li;
             string[] keys = rasKey.GetSubKeyNames();
             for (int i = 0; i < keys.Length; i++)
             {
@@ -403,6 +412,8 @@ namespace WincePda.Chinese.CDMA
         {
             List<string> li = new List<string>();
             RegistryKey rasKey = Registry.CurrentUser.OpenSubKey(@"Comm\RasBook");
+            if (rasKey == null)
+                return li;
             string[] keys = rasKey.GetSubKeyNames();
             for (int i = 0; i < keys.Length; i++)
             {
