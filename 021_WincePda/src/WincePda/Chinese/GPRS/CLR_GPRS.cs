@@ -284,12 +284,14 @@ namespace WincePda.Chinese.GPRS
                 cb = System.Convert.ToUInt32(Marshal.SizeOf(cons[0]) * cons.Length);
                 if (RasEnumConnections(cons, ref cb, ref numConnections) != 0)
                 {
-                    // A second failure returns null instead of an array.
-                    cons = null;
+                    // A second failure returns an empty array.
+                    cons = new _RASCONN[0];
 
                 }
 
             }
+            if (numConnections < cons.Length)
+                Array.Resize(ref cons, (int)numConnections);
             return cons;
 
 
@@ -304,9 +306,10 @@ namespace WincePda.Chinese.GPRS
         public static List<String> AllNames()
         {
             List<String> userNames = new List<string>();
-            // OpenSubKey gives null when the key is missing, and the next line relies on it being
-            // present.
+            // OpenSubKey gives null when the key is missing, and an empty list is returned then.
             RegistryKey hklm = Registry.CurrentUser.OpenSubKey(@"Comm\RasBook");
+            if (hklm == null)
+                return userNames;
             string[] tops = hklm.GetSubKeyNames();
             for (int i = 0; i < tops.Length; i++)
             {
@@ -331,6 +334,8 @@ namespace WincePda.Chinese.GPRS
         {
             List<string> userNames = new List<string>();
             RegistryKey hklm = Registry.CurrentUser.OpenSubKey(@"Comm\RasBook");
+            if (hklm == null)
+                return userNames;
             string[] tops = hklm.GetSubKeyNames();
             for (int i = 0; i < tops.Length; i++)
             {
@@ -512,6 +517,8 @@ namespace WincePda.Chinese.GPRS
             // The dial uses empty user name and password fields, so the values stored in the
             // phonebook entry apply.
             uint nRes = myRasDial(mEntryName,"", "", out ptr);
+            if (nRes != 0 && ptr != IntPtr.Zero)
+                RasHangUp(ptr);
 
             if (nRes == 0)
             {
