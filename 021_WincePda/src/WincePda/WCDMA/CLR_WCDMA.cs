@@ -244,8 +244,8 @@ namespace WincePda.WCDMA
         #region 获取与注册
         /// <summary>
         /// Uses the two-call RAS pattern. It first asks with room for one record; if that call
-        /// fails, the updated size tells how many bytes are needed. Returns null when the second
-        /// attempt also fails.
+        /// fails, the updated size tells how many bytes are needed. Returns an empty array when the
+        /// second attempt also fails.
         /// </summary>
         private static _RASCONN[] EnumerateConnections()
         {
@@ -264,8 +264,14 @@ namespace WincePda.WCDMA
                 nSize = Convert.ToUInt32(Marshal.SizeOf(RASConnArray[0]) * RASConnArray.Length);
                 if (RasEnumConnections(RASConnArray, ref nSize, ref nConnections) != 0)
                 {
-                    RASConnArray = null;
+                    RASConnArray = new _RASCONN[0];
                 }
+            }
+            if (nConnections < RASConnArray.Length)
+            {
+                _RASCONN[] trimmed = new _RASCONN[nConnections];
+                Array.Copy(RASConnArray, trimmed, (int)nConnections);
+                RASConnArray = trimmed;
             }
             return RASConnArray;
         }
@@ -276,6 +282,8 @@ namespace WincePda.WCDMA
             // Dial-up entries are subkeys of this key, so an entry counts as registered when a
             // subkey has the given name, whatever its case (Mono keeps key names in lower case).
             RegistryKey Rasbook = Registry.CurrentUser.OpenSubKey("Comm\\RasBook");
+            if (Rasbook == null)
+                return false;
             string[] rasbook = Rasbook.GetSubKeyNames();
             for (int i = 0; i < rasbook.Length; i++)
             {
