@@ -119,11 +119,13 @@ namespace WincePda.WCDMA
                 this.textBox1.Text = controlName["MSG_1", "GPRSHelp"];
                 return;
             }
-            // Once the buffer passes 100 chars, it keeps only the tail from the last "CSQ:". This
-            // stops old replies from matching again and keeps the string short.
+            // Once the buffer passes 100 chars, it keeps only the tail from the last "CSQ:", or
+            // nothing if there is none. This stops old replies from matching again and keeps the
+            // string short.
             if (dataStr.Length > 100)
             {
-                dataStr = dataStr.Substring(dataStr.LastIndexOf("CSQ:"));
+                int csqIndex = dataStr.LastIndexOf("CSQ:");
+                dataStr = csqIndex >= 0 ? dataStr.Substring(csqIndex) : string.Empty;
             }
             dataStr += rec;
             // A reply is parsed only once both the +CSQ line and the closing OK have arrived. They
@@ -134,7 +136,7 @@ namespace WincePda.WCDMA
                 if (!string.IsNullOrEmpty(tempR))
                 {
                     this.textBox1.Text = controlName["MSG_2", "GPRSHelp"] + tempR + "\r\n" + this.textBox1.Text;
-                    dataStr = dataStr.Substring(dataStr.LastIndexOf("CSQ:"));
+                    dataStr = string.Empty;
                     // Each parsed value resets the tick count, so timer1 reaches its no-reply
                     // branch only after 7 ticks (about 14 s) with no value.
                     num_timer = 0;
@@ -304,12 +306,14 @@ namespace WincePda.WCDMA
                             try
                             {
                                 RegistryKey localMachine = Registry.LocalMachine;
-                                RegistryKey key2 = localMachine.OpenSubKey("ControlPanel");
-                                RegistryKey key3 = key2.OpenSubKey("SystemVersion");
-                                if (i == 0)
-                                    HardwareVersion = key3.GetValue("MainBoard").ToString();
-                                else if(i == 1)
-                                    HardwareVersion = key3.GetValue("HardwareVersion").ToString();
+                                using (RegistryKey key2 = localMachine.OpenSubKey("ControlPanel"))
+                                using (RegistryKey key3 = key2.OpenSubKey("SystemVersion"))
+                                {
+                                    if (i == 0)
+                                        HardwareVersion = key3.GetValue("MainBoard").ToString();
+                                    else if(i == 1)
+                                        HardwareVersion = key3.GetValue("HardwareVersion").ToString();
+                                }
 
                                 // Which help message is shown depends only on whether the version
                                 // is "60".
@@ -394,8 +398,9 @@ namespace WincePda.WCDMA
                 Stop_testSingnal();
                 this.btnCheckSignal.Text = controlName["btnCheckSignal", "GPRSHelp"];
                 // This pause gives the last AT+CSQ reply time to arrive before the new command is
-                // sent.
+                // sent; that reply is then read and discarded.
                 Thread.Sleep(1000);
+                CLR_WCDMA.ReadSyncPort(new byte[1024]);
             }
             this.textBox1.Text = string.Empty;
             if (gprs.isThereConnect())
