@@ -230,5 +230,20 @@ namespace Tests
             }
             Assert.Empty(Ui.Messages);
         }
+
+        [Theory]
+        [InlineData("READY", "2")]
+        [InlineData("SIM PIN", "1")]
+        public void WcdmaSearchingOrSimLockedIsNotReportedRegistered(string sim, string creg)
+        {
+            string dev = Device("WCDMA", false);
+            Ui.Put(dev, "modem/sim", sim);
+            Ui.Put(dev, "modem/creg", creg);
+            using (var f = new WCDMATOOL("WcdmaName"))
+            {
+                f.Show();
+                Assert.False(Ui.Wait(() => Text(f, "Initial") == "Registered on the network", 8000));
+            }
+        }
     }
 }

@@ -138,6 +138,7 @@ namespace WincePda.WCDMA
                 }
                 // Zero tells timerCREG_Tick to start the 5 s SIM-check window on its next tick.
                 beginTime = 0; 
+                this.count = 0;
                 this.pictureBox1.Visible = false;
                 this.buttonCon.Enabled = false;
                 this.buttonDisCon.Enabled = false;
@@ -201,10 +202,18 @@ namespace WincePda.WCDMA
 
                                 RegistryKey controlpanelkey = localmachinekey.OpenSubKey("ControlPanel");
                                 RegistryKey systemversionkey = controlpanelkey.OpenSubKey("SystemVersion");
-                                if (i == 0)
-                                    HardwareVersion = systemversionkey.GetValue("MainBoard").ToString();
-                                else if (i == 1)
-                                    HardwareVersion = systemversionkey.GetValue("HardwareVersion").ToString();
+                                try
+                                {
+                                    if (i == 0)
+                                        HardwareVersion = systemversionkey.GetValue("MainBoard").ToString();
+                                    else if (i == 1)
+                                        HardwareVersion = systemversionkey.GetValue("HardwareVersion").ToString();
+                                }
+                                finally
+                                {
+                                    if (systemversionkey != null) systemversionkey.Close();
+                                    controlpanelkey.Close();
+                                }
 
                                 if (HardwareVersion == "60")
                                 {
@@ -232,6 +241,7 @@ namespace WincePda.WCDMA
                     // Reports the failure through the GPRS status field, not wcdma_Status.
                     // wcdma_Status stays at CheckSIMCard.
                     WincePda.Chinese.GPRS.CLR_GPRS.gprs_Status = WincePda.Chinese.GPRS.CLR_GPRS.GPRSStatus.CheckSIMCard_Failed;
+                    CLR_WCDMA.CloseSerialortPort();
                     this.timerCREG.Enabled = false;
                     this.buttonCon.Enabled = true;
                     this.pictureBox1.Visible = true;
@@ -292,7 +302,7 @@ namespace WincePda.WCDMA
                     // Only the bytes actually read are decoded. A reply longer than 128 bytes, or
                     // one that arrives after the 100 ms wait, is seen only in part.
                     string getStr = Encoding.ASCII.GetString(readBuf, 0, numBytes);
-                    if (str.Contains("AT+CPIN?") && getStr.Contains("OK"))
+                    if (str.Contains("AT+CPIN?") && getStr.Contains("READY"))
                     {
                         CLR_WCDMA.wcdma_Status = CLR_WCDMA.WCDMAStatus.CheckSIMCard_OK;
                     }
@@ -305,15 +315,15 @@ namespace WincePda.WCDMA
                         getStr.Contains("2,1") ||
                         getStr.Contains("0,5") ||
                         getStr.Contains("1,5") ||
-                        getStr.Contains("2,5") ||
-                        getStr.Contains("0,0"))
+                        getStr.Contains("2,5"))
                     {
                         CLR_WCDMA.wcdma_Status = CLR_WCDMA.WCDMAStatus.Registration_OK;
                     }
                     else if (getStr.Contains("+CREG") ||
                         getStr.Contains("OK"))
                     {
-                        CLR_WCDMA.wcdma_Status = CLR_WCDMA.WCDMAStatus.Registration_OK;
+                        if (count == 60)
+                            CLR_WCDMA.wcdma_Status = CLR_WCDMA.WCDMAStatus.Registration_Failed;
                     }
                     else if (count == 60)
                     {
@@ -322,7 +332,8 @@ namespace WincePda.WCDMA
                 }
                 catch
                 {
-
+                    if (count == 60)
+                        CLR_WCDMA.wcdma_Status = CLR_WCDMA.WCDMAStatus.Registration_Failed;
                 }
 
                 return true;
@@ -392,6 +403,7 @@ namespace WincePda.WCDMA
                         // ends the wait early.
                         Complete = true;
                         waitEvent.WaitOne(3000, false);
+                        Complete = false;
                         
                         if (Quit)
                         {
@@ -495,7 +507,6 @@ namespace WincePda.WCDMA
             {
                 this.Dialtime.Enabled = false;
                 Thread.Sleep(500);
-                if (dialThread != null) dialThread.Abort();
                 dialThread = null;
                // 已经连接上或断开
                 this.Dialtime.Enabled = false;
