@@ -42,6 +42,9 @@ namespace BrateTec.Class
                 g.DrawLine(DarkButton, rect.X, rect.Height - 3, rect.Width, rect.Height - 3);
                 g.DrawLine(DarkPen, rect.X, rect.Height, rect.Width, rect.Height - 1);
                 g.DrawLine(DarkPen, rect.Width - 1, rect.Y, rect.Width - 1, rect.Height);
+                LightPen.Dispose();
+                DarkPen.Dispose();
+                DarkButton.Dispose();
 
                 if (btnStyle == ButtonStyle.ButtonFocuse || btnStyle == ButtonStyle.ButtonPress)
                 {
@@ -61,7 +64,9 @@ namespace BrateTec.Class
                 StringFormat strFormat = new StringFormat();
                 strFormat.Alignment = StringAlignment.Center;
                 strFormat.LineAlignment = StringAlignment.Center;
-                g.DrawString(btnProperty.Text, btnProperty.Font, new SolidBrush(btnProperty.ButtonForeColor), rect, strFormat);
+                using (SolidBrush textBrush = new SolidBrush(btnProperty.ButtonForeColor))
+                    g.DrawString(btnProperty.Text, btnProperty.Font, textBrush, rect, strFormat);
+                strFormat.Dispose();
             }
             catch
             {
@@ -71,7 +76,8 @@ namespace BrateTec.Class
 
         public static void DrawImageButton(Image image, ButtonProperty btnProperty, Graphics g, Rectangle rect, ButtonStyle btnStyle)
         {
-            g.FillRectangle(new SolidBrush(SystemColors.Window), rect);
+            using (SolidBrush backBrush = new SolidBrush(SystemColors.Window))
+                g.FillRectangle(backBrush, rect);
             ImageAttributes imgAttr = new ImageAttributes();
             imgAttr.SetColorKey(Color.Magenta, Color.Magenta);
             int bia = 0;
@@ -83,11 +89,14 @@ namespace BrateTec.Class
                     bia = 1;
             }
             g.DrawImage(image, rect, bia, bia, image.Width, image.Height, GraphicsUnit.Pixel, imgAttr);
+            imgAttr.Dispose();
 
             StringFormat strFormat = new StringFormat();
             strFormat.Alignment = StringAlignment.Center;
             strFormat.LineAlignment = StringAlignment.Center;
-            g.DrawString(btnProperty.Text, btnProperty.Font, new SolidBrush(btnProperty.ButtonForeColor), rect, strFormat);
+            using (SolidBrush textBrush = new SolidBrush(btnProperty.ButtonForeColor))
+                g.DrawString(btnProperty.Text, btnProperty.Font, textBrush, rect, strFormat);
+            strFormat.Dispose();
         }
     }
 
