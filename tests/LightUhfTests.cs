@@ -159,6 +159,10 @@ namespace Tests
                 Ui.Click(f, "btnHide");
                 Assert.Equal(new[] { "The password must be 8 hex digits" }, Ui.Messages);
                 Assert.True(Ui.Get<Panel>(f, "plSetting").Visible);
+                Ui.Get<TextBox>(f, "txtpwd").Text = "1234567Z";
+                Ui.Click(f, "btnHide");
+                Assert.Equal(new[] { "The password must be 8 hex digits", "The password is not valid" }, Ui.Messages);
+                Assert.True(Ui.Get<Panel>(f, "plSetting").Visible);
             }
         }
     }

@@ -20,6 +20,7 @@ namespace PDA_Common
             }
             catch (Exception)
             {
+                throw;
             }
             return buffer;
         }
