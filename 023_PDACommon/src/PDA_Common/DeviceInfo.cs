@@ -32,6 +32,9 @@ namespace PDA_Common
         private static extern int CreateFile(string lpFileName, uint dwDesiredAccess, int dwShareMode,
         int lpSecurityAttributes, int dwCreationDisposition, int dwFlagsAndAttributes, int hTemplateFile);
 
+        [DllImport("coredll.dll", SetLastError = true)]
+        private static extern bool CloseHandle(int hObject);
+
         private const uint GENERIC_READ = 0x80000000;
         private const int GENERIC_WRITE = 0x40000000;
         private const int OPEN_EXISTING = 3;
@@ -408,7 +411,7 @@ namespace PDA_Common
             try
             {
                 RegistryKey rk = Registry.LocalMachine.OpenSubKey("ControlPanel\\SystemVersion");
-                string strType = rk.GetValue("SLCFlash").ToString();
+                string strType = Convert.ToString(rk.GetValue("SLCFlash"));
                 rk.Close();
                 return strType;
             }
@@ -501,7 +504,9 @@ namespace PDA_Common
                 return false;
             }
             int nBytesReturned = 0;
-            if (DeviceInfo.DeviceIoControl(devHand, DeviceInfo.IOCTL_FMD_WRITE_DEVICE_ID, id, idLength, ref nBytesReturned, 0, 0, 0))
+            bool written = DeviceInfo.DeviceIoControl(devHand, DeviceInfo.IOCTL_FMD_WRITE_DEVICE_ID, id, idLength, ref nBytesReturned, 0, 0, 0);
+            CloseHandle(devHand);
+            if (written)
             {
                 SoundFile.PlaySound(SoundFile.SoundType.Sound_Success);
                 return true;
