@@ -75,7 +75,7 @@ namespace PDA_Common
          * */
         public static void WriteOpenModule(Module m)
         {
-            string strEvent = "[AppCenter]" + m;
+            string strEvent = "[AppCenter]" + m + "\r\n";
             WriterFile(module_path, strEvent,true);
         }
         /**
@@ -87,7 +87,7 @@ namespace PDA_Common
             {
                 //打开文件读取
                 StreamReader read = new StreamReader(module_path);
-                if (!read.EndOfStream)
+                while (!read.EndOfStream)
                 {
                     string line = read.ReadLine();
                     if (line.Contains("CE") && line.Contains(m.ToString()))
@@ -110,7 +110,7 @@ namespace PDA_Common
                 StringBuilder sb = new StringBuilder();
                 //打开文件读取
                 StreamReader read = new StreamReader(module_path);
-                if (!read.EndOfStream)
+                while (!read.EndOfStream)
                 {
                     string line = read.ReadLine();
                     //删除所有AppCenter记录项
@@ -118,14 +118,14 @@ namespace PDA_Common
                     {
                         if (!line.Contains("AppCenter"))
                         {
-                            sb.Append(line);
+                            sb.Append(line + "\r\n");
                         }
                     }
                     else
                     {
                         if (!(line.Contains("AppCenter") && line.Contains(m.ToString())))
                         {
-                            sb.Append(line);
+                            sb.Append(line + "\r\n");
                         }
                     }
                 }
