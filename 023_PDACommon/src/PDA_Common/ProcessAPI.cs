@@ -56,7 +56,7 @@ namespace PDA_Common
                 th32ParentProcessID = GetUInt(aData, ParentProcessIDOffset);
                 pcPriClassBase = GetUInt(aData, PriClassBaseOffset);
                 dwFlags = GetUInt(aData, dwFlagsOffset);
-                szExeFile = GetString(aData, ExeFileOffset, MAX_PATH);
+                szExeFile = GetString(aData, ExeFileOffset, MAX_PATH * 2);
                 th32MemoryBase = GetUInt(aData, MemoryBaseOffset);
                 th32AccessKey = GetUInt(aData, AccessKeyOffset);
             }
@@ -225,7 +225,7 @@ namespace PDA_Common
         {
             // open a process handle
             IntPtr hprocess = OpenProcess(PROCESS_TERMINATE, false, (int)handle);
-            if (hprocess != (IntPtr)INVALID_HANDLE_VALUE)
+            if (hprocess != IntPtr.Zero && hprocess != (IntPtr)INVALID_HANDLE_VALUE)
             {
                 // terminate the process
                 bool bSuccess = TerminateProcess(hprocess, 0);
@@ -263,8 +263,11 @@ namespace PDA_Common
                 {
                     throw new Exception("Exception: " + e.Message);
                 }
+                finally
+                {
+                    CloseToolhelp32Snapshot(handle);
+                }
 
-                CloseToolhelp32Snapshot(handle);
                 return (ProcessAPI[])list.ToArray(typeof(ProcessAPI));
             }
             else
