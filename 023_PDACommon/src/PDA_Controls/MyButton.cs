@@ -81,7 +81,7 @@ namespace PDA_Controls
             btnProperty.Font = this.Font;
             btnProperty.ButtonBackColor = this.BackColor;
             btnProperty.ButtonForeColor = this.ForeColor;
-            Rectangle rect = new Rectangle(0, 0, e.ClipRectangle.Width, e.ClipRectangle.Height - 1);
+            Rectangle rect = new Rectangle(0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height - 1);
             if (CurrentImage != null)
             {
                 Util_GDI.DrawImageButton(CurrentImage, btnProperty, g, rect, btnStyle);
