@@ -39,7 +39,7 @@ namespace PDA_Common
                     y = (Screen.PrimaryScreen.WorkingArea.Height - (controlName.Height - controlName.ClientRectangle.Height)) / 269.0f;//取得可用区域高度
                     // E.g. a 480-wide working area gives 480 / 240 = 2, doubling widths and x
                     // positions.
-                    x = Screen.PrimaryScreen.WorkingArea.Width / 240;
+                    x = Screen.PrimaryScreen.WorkingArea.Width / 240.0f;
                     controlName.Width = (int)(controlName.Width * x);
                     controlName.Location = new Point((int)(controlName.Location.X * x), (int)(controlName.Location.Y * y));
                     controlName.Height = (int)(controlName.Height * y);
