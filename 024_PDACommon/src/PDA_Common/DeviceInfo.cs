@@ -133,10 +133,16 @@ namespace PDA_Common
             try
             {
                 RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("ControlPanel\\SystemVersion");
-                // Throws if the key or the value is missing. The catch turns either case into an
-                // empty string.
-                flashType = registryKey.GetValue("SLCFlash").ToString();
-                registryKey.Close();
+                try
+                {
+                    // Throws if the key or the value is missing. The catch turns either case into an
+                    // empty string.
+                    flashType = registryKey.GetValue("SLCFlash").ToString();
+                }
+                finally
+                {
+                    registryKey.Close();
+                }
             }
             catch (Exception)
             {
