@@ -55,6 +55,10 @@ namespace Tests
                 Ui.Click(f, "btnPing");
                 Assert.Equal(new[] { "Frequency must be number" }, Ui.Messages);
                 Assert.Equal("", Data(f));
+                Ui.Get<TextBox>(f, "txtTotal").Text = "99999999999";
+                Ui.Click(f, "btnPing");
+                Assert.Equal(new[] { "Frequency must be number", "Frequency must be number" }, Ui.Messages);
+                Assert.Equal("", Data(f));
             }
         }
 

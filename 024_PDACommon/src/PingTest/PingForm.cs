@@ -160,7 +160,15 @@ namespace PingTest
             // counters and log are left untouched.
             if (CheckData(ip, txtTotal.Text.Trim()))
             {
-                frequency = int.Parse(txtTotal.Text.Trim());
+                try
+                {
+                    frequency = int.Parse(txtTotal.Text.Trim());
+                }
+                catch (OverflowException)
+                {
+                    System.Windows.Forms.MessageBox.Show("Frequency must be number");
+                    return;
+                }
                 rTime.Clear();
                 Complete = false;
                 txtData.Text = "";
@@ -393,18 +401,9 @@ namespace PingTest
                     if (adapter is WirelessZeroConfigNetworkInterface)
                     {
                         m_wzc = (adapter as WirelessZeroConfigNetworkInterface);
-                    }
-                    else
-                    {
-                        // A first adapter without wireless zero config support reports this, and
-                        // m_wzc keeps any value from an earlier call.
-                        txtAP.Text = "No WZC adapter found";
-                        txtAPvalue.Text = "0";
+                        break;
                     }
                 }
-                // The loop always stops after the first entry, so only the first adapter is
-                // examined; a null first entry leaves found false.
-                break;
             }
 
             // now only consider the one wifi adapter on the device
@@ -429,6 +428,11 @@ namespace PingTest
                             break;
                         }
                     }
+                }
+                else
+                {
+                    txtAP.Text = "No WZC adapter found";
+                    txtAPvalue.Text = "0";
                 }
             }
             else
