@@ -346,7 +346,12 @@ namespace TCP
 
 		private void MainForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			System.Threading.Thread t = sendThread;
 			Stop();
+			while (t != null && !t.Join(50))
+			{
+				Application.DoEvents();
+			}
 		}
 
         /// <summary>
@@ -388,6 +393,7 @@ namespace TCP
             }
             catch (System.Exception ex)
             {
+                if (sendThread == null && socket != null) { socket.Close(); }
                 MessageBox.Show(ex.Message);
                 Stop();
             }
@@ -440,17 +446,25 @@ namespace TCP
         /// <param name="e"></param>
         private void button1_Click(object sender, EventArgs e)
         {
-            file(txtErrorData.Text);
+            try
+            {
+                file(txtErrorData.Text);
 
-            MessageBox.Show("Complete");
+                MessageBox.Show("Complete");
+            }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void file(string str)
         {
+            FileStream fs = null;
+            FileStream fs1 = null;
+            StreamWriter sw = null;
             try
             {
-                FileStream fs;
-                StreamWriter sw;
                 if (!File.Exists(path))
                 {
                     fs = new FileStream(path, FileMode.Create, FileAccess.Write);
@@ -461,7 +475,7 @@ namespace TCP
                 }
                 else
                 {
-                    FileStream fs1 = new FileStream(path, FileMode.Append, FileAccess.Write);
+                    fs1 = new FileStream(path, FileMode.Append, FileAccess.Write);
                     sw = new StreamWriter(fs1, Encoding.ASCII);
                     sw.WriteLine(str);
                     sw.Close();
@@ -470,7 +484,13 @@ namespace TCP
             }
             catch (System.Exception ex)
             {
-
+                throw;
+            }
+            finally
+            {
+                if (sw != null) { sw.Close(); }
+                if (fs != null) { fs.Close(); }
+                if (fs1 != null) { fs1.Close(); }
             }
         }
 
@@ -534,7 +554,7 @@ namespace TCP
             {
 
                 //先关闭socket
-                if (socket != null && socket.Connected)
+                if (socket != null)
                 {
                     try { socket.Shutdown(SocketShutdown.Both); }
                     catch { }
@@ -545,6 +565,10 @@ namespace TCP
                  this.RecordErrorData("\r\n" + System.DateTime.Now.ToString("HH:mm:ss") + "：\r\nconnction() Exception  33333  \r\n");
                  socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                  socket.Connect(ipEndPoint);
+             }
+             else
+             {
+                 this.waitEvent.Set();
              }
                
             }
