@@ -104,6 +104,7 @@ namespace WincePda.Chinese.GPRS
                 }
 
                 this.beginTime = 0;
+                this.count = 0;
 
                 pictureBox1.Visible = false;
                 buttonCon.Enabled = false;
@@ -142,12 +143,14 @@ namespace WincePda.Chinese.GPRS
                                 try
                                 {
                                     RegistryKey RKey = Registry.LocalMachine;
-                                    RegistryKey RK1 = RKey.OpenSubKey("ControlPanel");
-                                    RegistryKey RK2 = RK1.OpenSubKey("SystemVersion");
-                                    if (i == 0)
-                                        HardwareVersion = RK2.GetValue("MainBoard").ToString();
-                                    else if (i == 1)
-                                        HardwareVersion = RK2.GetValue("HardwareVersion").ToString();
+                                    using (RegistryKey RK1 = RKey.OpenSubKey("ControlPanel"))
+                                    using (RegistryKey RK2 = RK1.OpenSubKey("SystemVersion"))
+                                    {
+                                        if (i == 0)
+                                            HardwareVersion = RK2.GetValue("MainBoard").ToString();
+                                        else if (i == 1)
+                                            HardwareVersion = RK2.GetValue("HardwareVersion").ToString();
+                                    }
                                     if (HardwareVersion == "60")
                                     {
                                         Initial.Text = controlName["MSG_2", "GPRS"];
@@ -176,8 +179,10 @@ namespace WincePda.Chinese.GPRS
                         }
 
                         timerCREG.Enabled = false;
+                        CLR_GPRS.CloseSerialortPort();
                         buttonCon.Enabled = true;
                         pictureBox1.Visible = true;
+                        CLR_GPRS.gprs_Status = CLR_GPRS.GPRSStatus.CheckSIMCard_Failed;
                         NewNotice();
                         return;
                     }
@@ -264,7 +269,8 @@ namespace WincePda.Chinese.GPRS
                 }
                 catch
                 {
-
+                    if (count == 60)
+                        CLR_GPRS.gprs_Status = CLR_GPRS.GPRSStatus.Registration_Failed;
                 }
 
                 return true;
@@ -337,6 +343,7 @@ namespace WincePda.Chinese.GPRS
                             this.Complete = true;
 
                             waitEvent.WaitOne(3000, false);
+                            this.Complete = false;
                             if (this.Quit)
                             {
                                 NewNotice();
@@ -794,6 +801,7 @@ namespace WincePda.Chinese.GPRS
             }
             catch (Exception ex)
             {
+                button1.Enabled = true;
                 MessageBox.Show(ex.Message);
             }
         }
@@ -824,6 +832,8 @@ namespace WincePda.Chinese.GPRS
                 this.label2.Text = "已经完成：" + n1;
                 showLog("检测卡失败");
                 CheckSIMCard_Failed++;
+                if (n1 < total)//全部完成后断开
+                    timeAuto.Enabled = true;
 
 
                 CLR_GPRS.gprs_Status = CLR_GPRS.GPRSStatus.Unknown;
@@ -834,6 +844,8 @@ namespace WincePda.Chinese.GPRS
                 this.label2.Text = "已经完成：" + n1;
                 showLog("注册网络失败");
                 Registration_Failed++;
+                if (n1 < total)//全部完成后断开
+                    timeAuto.Enabled = true;
 
                 
                 CLR_GPRS.gprs_Status = CLR_GPRS.GPRSStatus.Unknown;
