@@ -48,7 +48,7 @@ namespace Repository.Helper
             }
             else
             {
-                bool blEqual = EqualRow(fileName, info, folder);
+                bool blEqual = EqualRow(fileName, info, folder, fileExtension);
                 if (!blEqual)
                 {
                     FileStream fs = new FileStream(path, FileMode.Append, FileAccess.Write);
@@ -209,9 +209,9 @@ namespace Repository.Helper
                     string strVal = string.Empty;
                     for (int i = 1; i < strs.Length; i++)
                     {
-                        strVal += strs[i];
+                        strVal += (i > 1 ? "=" : "") + strs[i];
                     }
-                    return strs[1];
+                    return strVal;
                 }
             }
             sr.Close();
@@ -245,13 +245,13 @@ namespace Repository.Helper
                 string[] strs;
                 while ((strLine = sr.ReadLine()) != null)
                 {
-                    strs = strLine.Split(new char[] { '=' });
+                    strs = strLine.Split(new char[] { '=' }, 2);
                     strLine = strs[0];
                     if (key == strLine)
                     {
                         sr.Close();
                         fs.Close();
-                        return strs[1];
+                        return strs.Length > 1 ? strs[1] : "";
                     }
                 }
                 sr.Close();
