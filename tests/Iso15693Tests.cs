@@ -98,6 +98,7 @@ namespace Tests
                     Ui.Click(d, "btnRead");
                     result = Ui.Get<TextBox>(d, "txtResult").Text;
                     Ui.Click(d, "btn_scan");
+                    result += "|" + Ui.Get<TextBox>(d, "txtResult").Text;
                     Ui.Get<NumericUpDown>(d, "numStart").Value = 4;
                     Ui.Get<TextBox>(d, "txtData").Text = "AABBCCDD11223344";
                     Ui.Click(d, "btnWrite");
@@ -109,7 +110,7 @@ namespace Tests
                     d.Close();
                 };
                 Ui.Get<MenuItem>(f, "menuReadWrite").PerformClick();
-                Assert.Equal("Scan a tag first|Write succeeded", result);
+                Assert.Equal("Scan a tag first|Tag found, UID=E004010012345678|Write succeeded", result);
                 Assert.Equal("01020304AABBCCDD11223344", read);
                 Assert.Equal("11223344", File.ReadAllText(Path.Combine(dev, "15693/block5")));
             }

@@ -101,7 +101,7 @@ namespace Repository
             string[] strs = null;
             foreach (string item in listStr)
             {
-                strs = item.Split(new char[] { '=' });
+                strs = item.Split(new char[] { '=' }, 2);
                 if (strs.Length > 1 && key == strs[0])
                 {
                     strValue += strs[1];
@@ -204,7 +204,7 @@ namespace Repository
             where T : class,new()
         {
 
-            if (IsCreateFile())
+            if (IsCreateFile(_mainNodeName, _xmlFileName))
             {
                 ToFile_exp();// 如果发现变化,重写文件
             }
