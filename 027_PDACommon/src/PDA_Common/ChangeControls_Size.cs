@@ -26,7 +26,7 @@ namespace PDA_Common
             if (controlName is Form)
             {
                 y = (Screen.PrimaryScreen.WorkingArea.Height - (controlName.Height - controlName.ClientRectangle.Height)) / 269f;
-                x = Screen.PrimaryScreen.WorkingArea.Width / 240;
+                x = Screen.PrimaryScreen.WorkingArea.Width / 240f;
 
                 controlName.Width = (int)(controlName.Width * x);
                 controlName.Height = (int)(controlName.Height * y);
