@@ -89,7 +89,7 @@ namespace PD
 
         private void btnBackUp_Click(object sender, EventArgs e)
         {
-            new FmBackUp().ShowDialog();
+            using (FmBackUp f = new FmBackUp()) f.ShowDialog();
             AddList();
         }
 
