@@ -66,17 +66,17 @@ namespace SolvoRa
 
         private void btnPD_Click(object sender, EventArgs e)
         {
-            new FmPD().ShowDialog();
+            using (FmPD f = new FmPD()) f.ShowDialog();
         }
 
         private void btnSerach_Click(object sender, EventArgs e)
         {
-            new FmPDserach().ShowDialog();
+            using (FmPDserach f = new FmPDserach()) f.ShowDialog();
         }
 
         private void btnBackUp_Click(object sender, EventArgs e)
         {
-            new FmBackUp().ShowDialog();
+            using (FmBackUp f = new FmBackUp()) f.ShowDialog();
         }
 
         private void InitializeComponent()
