@@ -61,7 +61,16 @@ namespace ParkingSystemUI
                 MessageBoxEx.Instance.ShowWarning("请输入数量!");
                 return;
             }
-            if (int.Parse(txtQty.Text.Trim()) == 0)
+            int qtyValue;
+            try
+            {
+                qtyValue = int.Parse(txtQty.Text.Trim());
+            }
+            catch (Exception)
+            {
+                qtyValue = 0;
+            }
+            if (qtyValue <= 0)
             {
                 MessageBoxEx.Instance.ShowWarning("数量必须大于0!");
                 return;
