@@ -52,9 +52,7 @@ namespace PDA_Common
                 // divided by 269. For a working height of 588 and a 26-pixel border, this gives
                 // 562 / 269 ≈ 2.09.
                 y = (Screen.PrimaryScreen.WorkingArea.Height - (controlName.Height - controlName.ClientRectangle.Height)) / 269.0f;
-                // Integer division. A width of 480 gives 2, and 320 gives 1, so fractions are
-                // truncated.
-                x = Screen.PrimaryScreen.WorkingArea.Width / 240;
+                x = Screen.PrimaryScreen.WorkingArea.Width / 240.0f;
                 controlName.Width = (int)(controlName.Width * x);
                 controlName.Location = new Point((int)(controlName.Location.X * x), (int)(controlName.Location.Y * y));
                 controlName.Height = (int)(controlName.Height * y);
