@@ -104,7 +104,11 @@ namespace WincePda.setting
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            SaveXML();//保存XML配置文件
+            if (!SaveXML())//保存XML配置文件
+            {
+                base.DialogResult = DialogResult.None;
+                return;
+            }
             SetHardwareInfo();
         }
 
@@ -356,10 +360,10 @@ namespace WincePda.setting
         /// <summary>
         /// Rebuilds the feature list from scratch: the old file is deleted, then one node is added
         /// per ticked module. The number is a group id shared by related modules; for example, 2D
-        /// and 2D_soft both use 2. Any exception is swallowed, so SetHardwareInfo still runs
-        /// afterwards.
+        /// and 2D_soft both use 2. If any call throws, the error is shown and false is returned,
+        /// so SetHardwareInfo is skipped and the dialog stays open.
         /// </summary>
-        private void SaveXML() //保存修改后的XML文件
+        private bool SaveXML() //保存修改后的XML文件
         {
             try
             {
@@ -483,10 +487,12 @@ namespace WincePda.setting
                 {
                     clsXMl.AddXmlNode(ui.chb_Light, "Light", 0);
                 }
+                return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
+                return false;
             }
         }
         /// <summary>
