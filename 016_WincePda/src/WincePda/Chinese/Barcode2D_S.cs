@@ -276,13 +276,17 @@ namespace WincePda.Chinese
 
         /// <summary>
         /// Stops the timer first so no tick starts a scan after the decoder is shut down, then
-        /// deinitializes the decoder and ends both worker threads.
+        /// stops a running scan, ends both worker threads and only then deinitializes the decoder.
         /// </summary>
         private void Form1_Closing(object sender, CancelEventArgs e)
         {
             this.timerScan.Enabled = false;
-            CommonClass_2D_S.SoftDecoding_Deinit();
+            if (this.flag_Scan)
+            {
+                CommonClass_2D_S.SoftDecoding_Scan_Stop();
+            }
             this.th_Stop();
+            CommonClass_2D_S.SoftDecoding_Deinit();
         }
 
         /// <summary>
@@ -950,6 +954,11 @@ namespace WincePda.Chinese
         private void timer1_Tick(object sender, EventArgs e)
         {
             this.timerScan.Enabled = false;
+            if (this.flag_Scan)
+            {
+                this.timerScan.Enabled = true;
+                return;
+            }
             int selectedIndex = this.comboBox1.SelectedIndex;
             this.barcode = this.GetBarcode(selectedIndex);
             this.total++;
