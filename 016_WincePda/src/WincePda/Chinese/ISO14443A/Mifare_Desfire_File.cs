@@ -2982,6 +2982,7 @@ namespace WincePda.Chinese.ISO14443A
         {
             Mifare_Desfire_App mifare_Desfire_App = new Mifare_Desfire_App();
             mifare_Desfire_App.ShowDialog();
+            mifare_Desfire_App.Dispose();
         }
 
         private void menuFile_Click(object sender, System.EventArgs e)
@@ -2993,6 +2994,7 @@ namespace WincePda.Chinese.ISO14443A
         {
             Mifare_Desfire_Card mifare_Desfire_Card = new Mifare_Desfire_Card();
             mifare_Desfire_Card.ShowDialog();
+            mifare_Desfire_Card.Dispose();
 
         }
 
