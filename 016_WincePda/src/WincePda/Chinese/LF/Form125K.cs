@@ -196,7 +196,8 @@ namespace WincePda.Chinese.LF
                     // The interval comes from numericUpDown1, whose designer settings give a
                     // maximum of 1000 ms, a step of 100 and a default of 500. The control is
                     // disabled while the timer runs, so the interval cannot change mid-scan.
-                    this.timerScan.Interval = (int)this.numericUpDown1.Value;
+                    if (this.numericUpDown1.Value > 0)
+                        this.timerScan.Interval = (int)this.numericUpDown1.Value;
                     this.numericUpDown1.Enabled = false;
                     this.timerScan.Enabled = true;
                 }
@@ -315,6 +316,7 @@ namespace WincePda.Chinese.LF
         {
             FmLF_Help f = new FmLF_Help();
             f.ShowDialog();
+            f.Dispose();
         }
 
         /// <summary>
@@ -346,6 +348,7 @@ namespace WincePda.Chinese.LF
         {
             ID_show_set showSet = new ID_show_set();
             showSet.ShowDialog();
+            showSet.Dispose();
         }
 
         /// <summary>
@@ -357,12 +360,14 @@ namespace WincePda.Chinese.LF
         {
             Hitags formHitags = new Hitags();
             formHitags.ShowDialog();
+            formHitags.Dispose();
         }
         //EM4305读写
         private void menuItem_em4305_Click(object sender, System.EventArgs e)
         {
             WincePda.LF.EM4305Key em4305 = new WincePda.LF.EM4305Key();
             em4305.ShowDialog();
+            em4305.Dispose();
         }
 
         //保存扫描记录
