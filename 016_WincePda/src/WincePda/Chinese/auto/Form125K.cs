@@ -415,7 +415,8 @@ namespace WincePda.Chinese.auto
                 if (MessageBox.Show(ui.Msg_Scan, ui.Msg_Tips, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.OK)
                 {
                     btnScan.Enabled = false;
-                    timerScan.Interval = (int)numericUpDown1.Value;
+                    if (numericUpDown1.Value > 0)
+                        timerScan.Interval = (int)numericUpDown1.Value;
                     numericUpDown1.Enabled = false;
                     timerScan.Enabled = true;
                 }
@@ -441,10 +442,9 @@ namespace WincePda.Chinese.auto
         private void timerScan_Tick(object sender, System.EventArgs e)
         {
             btnScan_Click(null, null);
-            // Compares text against SetNumber, so the form closes only when the total read count
-            // equals SetNumber exactly; it is checked after the read, so the last tick still
-            // counts.
-            if (this.labelTolTime.Text == SetNumber.ToString()) //只扫描SetNumber次,然后关闭窗口
+            // The form closes once the total read count has reached SetNumber; it is checked
+            // after the read, so the last tick still counts.
+            if (int.Parse(this.labelTolTime.Text) >= SetNumber) //只扫描SetNumber次,然后关闭窗口
             {
                 this.timerScan.Enabled = false;
                 this.Close();
@@ -532,7 +532,8 @@ namespace WincePda.Chinese.auto
         private void numericUpDown1_ValueChanged(object sender, System.EventArgs e)
         {
             // The interval comes from a control whose maximum is 1000 ms.
-            this.timerScan.Interval = (int)numericUpDown1.Value;
+            if (numericUpDown1.Value > 0)
+                this.timerScan.Interval = (int)numericUpDown1.Value;
         }
 
 
