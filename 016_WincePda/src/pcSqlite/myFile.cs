@@ -20,16 +20,14 @@ namespace pcSqlite
             {
 
                 //保存数据文件
-                FileStream fileStream = new FileStream(@filepath, FileMode.Create, FileAccess.Write);
-                StreamWriter write = new StreamWriter(fileStream, Encoding.Default);
-
-                for (int i = 0; i < contentStr.Count; i++)
+                using (FileStream fileStream = new FileStream(@filepath, FileMode.Create, FileAccess.Write))
+                using (StreamWriter write = new StreamWriter(fileStream, Encoding.Default))
                 {
-                    write.WriteLine(contentStr[i]);
+                    for (int i = 0; i < contentStr.Count; i++)
+                    {
+                        write.WriteLine(contentStr[i]);
+                    }
                 }
-
-                write.Close();
-                fileStream.Close();
 
                 return true;
             }
@@ -80,12 +78,11 @@ namespace pcSqlite
             {
 
                 //保存数据文件
-                FileStream fileStream = new FileStream(@filePath, FileMode.Create, FileAccess.Write);
-                StreamWriter write = new StreamWriter(fileStream, Encoding.Default);
-
-                write.Write(conternStr);
-                write.Close();
-                fileStream.Close();
+                using (FileStream fileStream = new FileStream(@filePath, FileMode.Create, FileAccess.Write))
+                using (StreamWriter write = new StreamWriter(fileStream, Encoding.Default))
+                {
+                    write.Write(conternStr);
+                }
 
                 return true;
             }
@@ -104,12 +101,11 @@ namespace pcSqlite
         {
             try
             {
-                FileStream fileStream = new FileStream(@filePath, FileMode.Create, FileAccess.Write);
-                StreamWriter write = new StreamWriter(fileStream, Encoding.Default);
-
-                write.Write(conternStr);
-                write.Close();
-                fileStream.Close();
+                using (FileStream fileStream = new FileStream(@filePath, FileMode.Create, FileAccess.Write))
+                using (StreamWriter write = new StreamWriter(fileStream, Encoding.Default))
+                {
+                    write.Write(conternStr);
+                }
 
                 return true;
             }
@@ -132,12 +128,11 @@ namespace pcSqlite
             try
             {
                 //保存数据文件
-                FileStream fileStream = new FileStream(@filePath, FileMode.Append, FileAccess.Write);
-                StreamWriter write = new StreamWriter(fileStream, Encoding.Default);
-
-                write.Write(conternStr);
-                write.Close();
-                fileStream.Close();
+                using (FileStream fileStream = new FileStream(@filePath, FileMode.Append, FileAccess.Write))
+                using (StreamWriter write = new StreamWriter(fileStream, Encoding.Default))
+                {
+                    write.Write(conternStr);
+                }
 
                 return true;
             }
@@ -159,15 +154,15 @@ namespace pcSqlite
             try
             {
                 //保存数据文件
-                FileStream fileStream = new FileStream(@filePath, FileMode.Append, FileAccess.Write);
+                using (FileStream fileStream = new FileStream(@filePath, FileMode.Append, FileAccess.Write))
+                {
+                    fileStream.Seek(0, SeekOrigin.Begin);
 
-                fileStream.Seek(0, SeekOrigin.Begin);
-
-                StreamWriter write = new StreamWriter(fileStream, Encoding.Default);
-
-                write.Write(conternStr);
-                write.Close();
-                fileStream.Close();
+                    using (StreamWriter write = new StreamWriter(fileStream, Encoding.Default))
+                    {
+                        write.Write(conternStr);
+                    }
+                }
 
                 return true;
             }
