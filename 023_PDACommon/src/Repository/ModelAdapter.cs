@@ -253,7 +253,7 @@ namespace Repository
             //该类型所处的程序集名
             string assemblyName = modelType.Assembly.GetName().Name;
 
-            if (IsCreateFile())
+            if (IsCreateFile(_mainNodeName, _xmlFileName))
                 ToFile_exp(assemblyName);
 
             string folder = this.GetFolder(_mainNodeName, _xmlFileName);
