@@ -120,7 +120,10 @@ namespace WincePda.Chinese.CDMA
                 return;
             }
             if (dataStr.Length > 100)
-                dataStr = dataStr.Substring(dataStr.LastIndexOf("CSQ:"));
+            {
+                int csqIndex = dataStr.LastIndexOf("CSQ:");
+                dataStr = csqIndex >= 0 ? dataStr.Substring(csqIndex) : string.Empty;
+            }
             dataStr += rec;
             if (dataStr.Contains("OK") && dataStr.Contains("+CSQ"))
             {
@@ -128,7 +131,7 @@ namespace WincePda.Chinese.CDMA
                 if (!string.IsNullOrEmpty(value))
                 {
                     textBox1.Text = controlName["MSG_2", "CDMAHelp"] + value + "\r\n" + textBox1.Text;
-                    dataStr = dataStr.Substring(dataStr.LastIndexOf("CSQ:"));
+                    dataStr = string.Empty;
                     num_timer = 0;
                 }
             }
@@ -226,9 +229,12 @@ namespace WincePda.Chinese.CDMA
                     {
                         try
                         {
-                            RegistryKey key = Registry.LocalMachine.OpenSubKey("ControlPanel").OpenSubKey("SystemVersion");
-                            HardwareVersion = key.GetValue(i == 0 ? "MainBoard" : "HardwareVersion").ToString();
-                            textBox1.Text = HardwareVersion == "60" ? controlName["MSG_11", "CDMAHelp"] : controlName["MSG_12", "CDMAHelp"];
+                            using (RegistryKey panel = Registry.LocalMachine.OpenSubKey("ControlPanel"))
+                            using (RegistryKey key = panel.OpenSubKey("SystemVersion"))
+                            {
+                                HardwareVersion = key.GetValue(i == 0 ? "MainBoard" : "HardwareVersion").ToString();
+                                textBox1.Text = HardwareVersion == "60" ? controlName["MSG_11", "CDMAHelp"] : controlName["MSG_12", "CDMAHelp"];
+                            }
                             break;
                         }
                         catch (Exception)
@@ -284,6 +290,7 @@ namespace WincePda.Chinese.CDMA
                 Stop_testSingnal();
                 btnCheckSignal.Text = controlName["btnCheckSignal", "CDMAHelp"];
                 Thread.Sleep(1000);
+                CLR_CDMA.ReadSyncPort(new byte[1024]);
             }
             textBox1.Text = string.Empty;
             if (isThereConnect())
