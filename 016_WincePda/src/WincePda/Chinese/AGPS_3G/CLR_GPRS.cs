@@ -219,7 +219,10 @@ namespace AGPS_GPRS
             GCHandle h = GCHandle.Alloc(param, GCHandleType.Pinned);
             try
             {
-                return RasDial(IntPtr.Zero, IntPtr.Zero, h.AddrOfPinnedObject(), 0, IntPtr.Zero, ref conn) == 0;
+                uint r = RasDial(IntPtr.Zero, IntPtr.Zero, h.AddrOfPinnedObject(), 0, IntPtr.Zero, ref conn);
+                if (r != 0 && conn != IntPtr.Zero)
+                    RasHangUp(conn);
+                return r == 0;
             }
             finally
             {
