@@ -136,6 +136,7 @@ namespace WincePda.Chinese.GPRS
                     return;
                 }
                 beginTime = 0;
+                count = 0;
                 pictureBox1.Visible = false;
                 buttonCon.Enabled = false;
                 buttonDisCon.Enabled = false;
@@ -183,12 +184,14 @@ namespace WincePda.Chinese.GPRS
                             try
                             {
                                 RegistryKey oReg = Registry.LocalMachine;
-                                RegistryKey oSubkey = oReg.OpenSubKey("ControlPanel");
-                                RegistryKey oSubkey2 = oSubkey.OpenSubKey("SystemVersion");
-                                if (i == 0)
-                                    HardwareVersion = oSubkey2.GetValue("MainBoard").ToString();
-                                else if (i == 1)
-                                    HardwareVersion = oSubkey2.GetValue("HardwareVersion").ToString();
+                                using (RegistryKey oSubkey = oReg.OpenSubKey("ControlPanel"))
+                                using (RegistryKey oSubkey2 = oSubkey.OpenSubKey("SystemVersion"))
+                                {
+                                    if (i == 0)
+                                        HardwareVersion = oSubkey2.GetValue("MainBoard").ToString();
+                                    else if (i == 1)
+                                        HardwareVersion = oSubkey2.GetValue("HardwareVersion").ToString();
+                                }
 
                                 if (HardwareVersion == "60" || HardwareVersion == "63")
                                 {
@@ -215,6 +218,7 @@ namespace WincePda.Chinese.GPRS
                         // switches to its Register role.
                         buttonCon.Text = controlName["MSG_Register", "GPRS"];
                         CLR_GPRS.gprs_Status = CLR_GPRS.GPRSStatus.CheckSIMCard_Failed;
+                        CLR_GPRS.CloseSerialortPort();
                         timerCREG.Enabled = false;
                         buttonCon.Enabled = true;
                         pictureBox1.Visible = true;
@@ -274,7 +278,7 @@ namespace WincePda.Chinese.GPRS
         /// <summary>
         /// Every call counts toward the registration limit. At 600 ms polling, 60 calls is roughly
         /// 36 s without a recognised reply before registration is marked failed. The count goes
-        /// back to 0 on registration success, on failure, and on cancel.
+        /// back to 0 when polling starts, on registration success, on failure, and on cancel.
         /// </summary>
         private bool Send_data(string str)
         {
@@ -326,7 +330,11 @@ namespace WincePda.Chinese.GPRS
                         CLR_GPRS.CloseSerialortPort();
                     }
                 }
-                catch { }
+                catch
+                {
+                    if (count == 60)
+                        CLR_GPRS.gprs_Status = CLR_GPRS.GPRSStatus.Registration_Failed;
+                }
                 return true;
             }
             catch (Exception)
@@ -401,6 +409,7 @@ namespace WincePda.Chinese.GPRS
                             // through waitEvent, and Quit is then checked so the thread leaves
                             // without publishing a result.
                             waitEvent.WaitOne(3000, false);
+                            Complete = false;
                             if (Quit)
                             {
                                 return;
@@ -496,8 +505,6 @@ namespace WincePda.Chinese.GPRS
             // reference and stops itself.
             if (CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Connected || CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Disconnected)
             {
-                if (dialThread != null)
-                    dialThread.Abort();
                 dialThread = null;
                 Dialtime.Enabled = false;
 
@@ -515,7 +522,7 @@ namespace WincePda.Chinese.GPRS
             else if (n >= 120)
             {
                 // After about 60 s, Quit asks the dial thread to stop at its next check. The
-                // thread is stopped here only if it has reached at least one between-attempt wait
+                // thread is stopped here only while it is in a between-attempt wait
                 // (Complete). Set wakes that 3 s wait early. Otherwise the timer keeps ticking
                 // until the 140-tick limit.
                 Quit = true;
@@ -531,7 +538,7 @@ namespace WincePda.Chinese.GPRS
                 }
                 else
                 {
-                    // The thread is still inside its first dial attempt, so the check is retried
+                    // The thread is inside a dial attempt, so the check is retried
                     // on the next tick.
                     return;
                 }
