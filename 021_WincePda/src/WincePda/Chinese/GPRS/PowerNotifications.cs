@@ -133,6 +133,16 @@ namespace WincePda.Chinese.GPRS
             }
             catch
             {
+                if (mPowerNotificationHandle != IntPtr.Zero)
+                {
+                    StopPowerNotifications(mPowerNotificationHandle);
+                    mPowerNotificationHandle = IntPtr.Zero;
+                }
+                if (mMsgQueueHandle != IntPtr.Zero)
+                {
+                    CloseMsgQueue(mMsgQueueHandle);
+                    mMsgQueueHandle = IntPtr.Zero;
+                }
                 this.mMessageLoopThread = null;
             }
         }
@@ -155,6 +165,7 @@ namespace WincePda.Chinese.GPRS
                     numInQueue = WaitForSingleObject(mMsgQueueHandle, (int)(-1));
                     if (numInQueue == 0)
                     {
+                        mBusy = true;
                         ReadMsgQueue(mMsgQueueHandle, bytes, (uint)bytes.Length, ref bytesRead, (int)(-1), ref flags);
 
                         uint e = ConvertByteArray(bytes, 4);
