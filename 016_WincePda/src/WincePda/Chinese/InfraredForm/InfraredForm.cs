@@ -1,173 +1,241 @@
 /*
- * Lays out the infrared test screen: a send box, a receive box, a red warning label, the
- * random-number check box and three mode buttons. It also wires each button, the one-second send
- * timer and the form's Load and Closing events to the handlers in InfraredForm.
+ * Drives an infrared port test through native DeviceAPI calls: the port is opened on Load and
+ * released on Closing, after any receive thread has been stopped. Three modes share the port: a
+ * one-shot loopback that sends and then waits for a reply on the UI thread, a send-only mode
+ * repeated by the timer, and a receive-only mode whose background thread posts each read to the
+ * receive box. Each mode disables the other mode buttons while it runs, and the two toggles use
+ * their own button text as their on/off state. Outgoing text is the user's text or a random
+ * number, encoded as ASCII.
  */
+using System;
+using System.Windows.Forms;
+using System.Data;
+using System.Runtime.InteropServices;
+using System.Threading;
 using ModelForUI.Infrared;
+using Repository;
+using System.Text;
+using PDA_Common;
 
 namespace WincePda.Chinese.InfraredForm
 {
-    partial class InfraredForm
+    public partial class InfraredForm : System.Windows.Forms.Form
     {
-        /// <summary> 
-        /// 必需的设计器变量。
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
+        [DllImport("DeviceAPI.DLL", SetLastError = true)]
+        static extern bool Infrared_init();
 
-        /// <summary> 
-        /// 清理所有正在使用的资源。
+        [DllImport("DeviceAPI.DLL", SetLastError = true)]
+        static extern bool Infrared_free();
+
+        [DllImport("DeviceAPI.DLL", SetLastError = true)]
+        static extern int Infrared_send(byte[] send, int leng);
+
+        [DllImport("DeviceAPI.DLL", SetLastError = true)]
+        static extern int Infrared_receive(byte[] receive);
+
+        /// <summary>
+        /// One 2048-byte buffer is shared by the loopback click and the receive thread, and
+        /// ReceiveLeng tells how many of its bytes the last read filled.
         /// </summary>
-        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
-        protected override void Dispose(bool disposing)
+        static byte[] receive = new byte[2048];
+        ModelForUI.Infrared.m_fmInfraredForm ui = null;
+        int ReceiveLeng = 0;
+        System.Random rd = new System.Random(); //生成随机数
+
+        Thread ReceiveTh = null;
+        #region Init
+        public InfraredForm()
         {
-            // Nothing in this class assigns components, so it stays null and only the base
-            // disposal runs.
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        #region Windows 窗体设计器生成的代码
-
-        /// <summary> 
-        /// 设计器支持所需的方法 - 不要
-        /// 使用代码编辑器修改此方法的内容。
-        /// </summary>
-        private void InitializeComponent()
-        {
-            this.txtSend = new System.Windows.Forms.TextBox();
-            this.txtReceive = new System.Windows.Forms.TextBox();
-            this.lblSend = new System.Windows.Forms.Label();
-            this.lblRecive = new System.Windows.Forms.Label();
-            this.btn_sendReceive = new System.Windows.Forms.Button();
-            this.btn_ReadOnly_Receive = new System.Windows.Forms.Button();
-            this.btn_ReadOnly_Send = new System.Windows.Forms.Button();
-            this.timerSend = new System.Windows.Forms.Timer();
-            this.chbAuto = new System.Windows.Forms.CheckBox();
-            this.label3 = new System.Windows.Forms.Label();
-            this.SuspendLayout();
-            // 
-            // txtSend
-            // 
-            this.txtSend.Location = new System.Drawing.Point(3, 23);
-            this.txtSend.Multiline = true;
-            this.txtSend.Name = "txtSend";
-            this.txtSend.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.txtSend.Size = new System.Drawing.Size(232, 52);
-            this.txtSend.TabIndex = 0;
-            // 
-            // txtReceive
-            // 
-            this.txtReceive.Location = new System.Drawing.Point(3, 138);
-            this.txtReceive.Multiline = true;
-            this.txtReceive.Name = "txtReceive";
-            this.txtReceive.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.txtReceive.Size = new System.Drawing.Size(232, 69);
-            this.txtReceive.TabIndex = 1;
-            // 
-            // lblSend
-            // 
-            this.lblSend.Location = new System.Drawing.Point(3, 4);
-            this.lblSend.Name = "lblSend";
-            this.lblSend.Size = new System.Drawing.Size(100, 20);
-            this.lblSend.Text = "发送：";
-            // 
-            // lblRecive
-            // 
-            this.lblRecive.Location = new System.Drawing.Point(3, 111);
-            this.lblRecive.Name = "lblRecive";
-            this.lblRecive.Size = new System.Drawing.Size(100, 20);
-            this.lblRecive.Text = "接收：";
-            // 
-            // btn_sendReceive
-            // 
-            this.btn_sendReceive.Location = new System.Drawing.Point(150, 235);
-            this.btn_sendReceive.Name = "btn_sendReceive";
-            this.btn_sendReceive.Size = new System.Drawing.Size(87, 32);
-            this.btn_sendReceive.TabIndex = 4;
-            this.btn_sendReceive.Text = "自发自收";
-            this.btn_sendReceive.Click += new System.EventHandler(this.btn_send_Click);
-            // 
-            // btn_ReadOnly_Receive
-            // 
-            this.btn_ReadOnly_Receive.Location = new System.Drawing.Point(0, 235);
-            this.btn_ReadOnly_Receive.Name = "btn_ReadOnly_Receive";
-            this.btn_ReadOnly_Receive.Size = new System.Drawing.Size(80, 32);
-            this.btn_ReadOnly_Receive.TabIndex = 5;
-            this.btn_ReadOnly_Receive.Text = "只接收";
-            this.btn_ReadOnly_Receive.Click += new System.EventHandler(this.brn_ReadOnly_Receive_Click);
-            // 
-            // btn_ReadOnly_Send
-            // 
-            this.btn_ReadOnly_Send.Location = new System.Drawing.Point(84, 235);
-            this.btn_ReadOnly_Send.Name = "btn_ReadOnly_Send";
-            this.btn_ReadOnly_Send.Size = new System.Drawing.Size(62, 32);
-            this.btn_ReadOnly_Send.TabIndex = 6;
-            this.btn_ReadOnly_Send.Text = "只发送";
-            this.btn_ReadOnly_Send.Click += new System.EventHandler(this.btn_ReadOnly_Send_Click);
-            // 
-            // timerSend
-            // 
-            this.timerSend.Interval = 1000;
-            this.timerSend.Tick += new System.EventHandler(this.timerSend_Tick);
-            // 
-            // chbAuto
-            // 
-            this.chbAuto.Checked = true;
-            this.chbAuto.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.chbAuto.Location = new System.Drawing.Point(3, 213);
-            this.chbAuto.Name = "chbAuto";
-            this.chbAuto.Size = new System.Drawing.Size(164, 20);
-            this.chbAuto.TabIndex = 9;
-            this.chbAuto.Text = "发送随机数";
-            this.chbAuto.Click += new System.EventHandler(this.checkBox1_Click);
-            // 
-            // label3
-            // 
-            this.label3.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
-            this.label3.Location = new System.Drawing.Point(3, 78);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(232, 20);
-            // 
-            // InfraredForm
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.AutoScroll = true;
-            this.ClientSize = new System.Drawing.Size(238, 270);
-            this.Controls.Add(this.label3);
-            this.Controls.Add(this.chbAuto);
-            this.Controls.Add(this.btn_ReadOnly_Send);
-            this.Controls.Add(this.btn_ReadOnly_Receive);
-            this.Controls.Add(this.txtSend);
-            this.Controls.Add(this.btn_sendReceive);
-            this.Controls.Add(this.txtReceive);
-            this.Controls.Add(this.lblRecive);
-            this.Controls.Add(this.lblSend);
-            this.MaximizeBox = false;
-            this.Name = "InfraredForm";
-            this.Text = "InfraredForm";
-            this.Load += new System.EventHandler(this.MainForm_Load);
-            this.Closing +=new System.ComponentModel.CancelEventHandler(this.MainForm_Closing);
-            this.ResumeLayout(false);
+            //
+            // Required for Windows Form Designer support
+            //
+            InitializeComponent();
+            // Replaces the designer texts with the strings from the model, including the form
+            // title.
+            ui = ModelAdapter.ToModel<ModelForUI.Infrared.m_fmInfraredForm>();
+            lblSend.Text = ui.lblSend;
+            lblRecive.Text = ui.lblRecive;
+            btn_ReadOnly_Send.Text = ui.btn_ReadOnly_Send;
+            btn_ReadOnly_Receive.Text = ui.btn_ReadOnly_Receive;
+            btn_sendReceive.Text = ui.btn_sendReceive;
+            chbAuto.Text = ui.chbAuto;
+            this.Text = ui.FormText;
         }
 
         #endregion
+        #region Function
+        private void MainForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            // The receive thread is aborted before the port is freed, so no read is running on a
+            // released port.
+            StopReceive();
+            Infrared_free();
+        }
 
-        private System.Windows.Forms.TextBox txtSend;
-        private System.Windows.Forms.TextBox txtReceive;
-        private System.Windows.Forms.Label lblSend;
-        private System.Windows.Forms.Label lblRecive;
-        private System.Windows.Forms.Button btn_sendReceive;
-        private System.Windows.Forms.Button btn_ReadOnly_Receive;
-        private System.Windows.Forms.Button btn_ReadOnly_Send;
+        private void MainForm_Load(object sender, System.EventArgs e)
+        {
+            // A failed init only shows a message; the form stays open and the buttons stay usable.
+            if (!Infrared_init())
+            {
+                MessageBox.Show(ui.msg_powerFailed);
+            }
+        }
+
+        private void btn_send_Click(object sender, System.EventArgs e)
+        {
+            // rd.Next(1000000) yields 0 to 999999, so at most six ASCII digits are sent and the
+            // text box is overwritten with them.
+            if (chbAuto.Checked)
+            {
+                //获取随机数
+                this.txtSend.Text = rd.Next(1000000).ToString();
+            }
+            else
+            {
+                // With random numbers off, blank or whitespace-only text is refused, and the
+                // warning appears in label3 instead of anything being sent.
+                if (this.txtSend.Text.Trim() == "")
+                {
+                    this.label3.Text = ui.lblSendDataNotNull;
+                    return;
+                }
+                else
+                {
+                    this.label3.Text = "";
+                }
+            }
+
+            //使接收和发送按钮不可用
+            btn_ReadOnly_Receive.Enabled = false;
+            btn_ReadOnly_Send.Enabled = false;
+            btn_sendReceive.Enabled = false;
+            // Characters outside ASCII are encoded as '?', so what comes back can differ from what
+            // was typed.
+            byte[] data = Encoding.ASCII.GetBytes(this.txtSend.Text);
+            Infrared_send(data,data.Length);
+            // Runs on the UI thread, so the form waits here until the native receive returns.
+            ReceiveLeng = Infrared_receive(receive);
+            this.txtReceive.Text = Encoding.ASCII.GetString(receive, 0, ReceiveLeng);
+            btn_ReadOnly_Receive.Enabled = true;
+            btn_ReadOnly_Send.Enabled = true;
+            btn_sendReceive.Enabled = true;
+        }
+        private void brn_ReadOnly_Receive_Click(object sender, EventArgs e)
+        {
+            // The button's own text is the toggle state: showing the stop text means the receive
+            // thread is running.
+            if(btn_ReadOnly_Receive.Text ==ui.btn_Stop)
+            {
+                btn_ReadOnly_Receive.Text = ui.btn_ReadOnly_Receive ;
+                btn_ReadOnly_Send.Enabled = true;
+                btn_sendReceive.Enabled = true;
+                StopReceive();
+            }
+            else
+            {
+                btn_ReadOnly_Receive.Text = ui.btn_Stop;
+                // The other two modes are disabled while receiving, so only the background thread
+                // uses the port.
+                btn_ReadOnly_Send.Enabled = false;
+                btn_sendReceive.Enabled = false;
+                StartReceive();
+            }
+        }
+
+        private void btn_ReadOnly_Send_Click(object sender, EventArgs e)
+        {
+            if (btn_ReadOnly_Send.Text == ui.btn_Stop)
+            {
+                this.label3.Text = "";
+                btn_ReadOnly_Send.Text =ui.btn_ReadOnly_Send ;
+                btn_sendReceive.Enabled = true;
+                btn_ReadOnly_Receive.Enabled = true;
+                // Stopping only disables the timer; anything already sent is not undone.
+                timerSend.Enabled = false;
+            }
+            else
+            {
+                btn_ReadOnly_Send.Text = ui.btn_Stop;
+                btn_sendReceive.Enabled = false;
+                btn_ReadOnly_Receive.Enabled = false;
+                timerSend.Enabled = true;
+            }
+        }
+        private void timerSend_Tick(object sender, EventArgs e)
+        {
+            if (chbAuto.Checked)
+            {
+                //获取随机数
+                this.txtSend.Text = rd.Next(1000000).ToString();
+            }
+            else
+            {
+                // The same input rule as the loopback button is applied on every tick, so clearing
+                // the text mid-run shows the warning and skips that tick.
+                if (this.txtSend.Text.Trim() == "")
+                {
+                    this.label3.Text = ui.lblSendDataNotNull;
+                    return;
+                }
+                else
+                {
+                    this.label3.Text = "";
+                }
+            }
+
+            byte[] data = Encoding.ASCII.GetBytes(this.txtSend.Text);
+            Infrared_send(data, data.Length);
+        }
         /// <summary>
-        /// Has a 1000 ms interval and is only enabled while send-only mode is on.
+        /// 开启红外接收线程
         /// </summary>
-        private System.Windows.Forms.Timer timerSend;
-        private System.Windows.Forms.CheckBox chbAuto;
-        private System.Windows.Forms.Label label3;
+        private void StartReceive()
+        {
+            // Only one receive thread can exist; a second start while one runs does nothing.
+            if (this.ReceiveTh == null)
+            {
+                this.ReceiveTh = new Thread(new ThreadStart(ReceiveData));
+                // As a background thread it does not keep the process alive after the form closes.
+                this.ReceiveTh.IsBackground = true;
+                this.ReceiveTh.Start();
+            }
+        }
+
+        /// <summary>
+        /// 停止红外接收线程
+        /// </summary>
+        private void StopReceive()
+        {
+            if (this.ReceiveTh != null)
+            {
+                this.ReceiveTh.Abort();
+                // Clearing the reference lets the next StartReceive create a fresh thread.
+                this.ReceiveTh = null;
+            }
+        }
+        private void ReceiveData()
+        {
+            while (true)
+            {
+                ReceiveLeng = Infrared_receive(receive);
+
+                // Invoke runs the update on the UI thread and blocks until it finishes, so the
+                // buffer is read before the next receive can overwrite it.
+                this.txtReceive.Invoke(new EventHandler(delegate
+                {
+                    this.txtReceive.Text = Encoding.ASCII.GetString(receive, 0, ReceiveLeng);
+                }));
+                // Waits 100 ms between reads.
+                System.Threading.Thread.Sleep(100);
+            }
+        }
+        private void checkBox1_Click(object sender, EventArgs e)
+        {
+            // Random text is never empty, so a stale empty-text warning is cleared when the box is
+            // checked.
+            if (chbAuto.Checked) this.label3.Text = "";
+        }
+
+        #endregion
     }
 }
