@@ -312,10 +312,9 @@ namespace FingerMng
         {
             StatusHandle statushandle = new StatusHandle(SetText);
             this.Invoke(statushandle, statusBar1, ui.Coll_waiting);// 请稍等
-            bool bbb = wince.chinese.zhiwen.publicClass.EMGetImage();
-            if (!bbb)
+            bool gotImage = wince.chinese.zhiwen.publicClass.EMGetImage();
+            if (!gotImage)
             {
-                CheckHandle chk = new CheckHandle(IsChecked);
                 this.Invoke(statushandle, statusBar1, ui.Valid_Match_F);// 获取图像失败
                 return false;
             }

@@ -59,7 +59,7 @@ namespace WincePda
         /// <summary>
         /// 设置码制参数: ID, 值
         /// </summary>
-        public static bool EnableCodeType(int codeType, int value)
+        public static bool SetCodeType(int codeType, int value)
         {
             byte[] buf = new byte[6];
             BitConverter.GetBytes(codeType).CopyTo(buf, 0);
@@ -73,7 +73,7 @@ namespace WincePda
         /// </summary>
         public static bool EnableCodeType(int codeType)
         {
-            return EnableCodeType(codeType, 1);
+            return SetCodeType(codeType, 1);
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace WincePda
         /// </summary>
         public static bool DisableCodeType(int codeType)
         {
-            return EnableCodeType(codeType, 0);
+            return SetCodeType(codeType, 0);
         }
     }
 }

@@ -52,8 +52,7 @@ namespace pcSqlite
 
 
                 string filePath = allDir + "\\" + string.Format("{0}_{1}.txt", DateTime.Now.ToString("yyyy_MM_dd_HH_mm"), Environment.TickCount);
-                bool AA = myFile.SaveData(filePath, contern);
-                if (AA)
+                if (myFile.SaveData(filePath, contern))
                 {
                     return filePath;
                 }

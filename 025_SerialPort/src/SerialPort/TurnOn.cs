@@ -74,7 +74,7 @@ namespace SerialPort
 
         private void btnEnOnNew_Click(object sender, EventArgs e)
         {
-            Boolean value = WincePda.CommonClass.powerOn_New(0x09, 0x01);
+            Boolean value = WincePda.CommonClass.SetInterfacePower(0x09, 0x01);
             if (value)
             {
                 label4.Text = isEnglish ? "EN on" : "EN上电成功!";
@@ -87,7 +87,7 @@ namespace SerialPort
 
         private void buttonOff_New_Click(object sender, EventArgs e)
         {
-            Boolean value = WincePda.CommonClass.powerOn_New(0x09, 0x00);
+            Boolean value = WincePda.CommonClass.SetInterfacePower(0x09, 0x00);
             if (value)
             {
                 label4.Text = isEnglish ? "EN off" : "EN 下电成功" ;
@@ -100,7 +100,7 @@ namespace SerialPort
 
         private void btn5On_New_Click(object sender, EventArgs e)
         {
-            Boolean value = WincePda.CommonClass.powerOn_New(0x07, 0x01);
+            Boolean value = WincePda.CommonClass.SetInterfacePower(0x07, 0x01);
             if (value)
             {
                 label4.Text = isEnglish ? "+5V on" : "5V 上电成功";
@@ -113,7 +113,7 @@ namespace SerialPort
 
         private void btn5Off_New_Click(object sender, EventArgs e)
         {
-            Boolean value = WincePda.CommonClass.powerOn_New(0x07, 0x00);
+            Boolean value = WincePda.CommonClass.SetInterfacePower(0x07, 0x00);
             if (value)
             {
                 label4.Text = isEnglish ? "+5V off" : "5V 下电成功";
@@ -126,7 +126,7 @@ namespace SerialPort
 
         private void btn3On_New_Click(object sender, EventArgs e)
         {
-            Boolean value = WincePda.CommonClass.powerOn_New(0x01, 0x01);
+            Boolean value = WincePda.CommonClass.SetInterfacePower(0x01, 0x01);
             if (value)
             {
                 label4.Text = isEnglish ? "+3.3V on" : "3.3V 上电成功";
@@ -139,7 +139,7 @@ namespace SerialPort
 
         private void btn3Off_New_Click(object sender, EventArgs e)
         {
-            Boolean value = WincePda.CommonClass.powerOn_New(0x01, 0x00);
+            Boolean value = WincePda.CommonClass.SetInterfacePower(0x01, 0x00);
             if (value)
             {
                 label4.Text = isEnglish ? "+3.3V  off" : "3.3V 下电成功";
@@ -152,7 +152,7 @@ namespace SerialPort
 
         private void VTAT_ON_Click(object sender, EventArgs e)
         {
-            Boolean value = WincePda.CommonClass.powerOn_New(0x08, 0x01);
+            Boolean value = WincePda.CommonClass.SetInterfacePower(0x08, 0x01);
             if (value)
             {
                 label4.Text = isEnglish ? "+VTAT on" : "VTAT 上电成功";
@@ -165,7 +165,7 @@ namespace SerialPort
 
         private void VTAToff_Click(object sender, EventArgs e)
         {
-            Boolean value = WincePda.CommonClass.powerOn_New(0x08, 0x00);
+            Boolean value = WincePda.CommonClass.SetInterfacePower(0x08, 0x00);
             if (value)
             {
                 label4.Text = isEnglish ? "+VTAT off" : "VTAT 下电成功";

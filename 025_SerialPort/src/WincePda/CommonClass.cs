@@ -11,7 +11,7 @@ namespace WincePda
         [DllImport("DeviceAPI.dll")]
         public static extern bool extended_interface_power_control(byte PinInterface,byte InterfaceControl);
 
-        public static bool powerOn_New(byte PinInterface, byte InterfaceControl)
+        public static bool SetInterfacePower(byte PinInterface, byte InterfaceControl)
         {
             try
             {

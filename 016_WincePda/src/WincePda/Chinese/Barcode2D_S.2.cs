@@ -89,8 +89,8 @@ namespace WincePda.Chinese
             }
             // These two calls run after the saved settings are applied, so they take effect
             // whatever the file says.
-            CommonClass_2D_S.EnableCodeType(22, 0x00);//Postal Code
-            CommonClass_2D_S.EnableCodeType(23, 0x37);//RSS Expanded Stacked, RSS Expanded omnidirectional
+            CommonClass_2D_S.SetCodeType(22, 0x00);//Postal Code
+            CommonClass_2D_S.SetCodeType(23, 0x37);//RSS Expanded Stacked, RSS Expanded omnidirectional
             Cursor.Current = Cursors.Default;
 
             th_Start();

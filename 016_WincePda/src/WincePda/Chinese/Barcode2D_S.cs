@@ -67,7 +67,7 @@ namespace WincePda.Chinese
         /// Set by F9 in MainForm_KeyDown and cleared on every other key and on every key-up, so the
         /// hidden-diagnostics toggle needs 9 pressed while F9 is still held.
         /// </summary>
-        private bool flag = false;
+        private bool f9Pressed = false;
         private Thread th_StartScan = null;
         private Thread th_StopScan = null;
         private AutoResetEvent waitScan = new AutoResetEvent(false);
@@ -118,8 +118,8 @@ namespace WincePda.Chinese
         {
             try
             {
-                bool flag = CommonClass_2D_S.SoftDecoding_Set_Timeout((uint) (iTimeout - 0x3e8));
-                MessageBox.Show("返回:" + flag);
+                bool ok = CommonClass_2D_S.SoftDecoding_Set_Timeout(iTimeout - 0x3e8);
+                MessageBox.Show("返回:" + ok);
             }
             catch (Exception exception)
             {
@@ -154,10 +154,10 @@ namespace WincePda.Chinese
         {
             try
             {
-                int num = this.total - this.Success;
-                double num2 = Math.Round((double) ((((float) num) / ((float) this.total)) * 1000f), 3);
-                double num3 = Math.Round((double) ((((float) this.ierror) / ((float) this.Success)) * 1000f), 3);
-                MessageBox.Show("失败率:" + num2 + "‰   错误率:" + num3 + "‰");
+                int failures = this.total - this.Success;
+                double failureRate = Math.Round((double) ((((float) failures) / this.total) * 1000f), 3);
+                double errorRate = Math.Round((double) ((((float) this.ierror) / this.Success) * 1000f), 3);
+                MessageBox.Show("失败率:" + failureRate + "‰   错误率:" + errorRate + "‰");
             }
             catch (Exception exception)
             {
@@ -173,13 +173,13 @@ namespace WincePda.Chinese
         {
             try
             {
-                int num = CommonClass_2D_S.SoftDecoding_vesion();
-                if (num == 1)
+                int decoderVersion = CommonClass_2D_S.SoftDecoding_vesion();
+                if (decoderVersion == 1)
                 {
                     MessageBox.Show("当前使用的是2014新解码库!");
                     this.checkBox1.Checked = true;
                 }
-                else if (num == 0)
+                else if (decoderVersion == 0)
                 {
                     MessageBox.Show("当前使用的是2012旧解码库!");
                     this.checkBox1.Checked = false;
@@ -201,16 +201,16 @@ namespace WincePda.Chinese
         {
             try
             {
-                bool flag = false;
+                bool switched = false;
                 if (this.checkBox1.Checked)
                 {
-                    flag = CommonClass_2D_S.SoftDecoding_set_vesion(1);
+                    switched = CommonClass_2D_S.SoftDecoding_set_vesion(1);
                 }
                 else
                 {
-                    flag = CommonClass_2D_S.SoftDecoding_set_vesion(0);
+                    switched = CommonClass_2D_S.SoftDecoding_set_vesion(0);
                 }
-                if (flag)
+                if (switched)
                 {
                     MessageBox.Show("设置成功!重新打开程序后生效!");
                 }
@@ -259,9 +259,9 @@ namespace WincePda.Chinese
         {
             try
             {
-                int num = (int) Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\Drivers\BuiltIn\CAM", "Flags", -1);
-                int num2 = (int) Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\Drivers\BuiltIn\SDL", "Flags", -1);
-                if ((num == 4) || (num2 == 4))
+                int camFlags = (int) Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\Drivers\BuiltIn\CAM", "Flags", -1);
+                int sdlFlags = (int) Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\Drivers\BuiltIn\SDL", "Flags", -1);
+                if ((camFlags == 4) || (sdlFlags == 4))
                 {
                     Microsoft.Win32.Registry.SetValue(@"HKEY_LOCAL_MACHINE\Drivers\BuiltIn\CAM", "Flags", 0);
                     Microsoft.Win32.Registry.SetValue(@"HKEY_LOCAL_MACHINE\Drivers\BuiltIn\SDL", "Flags", 0);
@@ -313,7 +313,7 @@ namespace WincePda.Chinese
             // this one.
             this.ReadDataSize[0] = 0;
             Array.Clear(barcodeData, 0, barcodeData.Length);
-            reslut = CommonClass_2D_S.SoftDecoding_Scan(iTimeout, barcodeData, (uint) 0x800, this.ReadDataSize);
+            reslut = CommonClass_2D_S.SoftDecoding_Scan(iTimeout, barcodeData, 0x800, this.ReadDataSize);
             if (!reslut)
             {
                 return string.Empty;
@@ -601,17 +601,17 @@ namespace WincePda.Chinese
             }
             else
             {
-                // Returning here keeps flag set past the reset at the end; every other key clears
-                // it.
+                // Returning here keeps f9Pressed set past the reset at the end; every other key
+                // clears it.
                 if (e.KeyCode == Keys.F9)
                 {
-                    this.flag = true;
+                    this.f9Pressed = true;
                     return;
                 }
                 // Toggles the diagnostics controls together, taking label4's new visibility as the
                 // state for the rest; the library check box is toggled on its own and only on the
                 // three listed device types.
-                if ((e.KeyCode == Keys.D9) && this.flag)
+                if ((e.KeyCode == Keys.D9) && this.f9Pressed)
                 {
                     Button btn_setTimeOut = this.btn_setTimeOut;
                     Button button1 = this.button1;
@@ -631,7 +631,7 @@ namespace WincePda.Chinese
                     }
                 }
             }
-            this.flag = false;
+            this.f9Pressed = false;
         }
 
         /// <summary>
@@ -647,7 +647,7 @@ namespace WincePda.Chinese
                     this.waitStop.Set();
                 }
             }
-            this.flag = false;
+            this.f9Pressed = false;
         }
 
         /// <summary>
@@ -691,28 +691,28 @@ namespace WincePda.Chinese
                 }
                 CommonClass_2D_S.SaveFile(CommonClass_2D_S.Path, saveIn);
             }
-            List<string> list2 = new List<string>();
-            CommonClass_2D_S.ReadFile(CommonClass_2D_S.Path, ref list2);
+            List<string> savedTypes = new List<string>();
+            CommonClass_2D_S.ReadFile(CommonClass_2D_S.Path, ref savedTypes);
             // Each line is "name,id,state": state 1 enables the ID unless it is already in the
             // default list, state 0 disables it, and any other state is ignored.
-            for (int i = 0; i < list2.Count; i++)
+            for (int i = 0; i < savedTypes.Count; i++)
             {
-                if (list2[i].Split(new char[] { ',' })[2] == "1")
+                if (savedTypes[i].Split(new char[] { ',' })[2] == "1")
                 {
-                    if (!this.codeTypeDefaultList.Contains(list2[i].Split(new char[] { ',' })[1]))
+                    if (!this.codeTypeDefaultList.Contains(savedTypes[i].Split(new char[] { ',' })[1]))
                     {
-                        CommonClass_2D_S.EnableCodeType(int.Parse(list2[i].Split(new char[] { ',' })[1]));
+                        CommonClass_2D_S.EnableCodeType(int.Parse(savedTypes[i].Split(new char[] { ',' })[1]));
                     }
                 }
-                else if (list2[i].Split(new char[] { ',' })[2] == "0")
+                else if (savedTypes[i].Split(new char[] { ',' })[2] == "0")
                 {
-                    CommonClass_2D_S.DisableCodeType(int.Parse(list2[i].Split(new char[] { ',' })[1]));
+                    CommonClass_2D_S.DisableCodeType(int.Parse(savedTypes[i].Split(new char[] { ',' })[1]));
                 }
             }
             // These two fixed settings are applied after the file, so they are set the same way
             // whatever the file says.
-            CommonClass_2D_S.EnableCodeType(0x16, 0);
-            CommonClass_2D_S.EnableCodeType(0x17, 0x37);
+            CommonClass_2D_S.SetCodeType(0x16, 0);
+            CommonClass_2D_S.SetCodeType(0x17, 0x37);
             Cursor.Current = Cursors.Default;
             this.th_Start();
         }
@@ -746,13 +746,13 @@ namespace WincePda.Chinese
             this.menuItem1.Checked = !this.menuItem1.Checked;
             if (this.menuItem1.Checked)
             {
-                CommonClass_2D_S.EnableCodeType(0x12a, 0);
-                CommonClass_2D_S.EnableCodeType(0x169, 0);
+                CommonClass_2D_S.SetCodeType(0x12a, 0);
+                CommonClass_2D_S.SetCodeType(0x169, 0);
             }
             else
             {
-                CommonClass_2D_S.EnableCodeType(0x12a, 1);
-                CommonClass_2D_S.EnableCodeType(0x169, 1);
+                CommonClass_2D_S.SetCodeType(0x12a, 1);
+                CommonClass_2D_S.SetCodeType(0x169, 1);
             }
         }
 
@@ -843,12 +843,12 @@ namespace WincePda.Chinese
             {
                 try
                 {
-                    int num = CommonClass_2D_S.SoftDecoding_vesion();
-                    if (num == 1)
+                    int decoderVersion = CommonClass_2D_S.SoftDecoding_vesion();
+                    if (decoderVersion == 1)
                     {
                         this.checkBox1.Checked = true;
                     }
-                    else if (num == 0)
+                    else if (decoderVersion == 0)
                     {
                         this.checkBox1.Checked = false;
                     }

@@ -51,40 +51,40 @@ namespace WincePda.Chinese.AGPS_3G
         /// </summary>
         private void AnalysisGPGSV(string scr, ref gpsItem nItem)
         {
-            string[] strArray1;
+            string[] fields;
             string item;
             SatelliteInfo info;
-            strArray1 = scr.Split(new char[] { ',' });
-            if (strArray1.Length > 4)
+            fields = scr.Split(new char[] { ',' });
+            if (fields.Length > 4)
             {
-                item = strArray1[3].Trim();
+                item = fields[3].Trim();
                 if ((item.Length > 0) && CheckData.IsNumber(item))
                 {
-                    nItem.allSatellite = strArray1[3];
+                    nItem.allSatellite = fields[3];
                 }
                 // Splits again without the checksum so the last signal field does not carry the
                 // "*hh" suffix.
-                strArray1 = scr.Split(new char[] { '*' })[0].Split(new char[] { ',' });
+                fields = scr.Split(new char[] { '*' })[0].Split(new char[] { ',' });
                 // Steps by four so num1 always lands on a satellite number, e.g. fields 4, 8, 12,
                 // 16.
-                for (int num1 = 4; num1 < strArray1.Length; num1 += 4)
+                for (int num1 = 4; num1 < fields.Length; num1 += 4)
                 {
                     for (int num2 = 0; num2 < this.SatelliteInfoList2.Count; num2++)
                     {
                         // A satellite seen again replaces its earlier entry, so the list keeps one
                         // entry per number with the latest signal.
-                        if (((SatelliteInfo) this.SatelliteInfoList2[num2]).number == strArray1[num1])
+                        if (((SatelliteInfo) this.SatelliteInfoList2[num2]).number == fields[num1])
                         {
                             this.SatelliteInfoList2.RemoveAt(num2);
                         }
                     }
                     info = new SatelliteInfo();
-                    info.number = strArray1[num1];
+                    info.number = fields[num1];
                     // A trailing group cut short leaves Signal null rather than reading past the
                     // array.
-                    if ((strArray1.Length > (num1 + 3)))
+                    if ((fields.Length > (num1 + 3)))
                     {
-                        info.Signal = strArray1[num1 + 3];
+                        info.Signal = fields[num1 + 3];
                     }
                     this.SatelliteInfoList2.Add(info);
                 }
@@ -98,122 +98,118 @@ namespace WincePda.Chinese.AGPS_3G
         private bool AnalysisGPRMC(string scr, ref gpsItem nitem)
         {
             // 400 marks "not parsed", since no real degree or minute value reaches it.
-            int da = 400;
-            int de = 400;
-            float dq = 400;
-            float di = 400;
-            float ds = 0;
-            float dk = 400;
-            string ab = string.Empty;
-            float dr = 0;
-            float dw = 400;
-            bool dt = false;
-            string bc = string.Empty;
-            string str2 = scr;
-            string[] dc = str2.Split(new char[] { ',' });
+            int latDegrees = 400;
+            int lonDegrees = 400;
+            float latMinutes = 400;
+            float lonMinutes = 400;
+            float speedKmh = 0;
+            float longitude = 400;
+            float course = 0;
+            float latitude = 400;
+            bool parsed = false;
+            string[] fields = scr.Split(new char[] { ',' });
             // Fewer than twelve fields means a truncated sentence; nothing is changed.
-            if (dc.GetLength(0) < 12)
+            if (fields.GetLength(0) < 12)
             {
                 return false;
             }
-            string[] du = dc[1].Trim().Split(new char[] { '.' });
+            string[] timeParts = fields[1].Trim().Split(new char[] { '.' });
             // A cloned culture is used so the shared current culture is not altered.
-            CultureInfo dx = (CultureInfo) CultureInfo.CurrentCulture.Clone();
-            dx.NumberFormat.CurrencyDecimalSeparator = ".";
-            if (du[0].Trim().Length == 6)
+            CultureInfo culture = (CultureInfo) CultureInfo.CurrentCulture.Clone();
+            culture.NumberFormat.CurrencyDecimalSeparator = ".";
+            if (timeParts[0].Trim().Length == 6)
             {
-                nitem.UTC_time = du[0].Trim();
+                nitem.UTC_time = timeParts[0].Trim();
             }
-            // mode is set whatever the status letter is; the branch below only also records an
-            // "A".
-            nitem.mode = dc[2];
-            if (dc[2] == "A")
+            // mode is set whatever the status letter is; the branch below only sets the same
+            // "A" again.
+            nitem.mode = fields[2];
+            if (fields[2] == "A")
             {
-                nitem.mode = dc[2];
-                ab = dc[2];
+                nitem.mode = fields[2];
             }
-            if (dc[3].Length > 5)
+            if (fields[3].Length > 5)
             {
                 // Accepts only digits with an optional decimal part, so Substring and Parse below
                 // see a ddmm.mmmm shape.
-                if (Regex.Match(dc[3], "^[0-9]+[.]?([\\d]+)?").Value == dc[3])
+                if (Regex.Match(fields[3], "^[0-9]+[.]?([\\d]+)?").Value == fields[3])
                 {
                     // Latitude has two degree digits: "3130.5000" gives 31 degrees and 30.5
                     // minutes.
-                    da = Convert.ToInt32(dc[3].Substring(0, 2), 10);
-                    dq = float.Parse(dc[3].Substring(2, dc[3].Length - 2), NumberStyles.Any, dx);
-                    dt = true;
+                    latDegrees = Convert.ToInt32(fields[3].Substring(0, 2), 10);
+                    latMinutes = float.Parse(fields[3].Substring(2, fields[3].Length - 2), NumberStyles.Any, culture);
+                    parsed = true;
                 }
             }
-            if (dc[4].Length == 1)
+            if (fields[4].Length == 1)
             {
-                if (string.Equals(dc[4], "S", StringComparison.CurrentCultureIgnoreCase))
+                if (string.Equals(fields[4], "S", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    dw = -dw;
+                    latitude = -latitude;
                 }
             }
-            if (dc[5].Length > 5)
+            if (fields[5].Length > 5)
             {
-                if (Regex.Match(dc[5], "^[0-9]+[.]?([\\d]+)?").Value == dc[5])
+                if (Regex.Match(fields[5], "^[0-9]+[.]?([\\d]+)?").Value == fields[5])
                 {
                     // Longitude has three degree digits: "12130.0000" gives 121 degrees and 30
                     // minutes.
-                    de = Convert.ToInt32(dc[5].Substring(0, 3), 10);
-                    di = float.Parse(dc[5].Substring(3, dc[5].Length - 3), NumberStyles.Any, dx);
-                    dt = true;
+                    lonDegrees = Convert.ToInt32(fields[5].Substring(0, 3), 10);
+                    lonMinutes = float.Parse(fields[5].Substring(3, fields[5].Length - 3), NumberStyles.Any, culture);
+                    parsed = true;
                 }
             }
-            if (dc[6].Length == 1)
+            if (fields[6].Length == 1)
             {
-                if (string.Equals(dc[6], "W", StringComparison.CurrentCultureIgnoreCase))
+                if (string.Equals(fields[6], "W", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    dk = -dk;
+                    longitude = -longitude;
                 }
             }
-            if (dc[7].Length > 2)
+            if (fields[7].Length > 2)
             {
-                if (Regex.Match(dc[7], "^[0-9]+[.]?([\\d]+)?").Value == dc[7])
+                if (Regex.Match(fields[7], "^[0-9]+[.]?([\\d]+)?").Value == fields[7])
                 {
                     // Knots to km/h: 10 knots becomes 18.52.
-                    ds = float.Parse(dc[7], NumberStyles.Any, dx) * float.Parse("1.852", NumberStyles.Any, dx);
-                    dt = true;
+                    speedKmh = float.Parse(fields[7], NumberStyles.Any, culture) * float.Parse("1.852", NumberStyles.Any, culture);
+                    parsed = true;
                 }
             }
-            if (dc[8].Length > 2)
+            if (fields[8].Length > 2)
             {
-                if (Regex.Match(dc[8], "^[0-9]+[.]?([\\d]+)?").Value == dc[8])
+                if (Regex.Match(fields[8], "^[0-9]+[.]?([\\d]+)?").Value == fields[8])
                 {
-                    dr = float.Parse(dc[8], NumberStyles.Any, dx);
-                    dt = true;
+                    course = float.Parse(fields[8], NumberStyles.Any, culture);
+                    parsed = true;
                 }
             }
             // The date must be exactly ddmmyy; any other length keeps the previous currDate.
-            if (dc[9].Trim().Length == 6)
+            if (fields[9].Trim().Length == 6)
             {
-                nitem.currDate = this.trandforDate(dc[9].Trim());
+                nitem.currDate = this.trandforDate(fields[9].Trim());
             }
-            if ((da != 400) && (dq != 400))
+            if ((latDegrees != 400) && (latMinutes != 400))
             {
                 // Degrees plus minutes/60: 31 and 30.5 give 31.508333; southern values are
                 // negated.
-                dw = (float) (da + (float.Parse(dq.ToString(), NumberStyles.Any, dx) / float.Parse("60.0", NumberStyles.Any, dx)));
-                if (string.Equals(dc[4], "S", StringComparison.CurrentCultureIgnoreCase))
+                latitude = (float) (latDegrees + (float.Parse(latMinutes.ToString(), NumberStyles.Any, culture) / float.Parse("60.0", NumberStyles.Any, culture)));
+                if (string.Equals(fields[4], "S", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    dw = -dw;
+                    latitude = -latitude;
                 }
             }
-            if ((de != 400) && (di != 400))
+            if ((lonDegrees != 400) && (lonMinutes != 400))
             {
-                dk = (float) (de + (float.Parse(di.ToString(), NumberStyles.Any, dx) / float.Parse("60.0", NumberStyles.Any, dx)));
-                if (string.Equals(dc[6], "W", StringComparison.CurrentCultureIgnoreCase))
+                longitude = (float) (lonDegrees + (float.Parse(lonMinutes.ToString(), NumberStyles.Any, culture) / float.Parse("60.0", NumberStyles.Any, culture)));
+                if (string.Equals(fields[6], "W", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    dk = -dk;
+                    longitude = -longitude;
                 }
             }
-            if (dt)
+            if (parsed)
             {
-                nitem.lati = dw;
-                nitem.longi = dk;
+                nitem.lati = latitude;
+                nitem.longi = longitude;
                 return true;
             }
             return false;
@@ -294,18 +290,18 @@ namespace WincePda.Chinese.AGPS_3G
         {
             try
             {
-                int num1 = 0;
-                num1 = Gps_open_serial();
-                if ((num1 == 0))
+                int result = 0;
+                result = Gps_open_serial();
+                if ((result == 0))
                 {
                     MessageBox.Show("Open the serial failure!");
                     return false;
                 }
                 return true;
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                MessageBox.Show("Open the serial failure:" + exception1.Message);
+                MessageBox.Show("Open the serial failure:" + ex.Message);
                 return false;
             }
         }
@@ -324,9 +320,7 @@ namespace WincePda.Chinese.AGPS_3G
         private static extern int Gps_send_data(byte[] data, int length);
         public int Gps_SendData(byte[] data, int length)
         {
-            int num1 = 0;
-            num1 = Gps_send_data(data, length);
-            return num1;
+            return Gps_send_data(data, length);
         }
 
         [DllImport("DeviceAPI.dll")]
@@ -341,9 +335,7 @@ namespace WincePda.Chinese.AGPS_3G
 
         public bool PowerOn()
         {
-            bool flag1 = false;
-            flag1 = Gps_init();
-            return flag1;
+            return Gps_init();
         }
 
         /// <summary>

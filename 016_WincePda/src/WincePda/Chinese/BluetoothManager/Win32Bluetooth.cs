@@ -17,7 +17,7 @@ namespace WincePda.Chinese.BluetoothManager
         public static void Close()
         {
             // The native result is ignored; callers get no indication of failure.
-            int num1 = BthSetMode(RadioMode.BTH_POWER_OFF);
+            BthSetMode(RadioMode.BTH_POWER_OFF);
         }
 
         /// <summary>
@@ -25,8 +25,8 @@ namespace WincePda.Chinese.BluetoothManager
         /// </summary>
         public static bool ExistBluetooth()
         {
-            string text1 = GetDeviceAddress();
-            if ((string.IsNullOrEmpty(text1) || (text1 == "00:00:00:00:00:00")))
+            string address = GetDeviceAddress();
+            if ((string.IsNullOrEmpty(address) || (address == "00:00:00:00:00:00")))
             {
                 return false;
             }
@@ -35,24 +35,24 @@ namespace WincePda.Chinese.BluetoothManager
 
         public static string GetDeviceAddress()
         {
-            byte[] buffer1 = new byte[6];
-            string text1 = string.Empty;
+            byte[] addressBytes = new byte[6];
+            string address = string.Empty;
             try
             {
-                int num1 = BthReadLocalAddr(buffer1);
+                BthReadLocalAddr(addressBytes);
                 // Bytes are written from index 5 down to 0, so the highest byte comes first in the
                 // text, e.g. "00:11:22:33:44:55".
                 for (int num2 = 5; num2 > 0; num2--)
                 {
-                    text1 = text1 + buffer1[num2].ToString("X2") + ":";
+                    address = address + addressBytes[num2].ToString("X2") + ":";
                 }
-                text1 += buffer1[0].ToString("X2");
-                return text1;
+                address += addressBytes[0].ToString("X2");
+                return address;
             }
             catch
             {
-                text1 = string.Empty;
-                return text1;
+                address = string.Empty;
+                return address;
             }
         }
 
@@ -61,25 +61,21 @@ namespace WincePda.Chinese.BluetoothManager
         /// </summary>
         public static bool Open()
         {
-            bool flag1 = false;
             try
             {
-                RadioMode mode1 = RadioMode.BTH_POWER_OFF;
-                int num1 = 0;
-                num1 = BthGetMode(out mode1);
+                RadioMode mode = RadioMode.BTH_POWER_OFF;
+                BthGetMode(out mode);
                 // Only switches the mode when it is not already connectable, so a connectable
                 // radio is left as is.
-                if ((mode1 != RadioMode.BTH_CONNECTABLE))
+                if ((mode != RadioMode.BTH_CONNECTABLE))
                 {
                     BthSetMode(RadioMode.BTH_CONNECTABLE);
                 }
-                flag1 = true;
-                return flag1;
+                return true;
             }
             catch
             {
-                flag1 = false;
-                return flag1;
+                return false;
             }
         }
 
@@ -88,15 +84,14 @@ namespace WincePda.Chinese.BluetoothManager
         /// </summary>
         public static BluetoothDeviceInfo[] SearchBluetooth()
         {
-            BluetoothClient client1 = new BluetoothClient();
+            BluetoothClient client = new BluetoothClient();
             try
             {
-                BluetoothDeviceInfo[] infoArray1 = client1.DiscoverDevices();
-                return infoArray1;
+                return client.DiscoverDevices();
             }
             finally
             {
-                client1.Close();
+                client.Close();
             }
         }
 

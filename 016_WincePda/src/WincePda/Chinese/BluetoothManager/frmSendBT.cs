@@ -85,17 +85,16 @@ namespace WincePda.Chinese.BluetoothManager
         private bool isConnect = false;
 
         private bool isRun = false;
-        private Thread thrReceiveUii = null;    //入线程
+        private Thread thrReceiveSocket = null;    //入线程
 
         private System.IO.Ports.Parity tempParity = System.IO.Ports.Parity.None;
         private System.IO.Ports.StopBits tempStopBits = System.IO.Ports.StopBits.One;
         private int tempbaudrate = 38400;
         private int tempdatabits = 8;
 
-        private byte[] buffer1 = new byte[256];
-        private System.IO.Stream GpsStream = null;
-        private int num1 = 0;
-        private string gpsinfo = string.Empty;
+        private byte[] readBuffer = new byte[256];
+        private System.IO.Stream socketStream = null;
+        private int readCount = 0;
 
         System.IO.Ports.SerialPort serialPort = new System.IO.Ports.SerialPort();
 
@@ -518,7 +517,7 @@ namespace WincePda.Chinese.BluetoothManager
         /// Receive loop for the socket path. It reads at most 256 bytes per call and shows each
         /// chunk as hex.
         /// </summary>
-        private void ReceiveUiiProc()
+        private void ReceiveSocketProc()
         {
             try
             {
@@ -527,13 +526,13 @@ namespace WincePda.Chinese.BluetoothManager
                 {
                     if (isConnect)
                     {
-                        GpsStream = client.GetStream();
-                        num1 = GpsStream.Read(buffer1, 0, 256);
+                        socketStream = client.GetStream();
+                        readCount = socketStream.Read(readBuffer, 0, 256);
                         // A read returning 0 means the remote side closed the stream, and the
                         // thread ends.
-                        if (num1 == 0) return;
-                        byte[] tempdata = new byte[num1];
-                        Array.Copy(buffer1, tempdata, num1);
+                        if (readCount == 0) return;
+                        byte[] tempdata = new byte[readCount];
+                        Array.Copy(readBuffer, tempdata, readCount);
                         txtRe.Invoke(new EventHandler(delegate
                         {
                             txtRe.Text = ByteArrayToHexString(tempdata).Replace(" ", "");
@@ -775,20 +774,20 @@ namespace WincePda.Chinese.BluetoothManager
                                 if (client.Connected)
                                 {
                                     // isRun and isConnect are both set before the receive thread
-                                    // starts; otherwise ReceiveUiiProc would exit or spin without
-                                    // reading.
+                                    // starts; otherwise ReceiveSocketProc would exit or spin
+                                    // without reading.
                                     isConnect = true;
                                     isRun = true;
 
-                                    if (thrReceiveUii == null)
+                                    if (thrReceiveSocket == null)
                                     {
-                                        thrReceiveUii = new Thread(new ThreadStart(ReceiveUiiProc));
-                                        thrReceiveUii.IsBackground = true;
-                                        thrReceiveUii.Start();
+                                        thrReceiveSocket = new Thread(new ThreadStart(ReceiveSocketProc));
+                                        thrReceiveSocket.IsBackground = true;
+                                        thrReceiveSocket.Start();
                                     }
                                     else
                                     {
-                                        thrReceiveUii.Start();
+                                        thrReceiveSocket.Start();
                                     }
                                 }
                             }
@@ -866,11 +865,11 @@ namespace WincePda.Chinese.BluetoothManager
                         client = null;
                     }
 
-                    if (thrReceiveUii != null)
+                    if (thrReceiveSocket != null)
                     {
                         // Abort also ends a thread that is blocked inside Read.
-                        thrReceiveUii.Abort();
-                        thrReceiveUii = null;
+                        thrReceiveSocket.Abort();
+                        thrReceiveSocket = null;
                     }
                 }
 

@@ -1,10 +1,11 @@
 /*
  * Lets the user pick one of three USB modes for the device and applies the choice through native
- * DeviceAPI.dll calls. On load the current mode is read into both static fields, mode and num, and
- * the matching check box is ticked. Clicking a check box clears the other two and stores 1, 2 or 3
- * in num. The OK button compares num with mode: if they are equal it just closes; otherwise it
- * calls the native function for num and closes only when that call returns true. Both fields are
- * static, so every instance of the form shares them and they keep their values after it closes.
+ * DeviceAPI.dll calls. On load the current mode is read into both static fields, mode and
+ * selectedMode, and the matching check box is ticked. Clicking a check box clears the other two and
+ * stores 1, 2 or 3 in selectedMode. The OK button compares selectedMode with mode: if they are
+ * equal it just closes; otherwise it calls the native function for selectedMode and closes only
+ * when that call returns true. Both fields are static, so every instance of the form shares them
+ * and they keep their values after it closes.
  */
 using PDA_Common;
 using Repository;
@@ -27,7 +28,7 @@ namespace WincePda.Chinese.USBModeSwitch
         /// Mode the user has selected: 1 storage card, 2 flash disk, 3 sync, matching the check
         /// boxes and the native calls in button1_Click.
         /// </summary>
-        private static int num = 0;
+        private static int selectedMode = 0;
 
         private ModelForUI.USB.m_fmUSBModeSwitch ui = new ModelForUI.USB.m_fmUSBModeSwitch();
 
@@ -77,7 +78,7 @@ namespace WincePda.Chinese.USBModeSwitch
         {
             // Both fields start equal, so pressing OK without clicking a box closes the form at
             // once.
-            USBModeSwitch.mode = (USBModeSwitch.num = USBModeSwitch.usb_device_get_current_mode());
+            USBModeSwitch.mode = (USBModeSwitch.selectedMode = USBModeSwitch.usb_device_get_current_mode());
             if (USBModeSwitch.mode == 1)
             {
                 this.chk_TF.Checked = true;
@@ -99,8 +100,8 @@ namespace WincePda.Chinese.USBModeSwitch
                 this.chk_Flash.Checked = false;
                 return;
             }
-            // Any other value, such as 0, leaves all boxes clear; num keeps that value, so OK
-            // closes without changing anything.
+            // Any other value, such as 0, leaves all boxes clear; selectedMode keeps that value, so
+            // OK closes without changing anything.
             this.chk_TF.Checked = false;
             this.chk_Flash.Checked = false;
             this.chk_AC.Checked = false;
@@ -108,14 +109,14 @@ namespace WincePda.Chinese.USBModeSwitch
 
         private void button1_Click(object sender, EventArgs e)
         {
-            if (USBModeSwitch.mode == USBModeSwitch.num)
+            if (USBModeSwitch.mode == USBModeSwitch.selectedMode)
             {
                 base.Close();
                 return;
             }
             // Each branch closes only when its native call returns true; on false it shows
             // SaveFailed and the form stays open so the user can try again.
-            if (USBModeSwitch.num == 1)
+            if (USBModeSwitch.selectedMode == 1)
             {
                 bool flag = USBModeSwitch.usb_device_storage_card_as_udisk();
                 if (flag)
@@ -126,7 +127,7 @@ namespace WincePda.Chinese.USBModeSwitch
                 MessageBox.Show(this.ui.SaveFailed);
                 return;
             }
-            else if (USBModeSwitch.num == 2)
+            else if (USBModeSwitch.selectedMode == 2)
             {
                 bool flag = USBModeSwitch.usb_device_flash_as_udisk();
                 if (flag)
@@ -139,9 +140,9 @@ namespace WincePda.Chinese.USBModeSwitch
             }
             else
             {
-                // num is set only from the device or to 1, 2 or 3, and an unchanged value has
-                // already closed above, so this branch runs only for 3.
-                if (USBModeSwitch.num != 3)
+                // selectedMode is set only from the device or to 1, 2 or 3, and an unchanged value
+                // has already closed above, so this branch runs only for 3.
+                if (USBModeSwitch.selectedMode != 3)
                 {
                     return;
                 }
@@ -168,7 +169,7 @@ namespace WincePda.Chinese.USBModeSwitch
                 this.chk_AC.Checked = false;
             }
             this.chk_TF.Checked = true;
-            USBModeSwitch.num = 1;
+            USBModeSwitch.selectedMode = 1;
         }
 
         private void checkBox_Flash_Click(object sender, EventArgs e)
@@ -177,10 +178,10 @@ namespace WincePda.Chinese.USBModeSwitch
             {
                 this.chk_TF.Checked = false;
                 this.chk_AC.Checked = false;
-                USBModeSwitch.num = 2;
+                USBModeSwitch.selectedMode = 2;
             }
             this.chk_Flash.Checked = true;
-            USBModeSwitch.num = 2;
+            USBModeSwitch.selectedMode = 2;
         }
 
         private void checkBox_AC_Click(object sender, EventArgs e)
@@ -191,7 +192,7 @@ namespace WincePda.Chinese.USBModeSwitch
                 this.chk_Flash.Checked = false;
             }
             this.chk_AC.Checked = true;
-            USBModeSwitch.num = 3;
+            USBModeSwitch.selectedMode = 3;
         }
 
         private void SetControlsLanguage()

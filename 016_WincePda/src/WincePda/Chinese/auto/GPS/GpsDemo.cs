@@ -411,7 +411,7 @@ namespace WincePda.Chinese.auto.GPS
 			this.currState = 0;
 			this.timer1.Enabled = true;
 			// Starting point for the time-to-first-fix measurement in timerShowData_Tick.
-			this.beginTime = (double)Environment.TickCount;
+			this.beginTime = Environment.TickCount;
 			this.textBoxBeginTime.Text = Convert.ToString(DateTime.Now.TimeOfDay.ToString());
 			// Emptying textBoxAccess re-arms the first-fix capture, and emptying textBoxSpend
 			// keeps timerGet waiting.
@@ -566,23 +566,23 @@ namespace WincePda.Chinese.auto.GPS
 		{
 			try
 			{
-				byte[] array = new byte[1024];
+				byte[] buffer = new byte[1024];
 				if (this.MySocket.Poll(100, SelectMode.SelectRead))
 				{
-					int num = this.MySocket.Receive(array);
-					if (num >= 1)
+					int count = this.MySocket.Receive(buffer);
+					if (count >= 1)
 					{
-						byte[] array2 = new byte[num];
-						for (int i = 0; i < array2.Length; i++)
+						byte[] received = new byte[count];
+						for (int i = 0; i < received.Length; i++)
 						{
-							array2[i] = array[i];
+							received[i] = buffer[i];
 						}
-						for (int j = 0; j < array2.Length; j++)
+						for (int j = 0; j < received.Length; j++)
 						{
-							GpsDemo.data_Recs.Add(array2[j]);
+							GpsDemo.data_Recs.Add(received[j]);
 						}
-						string @string = ASCIIEncoding.ASCII.GetString(array2, 0, array2.Length);
-						this.dataRecStr += @string;
+						string text = ASCIIEncoding.ASCII.GetString(received, 0, received.Length);
+						this.dataRecStr += text;
 					}
 				}
 			}
@@ -602,14 +602,14 @@ namespace WincePda.Chinese.auto.GPS
 			{
 				if (this.isOpen)
 				{
-					byte[] array = new byte[1024];
-					this.myGPS.Gps_ReceiveData(array, array.Length);
-					int num = Array.IndexOf(array, (byte)0);
-					if (num < 0)
+					byte[] buffer = new byte[1024];
+					this.myGPS.Gps_ReceiveData(buffer, buffer.Length);
+					int length = Array.IndexOf(buffer, (byte)0);
+					if (length < 0)
 					{
-						num = array.Length;
+						length = buffer.Length;
 					}
-					this.strReceive += ASCIIEncoding.ASCII.GetString(array, 0, num);
+					this.strReceive += ASCIIEncoding.ASCII.GetString(buffer, 0, length);
 					if (this.strReceive.Length > 1000)
 					{
 						this.strReceive = this.strReceive.Substring(this.strReceive.Length - 1000);
@@ -639,7 +639,7 @@ namespace WincePda.Chinese.auto.GPS
 			if (string.IsNullOrEmpty(this.textBoxAccess.Text) && this.gpsData.lati != 0f && this.gpsData.longi != 0f)
 			{
 				this.textBoxAccess.Text = Convert.ToString(DateTime.Now.TimeOfDay.ToString());
-				this.endTime = (double)Environment.TickCount;
+				this.endTime = Environment.TickCount;
 				int num = (int)((this.endTime - this.beginTime) / 1000.0);
 				this.textBoxSpend.Text = num.ToString();
 			}
