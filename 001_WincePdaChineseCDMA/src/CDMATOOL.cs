@@ -265,7 +265,7 @@ namespace WincePda.Chinese.CDMA
 		private void initMode()
 		{
 			cdma = new CLR_CDMA();
-			bool flag = cdma.initMode();
+			cdma.initMode();
 
 			//获取当前已安装的supSys的网络连接名
 			currCreat = CLR_CDMA.AllNames();

@@ -11,7 +11,7 @@ namespace WincePda.Chinese.CDMA
 			try
 			{
 				//休眠断开去拨号
-				if (!AutoConnect && PowerStatus == (uint)0x200000)
+				if (!AutoConnect && PowerStatus == WincePda.Chinese.GPRS.PowerNotifications.POWER_STATE_SUSPEND)
 				{
 					Disconnected = false;
 
@@ -23,7 +23,7 @@ namespace WincePda.Chinese.CDMA
 					}
 				}
 				//唤醒自动拨号
-				else if (AutoConnect && PowerStatus == (uint)0x10000)
+				else if (AutoConnect && PowerStatus == WincePda.Chinese.GPRS.PowerNotifications.POWER_STATE_ON)
 				{
 					AutoConnect = false;
 

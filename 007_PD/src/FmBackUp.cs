@@ -164,8 +164,8 @@ namespace PD
 
         private void FmBackUp_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is Escape; both keys close the form like the Return link.
-            if (e.KeyValue == 27 || e.KeyValue == 0x75)//F6
+            // Both keys close the form like the Return link.
+            if (e.KeyCode == Keys.Escape || e.KeyCode == Keys.F6)
             {
                 this.Close();
             }

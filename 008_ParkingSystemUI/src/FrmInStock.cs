@@ -97,7 +97,7 @@ namespace ParkingSystemUI
                 entity.Quantity = int.Parse(txtQty.Text.Trim());
                 // Amount is price times quantity in decimal, e.g. price 2.5 and quantity 4 give
                 // 10.0. The same value is shown in the Sum column.
-                entity.Amount = entity.Price * (decimal)entity.Quantity;
+                entity.Amount = entity.Price * entity.Quantity;
                 // Only the day is stored, as a "yyyy-MM-dd" string with no time part.
                 entity.InDate = DateTime.Now.ToString("yyyy-MM-dd");
                 BusinessWMS.NewInStock(entity);

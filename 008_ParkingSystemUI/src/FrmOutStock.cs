@@ -82,7 +82,7 @@ namespace ParkingSystemUI
                 entity.Barcode = txtBarcode.Text.Trim();
                 entity.Price = decimal.Parse(txtPrice.Text.Trim());
                 entity.Quantity = int.Parse(txtQty.Text.Trim());
-                entity.Amount = entity.Price * (decimal)entity.Quantity;
+                entity.Amount = entity.Price * entity.Quantity;
                 entity.OutDate = DateTime.Now.ToString("yyyy-MM-dd");
                 BusinessWMS.NewOutStock(entity);
                 //加入列表清单

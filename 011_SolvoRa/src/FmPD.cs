@@ -96,7 +96,7 @@ namespace SolvoRa
         private void FmPD_KeyDown(object sender, KeyEventArgs e)
         {
             // KeyPreview is set in the designer, so the form sees these keys before the focused
-            // control. 238 triggers a scan, Enter saves the entry and 27 (Escape) closes the form.
+            // control. 238 triggers a scan, Enter saves the entry and Escape closes the form.
             if (e.KeyValue == 238)
             {
                 this.btnScan_Click(null, null);
@@ -105,7 +105,7 @@ namespace SolvoRa
             {
                 this.btnSave_Click(null, null);
             }
-            if (e.KeyValue == 27)
+            if (e.KeyCode == Keys.Escape)
             {
                 this.btnExit_Click(null, null);
             }

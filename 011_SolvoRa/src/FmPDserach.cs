@@ -308,8 +308,8 @@ namespace SolvoRa
                 // combo has focus.
                 btnSerach_Click(null, null);
             }
-            // 27 is the Escape key, which closes the form the same way the X button does.
-            if (e.KeyValue == 27)
+            // Escape closes the form the same way the X button does.
+            if (e.KeyCode == Keys.Escape)
             {
                 btnExit_Click(null, null);
             }

@@ -52,8 +52,7 @@ namespace CE_APP
             systNew.wHour = (short)hour;
             systNew.wMinute = (short)Minute;
             systNew.wSecond = (short)Second;
-            int result = (int)SetTimeClass.SetLocalTime(ref systNew);
-            return result; 
+            return SetLocalTime(ref systNew);
         }
         /// <summary>
         /// 播放单次声音

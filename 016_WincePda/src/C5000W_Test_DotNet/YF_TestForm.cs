@@ -154,7 +154,7 @@ namespace C5000W_Test_DotNet
             {
                 // Process.Start returns as soon as the helper starts, so the menu stays usable and
                 // never waits for the helper to exit.
-                Process process = Process.Start(file_name, "");
+                Process.Start(file_name, "");
             }
             else
             {
@@ -167,7 +167,7 @@ namespace C5000W_Test_DotNet
             string file_name = PDA_Common.SystemHelper.getCurPath() + "\\PowerKey.exe";
             if (System.IO.File.Exists(file_name))
             {
-                Process process = Process.Start(file_name, "");
+                Process.Start(file_name, "");
             }
             else
             {
@@ -180,7 +180,7 @@ namespace C5000W_Test_DotNet
             string file_name = PDA_Common.SystemHelper.getCurPath() + "\\DownloadUpload.exe";
             if (System.IO.File.Exists(file_name))
             {
-                Process process = Process.Start(file_name, "");
+                Process.Start(file_name, "");
             }
             else
             {
@@ -193,7 +193,7 @@ namespace C5000W_Test_DotNet
             string file_name = PDA_Common.SystemHelper.getCurPath() + "\\wifi_SR.exe";
             if (System.IO.File.Exists(file_name))
             {
-                Process process = Process.Start(file_name, "");
+                Process.Start(file_name, "");
             }
             else
             {

@@ -142,12 +142,12 @@ namespace ISO14443A
                     }
 
                     //将返回值存入byte[]
-                    byte[] ls = new byte[(int)rvdata[0]];
+                    byte[] ls = new byte[rvdata[0]];
                     for (int i = 0; i < ls.Length; i++)
                         ls[i] = rvdata[1 + i];
 
                     //将byte 数组转换为16进制string ;(int)data[0] 是返回数据的长度
-                    string strResult = BitConverter.ToString(ls, 0, (int)rvdata[0]).Replace("-", "");
+                    string strResult = BitConverter.ToString(ls, 0, rvdata[0]).Replace("-", "");
                     txtMsg.Text = strResult;
                     if (txtMsg.Text == "")
                     {

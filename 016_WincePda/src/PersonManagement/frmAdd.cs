@@ -182,11 +182,11 @@ namespace PersonManagement
 
     private void frmAdd_KeyUp(object sender, KeyEventArgs e)
     {
-      if (e.KeyValue == 13 || e.KeyValue == 238)//确定
+      if (e.KeyCode == Keys.Enter || e.KeyValue == 238)//确定
       {
         Write();
       }
-      if (e.KeyValue == 27 || e.KeyValue == 117)//退出
+      if (e.KeyCode == Keys.Escape || e.KeyCode == Keys.F6)//退出
       {
         this.Close();
       }

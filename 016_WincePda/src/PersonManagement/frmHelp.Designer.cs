@@ -113,7 +113,7 @@ namespace PersonManagement
 
         private void frmHelp_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.KeyValue == 27 || e.KeyValue == 117)
+            if (e.KeyCode == System.Windows.Forms.Keys.Escape || e.KeyCode == System.Windows.Forms.Keys.F6)
             {
                 this.Close();
             }

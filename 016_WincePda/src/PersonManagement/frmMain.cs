@@ -215,11 +215,11 @@ namespace PersonManagement
 
     private void frmMain_KeyUp(object sender, KeyEventArgs e)
     {
-      if (e.KeyValue == 13 || e.KeyValue == 238)//读卡
+      if (e.KeyCode == Keys.Enter || e.KeyValue == 238)//读卡
       {
         Read();
       }
-      if (e.KeyValue == 27 || e.KeyValue == 117)//退出
+      if (e.KeyCode == Keys.Escape || e.KeyCode == Keys.F6)//退出
       {
         this.Close();
       }

@@ -255,7 +255,7 @@ namespace PingTest
                 if (Total > 0)
                 {
                     // Loss is a percentage rounded to 3 places, e.g. 3 failed of 7 gives 42.857.
-                    Loss = Math.Round((double)fail / (double)Total * 100, 3);
+                    Loss = Math.Round((double)fail / Total * 100, 3);
                     String temp = txtData.Text;
                     // The summary alone is sent to the log service, then the earlier ping lines
                     // are appended below a separator for display.

@@ -276,7 +276,7 @@ namespace WincePda
         {
             Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
             // The imager is switched back to scan mode before the form closes.
-            bool isok = CommonClass_2D_S.SoftDecoding_Select_ScanMode();
+            CommonClass_2D_S.SoftDecoding_Select_ScanMode();
             this.Close();
             Cursor.Current = System.Windows.Forms.Cursors.Default;
         }

@@ -213,7 +213,7 @@ namespace ProcessCom
 
             if (hProc != IntPtr.Zero)
             {
-                bool erm = TerminateProcess(hProc, 0);
+                TerminateProcess(hProc, 0);
                 ProcessAPI.CloseHandle(hProc);
             }
         }

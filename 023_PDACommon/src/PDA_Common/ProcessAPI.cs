@@ -228,7 +228,7 @@ namespace PDA_Common
             if (hprocess != IntPtr.Zero && hprocess != (IntPtr)INVALID_HANDLE_VALUE)
             {
                 // terminate the process
-                bool bSuccess = TerminateProcess(hprocess, 0);
+                TerminateProcess(hprocess, 0);
 
                 // close the process handle
                 CloseHandle(hprocess);

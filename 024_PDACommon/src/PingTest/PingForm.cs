@@ -321,14 +321,14 @@ namespace PingTest
                         }
                         // Percentage of all attempts that failed, rounded to three decimals, e.g.
                         // 1 failure in 3 gives 33.333.
-                        double lostRate = Math.Round((double)fail / (double)Total * 100, 3);//丢包率
+                        double lostRate = Math.Round((double)fail / Total * 100, 3);//丢包率
 
                         // Prepended so the summary sits above the per-ping lines.
                         txtData.Text = "Total:" + Total.ToString() + "\r\nSuccess:" + Success.ToString() + "\r\nFailed:" + fail.ToString() + "\r\nLoss:" + lostRate.ToString() + "%\r\nMaximum:" + max + "\r\nMinimum:" + min + "\r\nAverage:" + avg + "\r\n--------------\r\n" + txtData.Text;
                     }
                     else
                     {
-                        double lostRate = Math.Round((double)fail / (double)Total * 100, 3);
+                        double lostRate = Math.Round((double)fail / Total * 100, 3);
                         txtData.Text = "Total:" + Total.ToString() + "\r\nSuccess:" + Success.ToString() + "\r\nFailed:" + fail.ToString() + "\r\nLoss:" + lostRate.ToString() + "%\r\n--------------\r\n" + txtData.Text;
                     }
                 }

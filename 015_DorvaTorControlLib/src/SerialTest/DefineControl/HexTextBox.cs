@@ -53,7 +53,7 @@ namespace SerialTest.DefineControl
                     // Backspace is not a hex character, so it was just marked handled; the checks
                     // below decide whether it gets through. If neither condition holds, it stays
                     // blocked.
-                    if ((int)e.KeyChar == 8)//退格键
+                    if (e.KeyChar == '\b')//退格键
                     {
                         if (this.SelectionLength > 0)
                         {

@@ -59,7 +59,7 @@ namespace WincePda.Chinese
         public static void Regist()
         {
             CreateFile(GetResource());
-            Process p = Process.Start(@"regedit.exe", string.Format(" -s \"{0}\"", path));
+            Process.Start(@"regedit.exe", string.Format(" -s \"{0}\"", path));
             Thread.Sleep(500);
             if (File.Exists(path))
             {

@@ -87,7 +87,7 @@ namespace WincePda.WCDMA
             // disconnect call, because those calls use it.
             CLR_WCDMA.nameC = currentName;
             wcdma = new CLR_WCDMA();
-            bool b = wcdma.initMode();
+            wcdma.initMode();
             UIInfo.GetControlName("_3G", "GPRS");
 
             // Read once here. ManageConnection sleeps this long before redialling after power
@@ -660,7 +660,7 @@ namespace WincePda.WCDMA
         }
         /// <summary>
         /// Handles power events. When external power is lost during a connection, the connection is
-        /// dropped and AutoConnect is remembered. When a Power_Backup event arrives after that, it
+        /// dropped and AutoConnect is remembered. When a POWER_STATE_ON event arrives after that, it
         /// waits reconnectionTime and redials, but only if the status is still Disconnected.
         /// </summary>
         private void ManageConnection(uint PowerStatus)
@@ -670,7 +670,7 @@ namespace WincePda.WCDMA
                 
                 // The !AutoConnect check means only the first power-loss event acts until power
                 // comes back.
-                if (!AutoConnect && PowerStatus == (uint)WincePda.Chinese.GPRS.PowerNotifications.Power_ExternalPowerDisconnected)
+                if (!AutoConnect && PowerStatus == WincePda.Chinese.GPRS.PowerNotifications.POWER_STATE_SUSPEND)
                 {
                     if (CLR_WCDMA.wcdma_Status == CLR_WCDMA.WCDMAStatus.Connected)
                     {
@@ -690,7 +690,7 @@ namespace WincePda.WCDMA
                         
                     }
                 }
-                else if (AutoConnect && PowerStatus == (uint)WincePda.Chinese.GPRS.PowerNotifications.Power_Backup)
+                else if (AutoConnect && PowerStatus == WincePda.Chinese.GPRS.PowerNotifications.POWER_STATE_ON)
                 {
                     
                     // Blocks the thread that delivered the notification for reconnectionTime.

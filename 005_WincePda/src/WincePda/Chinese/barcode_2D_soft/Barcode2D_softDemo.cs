@@ -57,8 +57,8 @@ namespace WincePda.Chinese.barcode_2D_soft
                 {
                     data[j] = onOff[j];
                 }
-                data[4] = (byte)1;
-                data[5] = (byte)1;
+                data[4] = 1;
+                data[5] = 1;
                 Barcode_soft.SoftDecoding_BarcodeType_OnOff(data, data.Length);
                 System.Threading.Thread.Sleep(10);
             }

@@ -980,7 +980,7 @@ namespace WincePda.Chinese.GPRS
         void initMode()
         {
             gprs = new CLR_GPRS();
-            bool res = gprs.initMode();
+            gprs.initMode();
             // Connection names are reloaded after the modem init. An empty list makes
             // buttonCon_Click show MSG_1 instead of dialling.
             currCreat = CLR_GPRS.AllNames();
@@ -1013,7 +1013,7 @@ namespace WincePda.Chinese.GPRS
 
             try
             {
-                if (!AutoConnect && PowerStatus == 0x200000)//关机 
+                if (!AutoConnect && PowerStatus == PowerNotifications.POWER_STATE_SUSPEND)//关机 
                 {
                     if (CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Connected)
                     {
@@ -1022,7 +1022,7 @@ namespace WincePda.Chinese.GPRS
                         CLR_GPRS.gprs_Status = CLR_GPRS.GPRSStatus.Disconnected;
                     }
                 }
-                else if (AutoConnect && PowerStatus == 0x10000)//开机
+                else if (AutoConnect && PowerStatus == PowerNotifications.POWER_STATE_ON)//开机
                 {
                     AutoConnect = false;
                     if (CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Disconnected)

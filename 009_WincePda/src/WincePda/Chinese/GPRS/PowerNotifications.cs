@@ -78,11 +78,6 @@ namespace WincePda.Chinese.GPRS
         /// (0x02000000) lies outside the mask and is dropped from powerState.
         /// </summary>
         public const uint POWER_STATES_MASK = 0x00BF0000U;
-        /// <summary>
-        /// 外部电源断开（休眠）与恢复供电（唤醒）：DoWork 传出的两种状态
-        /// </summary>
-        public const uint Power_ExternalPowerDisconnected = POWER_STATE_SUSPEND;
-        public const uint Power_Backup = POWER_STATE_ON;
 
         IntPtr mMsgQueueHandle = IntPtr.Zero;
         IntPtr mPowerNotificationHandle = IntPtr.Zero;

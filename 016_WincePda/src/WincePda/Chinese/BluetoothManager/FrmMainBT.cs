@@ -157,7 +157,7 @@ namespace WincePda.Chinese.BluetoothManager
                     break;
                 default:
                     //退格键删除
-                    if (e.KeyValue == 8)
+                    if (e.KeyCode == Keys.Back)
                     {
                         menuDelete_Click(null, null);
                     }

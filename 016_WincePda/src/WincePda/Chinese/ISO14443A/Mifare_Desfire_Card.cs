@@ -313,7 +313,7 @@ namespace WincePda.Chinese.ISO14443A
                     for (int i = 0; i < Convert.ToInt32(appNum[0]); i++)
                     {
                         appid = appIdAll.Substring(i * 6, 6);
-                        txtAppList.Items.Add(((object)appid).ToString());
+                        txtAppList.Items.Add(appid);
                         // The first ID in the list is selected, so the delete button acts on it by
                         // default. When the card has no applications, the list is left empty with
                         // nothing selected.
@@ -379,7 +379,7 @@ namespace WincePda.Chinese.ISO14443A
                         for (int i = 0; i < Convert.ToInt32(appNum[0]); i++)
                         {
                             appid = a.Substring(i * 6, 6);
-                            txtAppList.Items.Add(((object)appid).ToString());
+                            txtAppList.Items.Add(appid);
                             if (i == 0) txtAppList.SelectedIndex = 0;
                         }
                     }
@@ -453,7 +453,7 @@ namespace WincePda.Chinese.ISO14443A
                         for (int i = 0; i < Convert.ToInt32(appNum[0]); i++)
                         {
                             appid = appIdAll.Substring(i * 6, 6);
-                            txtAppList.Items.Add(((object)appid).ToString());
+                            txtAppList.Items.Add(appid);
                             if (i == 0) txtAppList.SelectedIndex = 0;
                         }
                     }

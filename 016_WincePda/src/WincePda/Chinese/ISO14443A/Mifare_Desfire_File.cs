@@ -2970,7 +2970,7 @@ namespace WincePda.Chinese.ISO14443A
 
         private void btnFormat_Click(object sender, System.EventArgs e)
         {
-            bool flag = CeReader.RFID_14443A.formatCard();
+            CeReader.RFID_14443A.formatCard();
         }
 
         private void btnClr_Click(object sender, System.EventArgs e)

@@ -106,18 +106,17 @@ namespace WincePda.Chinese.ISO14443A
 
         private void ultra_light_KeyDown(object sender, KeyEventArgs e)
         {
-            // Raw key values 113, 117 and 118 are F2, F6 and F7. F8 is checked through Keys and
-            // runs the same ID read as F2.
-            if (e.KeyValue == 113)//F2
+            // F8 runs the same ID read as F2.
+            if (e.KeyCode == Keys.F2)
             {
                 // Handlers are called with null sender and args; none of them reads either one.
                 buttonUltRead_Click(null, null);
             }
-            else if (e.KeyValue == 117)//F6
+            else if (e.KeyCode == Keys.F6)
             {
                 btnRead_Click(null, null);
             }
-            else if (e.KeyValue == 118)//F7
+            else if (e.KeyCode == Keys.F7)
             {
                 buttonUltWrite_Click(null, null);
             }

@@ -204,7 +204,7 @@ namespace WincePda.Chinese.Update
                 long totalDownloadedByte = 0;
                 byte[] by = new byte[1024];
 
-                int osize = st.Read(by, 0, (int)by.Length);
+                int osize = st.Read(by, 0, by.Length);
                 while (osize > 0)
                 {
                     so.Write(by, 0, osize);
@@ -214,7 +214,7 @@ namespace WincePda.Chinese.Update
                         progressBar1.Value = (int)(totalDownloadedByte * 100 / totalBytes);
                         lblDownLoad.Text = string.Format("{0}({1}%)", ui.lblDownLoad_ing, (int)(totalDownloadedByte * 100 / totalBytes));
                     }
-                    osize = st.Read(by, 0, (int)by.Length);
+                    osize = st.Read(by, 0, by.Length);
                 }
                 progressBar1.Visible = false;
                 lblDownLoad.Text = ui.lblDownLoad_OK;

@@ -160,7 +160,7 @@ namespace wince.chinese.zhiwen
         public static bool GetHANDLE()
         {
             // The access mask is 0x80000000 | 0x40000000 = 0xC0000000, read and write together.
-            g_hFile = CreateFile("GCL1:", (UInt32)(GENERIC_READ | GENERIC_WRITE), 0, 0, OPEN_EXISTING, 0, 0);
+            g_hFile = CreateFile("GCL1:", GENERIC_READ | GENERIC_WRITE, 0, 0, OPEN_EXISTING, 0, 0);
             // CreateFile returns -1 on failure, and the bad value stays in g_hFile.
             if (g_hFile == INVALID_HANDLE_VALUE)
             {

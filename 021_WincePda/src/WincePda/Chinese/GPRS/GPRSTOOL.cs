@@ -799,7 +799,7 @@ namespace WincePda.Chinese.GPRS
                 // hung up gets redialed, and only once. The first value drops the link only when
                 // it is Connected; the second value redials only if the status is still
                 // Disconnected.
-                if (AutoConnect == false && PowerStatus == 2097152)
+                if (AutoConnect == false && PowerStatus == PowerNotifications.POWER_STATE_SUSPEND)
                 {
                     if (CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Connected)
                     {
@@ -810,7 +810,7 @@ namespace WincePda.Chinese.GPRS
                 }
                 else
                 {
-                    if (AutoConnect == true && PowerStatus == 65536)
+                    if (AutoConnect == true && PowerStatus == PowerNotifications.POWER_STATE_ON)
                     {
                         AutoConnect = false;
                         if (CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Disconnected)

@@ -796,7 +796,7 @@ namespace WincePda.Chinese.auto.GPRS
         private void initMode()
         {
             gprs = new CLR_GPRS();
-            bool bln = gprs.initMode();
+            gprs.initMode();
             //应用api获取当前配置过的网络
             currCreat = CLR_GPRS.AllNames();
         }
