@@ -27,16 +27,14 @@ namespace WincePda.Chinese.CDMA
 						{
 							//检测系统，如果失败则再次检测一次
 							RegistryKey key = Registry.LocalMachine;
-							RegistryKey key1 = key.OpenSubKey("ControlPanel");
-							RegistryKey key2 = key1.OpenSubKey("SystemVersion");
-							key1.Close();
-							object value = null;
-							if (i == 0)
-								value = key2.GetValue("MainBoard");
-							else if (i == 1)
-								value = key2.GetValue("HardwareVersion");
-							key2.Close();
-							HardwareVersion = value.ToString();
+							using (RegistryKey key1 = key.OpenSubKey("ControlPanel"))
+							using (RegistryKey key2 = key1.OpenSubKey("SystemVersion"))
+							{
+								if (i == 0)
+									HardwareVersion = key2.GetValue("MainBoard").ToString();
+								else if (i == 1)
+									HardwareVersion = key2.GetValue("HardwareVersion").ToString();
+							}
 
 							if (HardwareVersion == "60")
 							{

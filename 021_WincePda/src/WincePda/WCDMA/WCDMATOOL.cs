@@ -200,19 +200,13 @@ namespace WincePda.WCDMA
                             {
                                 RegistryKey localmachinekey = Registry.LocalMachine;
 
-                                RegistryKey controlpanelkey = localmachinekey.OpenSubKey("ControlPanel");
-                                RegistryKey systemversionkey = controlpanelkey.OpenSubKey("SystemVersion");
-                                try
+                                using (RegistryKey controlpanelkey = localmachinekey.OpenSubKey("ControlPanel"))
+                                using (RegistryKey systemversionkey = controlpanelkey.OpenSubKey("SystemVersion"))
                                 {
                                     if (i == 0)
                                         HardwareVersion = systemversionkey.GetValue("MainBoard").ToString();
                                     else if (i == 1)
                                         HardwareVersion = systemversionkey.GetValue("HardwareVersion").ToString();
-                                }
-                                finally
-                                {
-                                    if (systemversionkey != null) systemversionkey.Close();
-                                    controlpanelkey.Close();
                                 }
 
                                 if (HardwareVersion == "60")

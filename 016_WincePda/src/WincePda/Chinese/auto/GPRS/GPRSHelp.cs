@@ -319,16 +319,14 @@ namespace WincePda.Chinese.auto.GPRS
                         try
                         {
                             RegistryKey LocalMachine = Registry.LocalMachine;
-                            RegistryKey ControlPanel = LocalMachine.OpenSubKey("ControlPanel");
-                            RegistryKey SystemVersion = ControlPanel.OpenSubKey("SystemVersion");
-                            ControlPanel.Close();
-                            object MainBoardValue = SystemVersion.GetValue("MainBoard");
-                            object HardwareVersionValue = SystemVersion.GetValue("HardwareVersion");
-                            SystemVersion.Close();
-                            if(i == 0)
-                                HardwareVersion = MainBoardValue.ToString();
-                            else if(i == 1)
-                                HardwareVersion = HardwareVersionValue.ToString();
+                            using (RegistryKey ControlPanel = LocalMachine.OpenSubKey("ControlPanel"))
+                            using (RegistryKey SystemVersion = ControlPanel.OpenSubKey("SystemVersion"))
+                            {
+                                if(i == 0)
+                                    HardwareVersion = SystemVersion.GetValue("MainBoard").ToString();
+                                else if(i == 1)
+                                    HardwareVersion = SystemVersion.GetValue("HardwareVersion").ToString();
+                            }
                             if (HardwareVersion == "60")
                             {
                                 textBox1.Text = controlName["MSG_11", "GPRSHelp"];//实时更新GPRS信息
