@@ -94,7 +94,7 @@ namespace ParkingSystemUI
                 InStock entity = new InStock();
                 entity.Barcode = txtBarcode.Text.Trim();
                 entity.Price = decimal.Parse(txtPrice.Text.Trim());
-                entity.Quantity = int.Parse(txtQty.Text.Trim());
+                entity.Quantity = qtyValue;
                 // Amount is price times quantity in decimal, e.g. price 2.5 and quantity 4 give
                 // 10.0. The same value is shown in the Sum column.
                 entity.Amount = entity.Price * entity.Quantity;

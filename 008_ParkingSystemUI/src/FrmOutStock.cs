@@ -81,7 +81,7 @@ namespace ParkingSystemUI
                 OutStock entity = new OutStock();
                 entity.Barcode = txtBarcode.Text.Trim();
                 entity.Price = decimal.Parse(txtPrice.Text.Trim());
-                entity.Quantity = int.Parse(txtQty.Text.Trim());
+                entity.Quantity = qtyValue;
                 entity.Amount = entity.Price * entity.Quantity;
                 entity.OutDate = DateTime.Now.ToString("yyyy-MM-dd");
                 BusinessWMS.NewOutStock(entity);

@@ -81,7 +81,7 @@ namespace ParkingSystemUI
                 PdStock entity = new PdStock();
                 entity.Barcode = txtBarcode.Text.Trim();
                 entity.Price = decimal.Parse(txtPrice.Text.Trim());
-                entity.Quantity = int.Parse(txtQty.Text.Trim());
+                entity.Quantity = qtyValue;
                 entity.Amount = entity.Price * entity.Quantity;
                 entity.PdDate = DateTime.Now.ToString("yyyy-MM-dd");
                 BusinessWMS.NewPDStock(entity);
