@@ -73,17 +73,10 @@ namespace CeReader
         {
  
             // A failure to create the folder is passed on to the caller.
-            try
+            if (!Directory.Exists(PhotosPath))
             {
-                if (!Directory.Exists(PhotosPath))
-                {
-                    Directory.CreateDirectory(PhotosPath);
-                } 
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+                Directory.CreateDirectory(PhotosPath);
+            } 
 
 
           

@@ -13,15 +13,8 @@ namespace PDA_Common
         {
             s = s.Replace(" ", "");
             byte[] buffer = new byte[s.Length / 2];
-            try
-            {
-                for (int i = 0; i < s.Length; i += 2)
-                    buffer[i / 2] = Convert.ToByte(s.Substring(i, 2), 16);
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            for (int i = 0; i < s.Length; i += 2)
+                buffer[i / 2] = Convert.ToByte(s.Substring(i, 2), 16);
             return buffer;
         }
 

@@ -482,10 +482,6 @@ namespace TCP
                     fs1.Close();
                 }
             }
-            catch (System.Exception ex)
-            {
-                throw;
-            }
             finally
             {
                 if (sw != null) { sw.Close(); }
