@@ -200,30 +200,30 @@ namespace WincePda.Chinese.Update
                 using (Stream st = response.GetResponseStream())
                 using (FileStream so = new System.IO.FileStream(fileName, FileMode.Create))
                 {
-                long totalBytes = response.ContentLength;
-                long totalDownloadedByte = 0;
-                byte[] by = new byte[1024];
+                    long totalBytes = response.ContentLength;
+                    long totalDownloadedByte = 0;
+                    byte[] by = new byte[1024];
 
-                int osize = st.Read(by, 0, by.Length);
-                while (osize > 0)
-                {
-                    so.Write(by, 0, osize);
-                    totalDownloadedByte = osize + totalDownloadedByte;
-                    if (totalBytes > 0)
+                    int osize = st.Read(by, 0, by.Length);
+                    while (osize > 0)
                     {
-                        progressBar1.Value = (int)(totalDownloadedByte * 100 / totalBytes);
-                        lblDownLoad.Text = string.Format("{0}({1}%)", ui.lblDownLoad_ing, (int)(totalDownloadedByte * 100 / totalBytes));
+                        so.Write(by, 0, osize);
+                        totalDownloadedByte = osize + totalDownloadedByte;
+                        if (totalBytes > 0)
+                        {
+                            progressBar1.Value = (int)(totalDownloadedByte * 100 / totalBytes);
+                            lblDownLoad.Text = string.Format("{0}({1}%)", ui.lblDownLoad_ing, (int)(totalDownloadedByte * 100 / totalBytes));
+                        }
+                        osize = st.Read(by, 0, by.Length);
                     }
-                    osize = st.Read(by, 0, by.Length);
-                }
-                progressBar1.Visible = false;
-                lblDownLoad.Text = ui.lblDownLoad_OK;
+                    progressBar1.Visible = false;
+                    lblDownLoad.Text = ui.lblDownLoad_OK;
 
-                so.Close();
-                st.Close();
-                response.Close();
-                myReq.Abort();
-                return true;
+                    so.Close();
+                    st.Close();
+                    response.Close();
+                    myReq.Abort();
+                    return true;
                 }
             }
             catch (System.Exception ex)
