@@ -136,6 +136,19 @@ namespace Tests
                     Yes(() => Ui.Click(f, "btnDeAll"));
                     Assert.Equal("", Items(l));
                     Assert.Equal(0L, Sql("select count(*) from checkpd"));
+
+                    // a quantity that is no whole number is refused, not saved with the last total
+                    Ui.Get<TextBox>(f, "txtBarcode").Text = "6901234567892";
+                    Ui.Get<TextBox>(f, "txtNum").Text = "1";
+                    Ui.Get<TextBox>(f, "txtNum").Text = "1.5";
+                    Ui.Click(f, "btnSave");
+                    Assert.Equal("请确认盘点信息", Ui.Get<Label>(f, "lblStatus").Text);
+                    // a stored row that can't be merged fails the save instead of a second row
+                    Sql("insert into checkpd values('A01','10000001','6901234567892','2024.01.01 08:00:00','1.5','2.5','2.5','G0001 ','Milk')");
+                    Ui.Get<TextBox>(f, "txtNum").Text = "2";
+                    Ui.Click(f, "btnSave");
+                    Assert.Equal("添加失败!", Ui.Get<Label>(f, "lblStatus").Text);
+                    Assert.Equal(1L, Sql("select count(*) from checkpd"));
                 });
             Assert.Contains("\\Windows\\Barcodebeep.wav", File.ReadAllText(Path.Combine(dev, "sounds")));
         }

@@ -167,13 +167,14 @@ namespace SolvoRa
                 try
                 {
                     // The line total is the quantity times the price, for example 3 * 2.50 = 7.50.
-                    // The quantity must parse as an int. If it does not, the exception is
-                    // swallowed and lblMoney keeps its previous value.
+                    // The quantity must parse as an int. If it does not, lblMoney is set to "0",
+                    // so the save refuses the entry.
                     decimal money = int.Parse(this.txtNum.Text.Trim()) * decimal.Parse(this.txtPrice.Text.Trim());
                     lblMoney.Text = money.ToString();
                 }
                 catch (Exception)
                 {
+                    lblMoney.Text = "0";
                 }
             }
             else
@@ -256,6 +257,9 @@ namespace SolvoRa
                 }
                 catch (Exception)
                 {
+                    // A failed merge fails the save, so no second row is inserted beside the old one.
+                    conn.Close();
+                    throw;
                 }
 
                 // The insert uses the location and employee read from the hidden text boxes. These
