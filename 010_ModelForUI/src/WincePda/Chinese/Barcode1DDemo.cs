@@ -87,10 +87,10 @@ namespace WincePda.Chinese
 
         private void MainForm_Closed(object sender, EventArgs e)
         {
-            // The reader is freed before the worker threads are stopped, so a scan still running
-            // at close may finish against a freed device.
-            CLR_Barcode_1D.Free();
+            // The worker threads are stopped before the reader is freed, so no scan runs against
+            // a freed device.
             th_Stop();
+            CLR_Barcode_1D.Free();
         }
 
         /// <summary>

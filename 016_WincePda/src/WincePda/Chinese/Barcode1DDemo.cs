@@ -404,10 +404,10 @@ namespace WincePda.Chinese
 
         private void MainForm_Closed(object sender, EventArgs e)
         {
-            // Frees the scanner before the threads are stopped, so a scan still running at close
+            // Stops the threads before the scanner is freed, so no scan still running at close
             // calls into a freed device.
-            CLR_Barcode_1D.Free();
             th_Stop();
+            CLR_Barcode_1D.Free();
         }
         #endregion
 

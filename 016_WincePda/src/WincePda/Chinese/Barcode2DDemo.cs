@@ -85,11 +85,11 @@ namespace WincePda.Chinese
 
         private void Barcode2DDemo_Closed(object sender, EventArgs e)
         {
-            // The timer is stopped before the module is freed so a pending tick cannot call
-            // scan_data on a released module.
+            // The timer and the worker threads are stopped before the module is freed so neither
+            // a pending tick nor a running scan calls into a released module.
             timerScan.Enabled = false;
-            Barcode2D.Barcode2D.FreeModule();
             th_Stop();
+            Barcode2D.Barcode2D.FreeModule();
         }
 
         //初始化物理触发
