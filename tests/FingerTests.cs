@@ -67,6 +67,20 @@ namespace Tests
         }
 
         [Fact]
+        public void C3000PowersTheModuleOnAtOpenAndOffAtClose()
+        {
+            string dev = Finger();
+            Ui.Model("C3");
+            using (var v = new Verify())
+            {
+                v.Show();
+                Assert.Equal("GCL1: 48 0\n", File.ReadAllText(Path.Combine(dev, "ioctl")));
+                v.Close();
+            }
+            Assert.Equal("GCL1: 48 0\nGCL1: 49 0\n", File.ReadAllText(Path.Combine(dev, "ioctl")));
+        }
+
+        [Fact]
         public void IdentifyOnceAndContinuously()
         {
             Finger();

@@ -14,13 +14,13 @@ namespace wince.chinese.zhiwen
         public static bool PowerON()
         {
             // The guard rejects only -1, the value CreateFile stores on failure; the request sends
-            // control code 49 (C3000_GPIO2_7_POWER_DOWN) with iValue 8 by reference, an input size
+            // control code 48 (C3000_GPIO2_7_POWER_UP) with iValue 8 by reference, an input size
             // of 0 and no output buffer.
             if (g_hFile != INVALID_HANDLE_VALUE)
             {
                 // set Power
                 int iValue = 0x8;
-                return publicClass.DeviceIoControl(g_hFile, C3000_GPIO2_7_POWER_DOWN, ref iValue, 0, 0, 0, 0, 0);
+                return publicClass.DeviceIoControl(g_hFile, C3000_GPIO2_7_POWER_UP, ref iValue, 0, 0, 0, 0, 0);
                 
             }
             return false;
@@ -31,13 +31,13 @@ namespace wince.chinese.zhiwen
         /// <returns>返回值为真则关闭电源成功否则失败</returns>
         public static bool PowerOff()
         {
-            // Mirrors PowerON: it sends control code 48 (C3000_GPIO2_7_POWER_UP) with iValue 0 and
+            // Mirrors PowerON: it sends control code 49 (C3000_GPIO2_7_POWER_DOWN) with iValue 0 and
             // returns the driver's result, or false when the handle is -1.
             if (g_hFile != INVALID_HANDLE_VALUE)
             {
                 // set Power
                 int iValue = 0;
-                return publicClass.DeviceIoControl(g_hFile, C3000_GPIO2_7_POWER_UP, ref iValue, 0, 0, 0, 0, 0);
+                return publicClass.DeviceIoControl(g_hFile, C3000_GPIO2_7_POWER_DOWN, ref iValue, 0, 0, 0, 0, 0);
             }
             return false;
         }
