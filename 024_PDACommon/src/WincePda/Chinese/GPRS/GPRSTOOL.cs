@@ -776,11 +776,14 @@ namespace WincePda.Chinese.GPRS
 
         int total = 0;
         int n1 = 0;
+        // Set while a repeat test runs; read on the dial thread, where the controls can't be.
+        bool repeating = false;
         private void button1_Click_1(object sender, EventArgs e)
         {
             try
             {
                 button1.Enabled = false;
+                repeating = true;
 
                 
                 CheckSIMCard_Failed = 0;
@@ -802,6 +805,7 @@ namespace WincePda.Chinese.GPRS
             catch (Exception ex)
             {
                 button1.Enabled = true;
+                repeating = false;
                 MessageBox.Show(ex.Message);
             }
         }
@@ -817,6 +821,9 @@ namespace WincePda.Chinese.GPRS
         int sleep = 0;
         public void UpdateStatus()
         {
+            // Only a repeat test is driven here.
+            if (!repeating)
+                return;
             if (CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Unknown)
             {
                 sleep = 0;
@@ -924,6 +931,7 @@ namespace WincePda.Chinese.GPRS
                 this.txtLog.SelectionLength = 1;
                 this.txtLog.ScrollToCaret();
                 button1.Enabled = true;
+                repeating = false;
             }
         }
 
