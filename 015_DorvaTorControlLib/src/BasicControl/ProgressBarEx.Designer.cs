@@ -6,6 +6,7 @@ namespace DorvaTor.ControlLib.BasicControl
 
         protected override void Dispose(bool disposing)
         {
+            StopThread();
             if (disposing && (components != null))
             {
                 components.Dispose();

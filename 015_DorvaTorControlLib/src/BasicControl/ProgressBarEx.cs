@@ -2,9 +2,9 @@
  * A fixed-height strip in which an image slides back and forth while work is in progress. A
  * background thread loops forever, posting a 4-pixel move to the UI thread every 50 ms, which is
  * 80 pixels per second, and it flips direction at the edges. Setting Enabled or Visible through
- * this type starts or aborts that thread. The checks are skipped while the control is sited in a
- * designer, so nothing animates at design time. OnResize keeps the height at 11 and the width at
- * least 130.
+ * this type starts or aborts that thread, and disposing aborts it too. The checks are skipped
+ * while the control is sited in a designer, so nothing animates at design time. OnResize keeps the
+ * height at 11 and the width at least 130.
  */
 using System;
 using System.Threading;
