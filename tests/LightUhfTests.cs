@@ -115,6 +115,11 @@ namespace Tests
                 Ui.Click(f, "btReadData");
                 Assert.Equal("", Ui.Get<TextBox>(f, "txtWriteData").Text);
                 Assert.Equal("Error 0x16", Ui.Get<Control>(f, "labwritemsg").Text);
+
+                // an address that is no number, kept by closing the settings with Enter, is told
+                Ui.Get<TextBox>(f, "txtAddr").Text = "x";
+                Ui.Click(f, "btReadData");
+                Assert.Contains("FormatException", Assert.Single(Ui.Messages));
             }
         }
 

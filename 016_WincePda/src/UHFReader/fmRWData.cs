@@ -203,44 +203,51 @@ namespace UHFReader
                 MessageBox.Show(ui.InputPWD);
                 return;
             }
-            m_Pwd = PDA_Common.DataConvert.HexStringToByteArray(this.txtpwd.Text.Trim());
+            try
+            {
+                m_Pwd = PDA_Common.DataConvert.HexStringToByteArray(this.txtpwd.Text.Trim());
 
-            byte btMemBank = Convert.ToByte(cbBankMemory.SelectedIndex);
-            int btWordAdd = int.Parse(this.txtAddr.Text.Trim());
-            int btWordCnt = int.Parse(this.txtLength.Text.Trim());
+                byte btMemBank = Convert.ToByte(cbBankMemory.SelectedIndex);
+                int btWordAdd = int.Parse(this.txtAddr.Text.Trim());
+                int btWordCnt = int.Parse(this.txtLength.Text.Trim());
             
-            // The buffer holds 3 bytes per word, but only 2 bytes per word are shown. For 6 words,
-            // 18 bytes are allocated and 12 bytes become 24 hex characters.
-            byte[] femdata = new byte[btWordCnt * 3];
-            byte[] errordata = new byte[128];
-            int[] totalLen = new int[1];
-            byte[] Errorcode = new byte[1];
+                // The buffer holds 3 bytes per word, but only 2 bytes per word are shown. For 6 words,
+                // 18 bytes are allocated and 12 bytes become 24 hex characters.
+                byte[] femdata = new byte[btWordCnt * 3];
+                byte[] errordata = new byte[128];
+                int[] totalLen = new int[1];
+                byte[] Errorcode = new byte[1];
             
-            bool result = UHF.UHFReadDataSingle(m_Pwd, btMemBank, btWordAdd, btWordCnt, femdata, errordata, totalLen, Errorcode);
+                bool result = UHF.UHFReadDataSingle(m_Pwd, btMemBank, btWordAdd, btWordCnt, femdata, errordata, totalLen, Errorcode);
 
-            if (result)
-            {                
-                String hexString = BitConverter.ToString(femdata, 0, btWordCnt * 2).Replace("-", "");
-                // Data that is all zeros is reported as an error and clears the write box instead
-                // of being shown.
-                if (System.Text.RegularExpressions.Regex.IsMatch(hexString, "^[0]*$"))
-                {
-                    this.txtWriteData.Text = "";
-                    labwritemsg.Text = ui.Error;
-                    return;
+                if (result)
+                {                
+                    String hexString = BitConverter.ToString(femdata, 0, btWordCnt * 2).Replace("-", "");
+                    // Data that is all zeros is reported as an error and clears the write box instead
+                    // of being shown.
+                    if (System.Text.RegularExpressions.Regex.IsMatch(hexString, "^[0]*$"))
+                    {
+                        this.txtWriteData.Text = "";
+                        labwritemsg.Text = ui.Error;
+                        return;
+                    }
+                    else
+                    {
+                        this.txtWriteData.Text = hexString;
+                        labwritemsg.Text = ui.Read_S;
+                        PDA_Common.SoundFile.PlaySound(PDA_Common.SoundFile.SoundType.success);
+                    }
                 }
+
                 else
                 {
-                    this.txtWriteData.Text = hexString;
-                    labwritemsg.Text = ui.Read_S;
-                    PDA_Common.SoundFile.PlaySound(PDA_Common.SoundFile.SoundType.success);
+                    this.txtWriteData.Text = "";
+                    labwritemsg.Text = ui.Error + "0x" + Errorcode[0].ToString("X2");
                 }
             }
-
-            else
+            catch (Exception ex)
             {
-                this.txtWriteData.Text = "";
-                labwritemsg.Text = ui.Error + "0x" + Errorcode[0].ToString("X2");
+                MessageBox.Show(ex.ToString());
             }
         }
 
