@@ -870,12 +870,13 @@ namespace WincePda.Chinese.GPRS
                         txtInitial.Text = string.Format("本机IMEI:{2};\r\n连接失败\r\n已经拨号{0}次，成功{1}次", connectTime, connetSuceessTime, Win32.getIMEI());
                         Thread.Sleep(500);
                         // A failed dial retries, once the current UI handler has finished, while
-                        // attempts remain. StartDialThread does nothing while the earlier thread
-                        // reference is still set.
+                        // attempts remain. The finished thread's reference is cleared first, as
+                        // StartDialThread does nothing while it is still set.
                         if (connectTime < connectMax)
                         {
                             this.BeginInvoke(new EventHandler((object s, EventArgs a) =>
                             {
+                                dialThread = null;
                                 autoConnectOpra();
                                 StartDialThread();
                                 buttonCon_Click(null, null);
