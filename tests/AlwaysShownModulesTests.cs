@@ -140,6 +140,33 @@ namespace Tests
         }
 
         [Fact]
+        public void UpdateLoginWithTheServerDownSaysSo()
+        {
+            Device();
+            string ini = Path.Combine(Path.GetDirectoryName(typeof(FmMenu).Assembly.Location), "servers.ini");
+            string shipped = File.ReadAllText(ini);
+            File.WriteAllText(ini, "203.0.113.81=127.0.0.2\n192.168.100.16=127.0.0.2\n");   // nothing listens there
+            try
+            {
+                Open("update", f =>
+                {
+                    Label note = Ui.Get<Label>(f, "lblDownLoad");
+                    Assert.True(Ui.Wait(() => note.Text == "Connecting to the server failed"));
+                    note.Text = "";
+                    OnDialog<WincePda.Chinese.Update.LoginFm>(l =>
+                    {
+                        Ui.Get<TextBox>(l, "txt_name").Text = "ann";
+                        Ui.Get<TextBox>(l, "txt_pwd").Text = "pw1";
+                        Ui.Click(l, "btnOk");
+                    });
+                    Ui.Click(f, "btnLogin");
+                    Assert.Equal("Connecting to the server failed", note.Text);
+                });
+            }
+            finally { File.WriteAllText(ini, shipped); }
+        }
+
+        [Fact]
         public void NetWorkPingsThisMachineAndLogsTheResult()
         {
             Device();

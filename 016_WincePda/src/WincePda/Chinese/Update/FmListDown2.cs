@@ -315,19 +315,26 @@ namespace WincePda.Chinese.Update
             timer1.Enabled = false;
             if (fm.ShowDialog() == DialogResult.OK)
             {
-                allItems = pdaService1.GetFilesByLogin(fm.userName, fm.pwd);
-                if (allItems.Length > 0)
+                try
                 {
-                    listView1.Items.Clear();
-                    for (int i = 0; i < allItems.Length; i++)
+                    allItems = pdaService1.GetFilesByLogin(fm.userName, fm.pwd);
+                    if (allItems.Length > 0)
                     {
-                        listView1.Items.Add(new ListViewItem(allItems[i].fileName));
+                        listView1.Items.Clear();
+                        for (int i = 0; i < allItems.Length; i++)
+                        {
+                            listView1.Items.Add(new ListViewItem(allItems[i].fileName));
+                        }
+                    }
+                    else
+                    {
+                        listView1.Items.Clear();
+                        lblDownLoad.Text = ui.LoginFialed;
                     }
                 }
-                else
+                catch (Exception)
                 {
-                    listView1.Items.Clear();
-                    lblDownLoad.Text = ui.LoginFialed;
+                    lblDownLoad.Text = ui.lblDownLoad_NotNetWork2;
                 }
             }
             fm.Dispose();
