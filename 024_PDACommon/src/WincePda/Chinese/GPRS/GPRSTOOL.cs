@@ -435,8 +435,10 @@ namespace WincePda.Chinese.GPRS
         private void Dialtime_Tick(object sender, EventArgs e)
         {
             n++;
+            // A repeat test sets the status back to Unknown once it has taken a dial's result.
             if (CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Connected ||
-                CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Disconnected)
+                CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Disconnected ||
+                CLR_GPRS.gprs_Status == CLR_GPRS.GPRSStatus.Unknown)
             {
                 Dialtime.Enabled = false;
                 Thread.Sleep(500);
