@@ -149,6 +149,9 @@ namespace Tests
                     Ui.Click(f, "btnSave");
                     Assert.Equal("添加失败!", Ui.Get<Label>(f, "lblStatus").Text);
                     Assert.Equal(1L, Sql("select count(*) from checkpd"));
+                    // a code that names no product after one that does keeps none of its data
+                    Ui.Get<TextBox>(f, "txtBarcode").Text = "6909999999999";
+                    Assert.Equal("", Ui.Get<TextBox>(f, "txtName").Text);
                 });
             Assert.Contains("\\Windows\\Barcodebeep.wav", File.ReadAllText(Path.Combine(dev, "sounds")));
         }

@@ -119,6 +119,9 @@ namespace SolvoRa
             // product data.
             if (txtBarcode.Text.Length >= 8 && txtBarcode.Text.Length <= 13)
             {
+                txtName.Text = string.Empty;
+                txtPrice.Text = string.Empty;
+                txtNum.Text = string.Empty;
                 Cursor.Current = Cursors.WaitCursor;
                 SQLiteConnection conn = new SQLiteConnection(@"Data Source = " + Database);
                 try
@@ -130,7 +133,7 @@ namespace SolvoRa
                     cmd.Parameters.AddWithValue("@barcode", this.txtBarcode.Text);
                     SQLiteDataReader drin = cmd.ExecuteReader();
                     // If several goods rows share the barcode, the last row read wins. If none
-                    // match, the fields keep whatever they held before.
+                    // match, the fields stay empty, so no other product's data is saved with it.
                     while (drin.Read())
                     {
                         txtName.Text = drin["Goods_Name"].ToString();
