@@ -152,8 +152,17 @@ namespace Tests
             Run("A\nA\n", f =>
             {
                 Scan(f, "A=1");
-                Ui.OnDialog = d => { Ui.Get<TextBox>(d, "textBox1").Text = "5"; Ui.Click(d, "btnModify"); };
+                string refused = null;
+                Ui.OnDialog = d =>
+                {
+                    Ui.Get<TextBox>(d, "textBox1").Text = "x";            // no number: refused
+                    Ui.Click(d, "btnModify");
+                    refused = Rows(f);
+                    Ui.Get<TextBox>(d, "textBox1").Text = "5";
+                    Ui.Click(d, "btnModify");
+                };
                 Prog.Activate(Ui.Get<ListView>(f, "lvwData"), 0);
+                Assert.Equal("A=1", refused);
                 Assert.Equal("A=5", Rows(f));
                 Scan(f, "A=6");
             });

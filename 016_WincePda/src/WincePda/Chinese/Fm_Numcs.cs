@@ -33,6 +33,17 @@ namespace WincePda.Chinese
 
         private void button1_Click(object sender, System.EventArgs e)
         {
+            // A count that is no number is refused: the list's counts are added to and uploaded
+            // as numbers.
+            try
+            {
+                int.Parse(textBox1.Text.Trim());
+            }
+            catch
+            {
+                textBox1.Focus();
+                return;
+            }
             oldItem.SubItems[1].Text = textBox1.Text.Trim();
             this.DialogResult = DialogResult.OK;
         }
