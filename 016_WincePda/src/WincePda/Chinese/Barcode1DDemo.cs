@@ -848,10 +848,21 @@ namespace WincePda.Chinese
                 }
                 bool b = false;
                 // Each entry is tried up to three times; if all fail, a line is appended to a log
-                // file and the upload moves on.
+                // file and the upload moves on. A server that can't be reached stops the upload,
+                // as it stops a download.
                 for (int i = 0; i < 3; i++)
                 {
-                    b = mySer.add_cloud_log(cloudid_now, BarcodeContent[cloud_num_now], int.Parse(numBarcode[cloud_num_now]));
+                    try
+                    {
+                        b = mySer.add_cloud_log(cloudid_now, BarcodeContent[cloud_num_now], int.Parse(numBarcode[cloud_num_now]));
+                    }
+                    catch (Exception)
+                    {
+                        this.timer1.Enabled = false;
+                        cloud_num_now = 0;
+                        MessageBox.Show(ui.Msg_ServerNotResponding);
+                        return;
+                    }
                     if (b)
                     {
                         break;
