@@ -186,6 +186,8 @@ namespace Tests
                         Set(d, "txtStdSize", "6");
                         Ui.Click(d, "btnRead");
                         read = Text(d, "txtStdContex") + " " + Text(d, "txtMax");
+                        Set(d, "txtStdIdx", "99999999999");                 // too large a start: told
+                        Ui.Click(d, "btnRead");
                         Pick(d, "cmbFileNo", "0A");
                         Ui.Click(d, "btn_R");
                         Ui.Get<ComboBox>(d, "cmbRead1").SelectedItem = "0E";
@@ -224,7 +226,7 @@ namespace Tests
             Assert.Equal("150,120", balances);
             Assert.Equal("Credit failed", refused);
             Assert.Contains("S A1A2A3 0A 00 00E0 10 0000A1B2000000000000\n", Desfire(dev));
-            Assert.Equal(new[] { "Please enter hex digits" }, Ui.Messages);
+            Assert.Equal(new[] { "Please enter hex digits", "Value was either too large or too small for an Int32." }, Ui.Messages);
         }
     }
 

@@ -2386,37 +2386,41 @@ namespace WincePda.Chinese.ISO14443A
                 return;
             }
 
-            byte fileNo = System.Convert.ToByte(this.cbStdFileNo.SelectedItem.ToString(), 16);
-
-            int offset = int.Parse(this.txtStdIdx.Text);
-            int length = int.Parse(this.txtStdSize.Text);
-            // The buffer is sized from the requested length and filled by the card call. Its whole
-            // length is then displayed.
-            byte[] context = new byte[length];
-
-            // The read, write and clear buttons stay disabled only while the card call runs, and
-            // they are re-enabled whether it succeeds or fails.
-            this.btnRead.Enabled = false;
-            this.btnWriteStdFile.Enabled = false;
-            this.btnClr.Enabled = false;
-            bool flag = CeReader.RFID_14443A.ReadStdFile(fileNo, offset, length, ref context);
-            this.btnRead.Enabled = true;
-            this.btnWriteStdFile.Enabled = true;
-            this.btnClr.Enabled = true;
-            if (flag)
+            try
             {
-                // The bytes are shown as continuous hex with no separators. For example, {0x1A,
-                // 0x2B} becomes "1A2B", the same form the write path accepts.
-                this.txtStdContex.Text = BitConverter.ToString(context, 0, length).Replace("-", "");
-                statusBar1.Text = ui.statusBar1_S;
+                byte fileNo = System.Convert.ToByte(this.cbStdFileNo.SelectedItem.ToString(), 16);
+
+                int offset = int.Parse(this.txtStdIdx.Text);
+                int length = int.Parse(this.txtStdSize.Text);
+                // The buffer is sized from the requested length and filled by the card call. Its whole
+                // length is then displayed.
+                byte[] context = new byte[length];
+
+                // The read, write and clear buttons stay disabled only while the card call runs, and
+                // they are re-enabled whether it succeeds or fails.
+                this.btnRead.Enabled = false;
+                this.btnWriteStdFile.Enabled = false;
+                this.btnClr.Enabled = false;
+                bool flag = CeReader.RFID_14443A.ReadStdFile(fileNo, offset, length, ref context);
+                this.btnRead.Enabled = true;
+                this.btnWriteStdFile.Enabled = true;
+                this.btnClr.Enabled = true;
+                if (flag)
+                {
+                    // The bytes are shown as continuous hex with no separators. For example, {0x1A,
+                    // 0x2B} becomes "1A2B", the same form the write path accepts.
+                    this.txtStdContex.Text = BitConverter.ToString(context, 0, length).Replace("-", "");
+                    statusBar1.Text = ui.statusBar1_S;
+                }
+                else
+                {
+                    statusBar1.Text = ui.statusBar1_F;
+                }
             }
-            else
+            catch (Exception ex)
             {
-                statusBar1.Text = ui.statusBar1_F;
+                MessageBox.Show(ex.Message);
             }
-
-            
-
         }
 
         #region btnWrite_Click
