@@ -194,6 +194,12 @@ namespace Tests
                         Ui.Click(d, "btn_U");
                         Ui.Click(d, "btn_R");
                         property = Text(d, "cmbRead1") + Text(d, "cmbWrite1");
+                        Pick(d, "cbFileNo", "0B");
+                        Ui.Get<ComboBox>(d, "cbCommSet").SelectedIndex = 1;    // DES, read back as DES
+                        Ui.Click(d, "btnAddStdFile");
+                        Pick(d, "cmbFileNo", "0B");
+                        Ui.Click(d, "btn_R");
+                        property += " " + Ui.Get<ComboBox>(d, "cmbEncryption1").SelectedIndex;
 
                         Menu(d, "menuValueFile");
                         valueTabs = Ui.Get<Control>(d, "tabControl3").Visible && !Ui.Get<Control>(d, "tabControl2").Visible;
@@ -222,7 +228,7 @@ namespace Tests
             Assert.True(valueTabs);
             Assert.Equal("File created", created);
             Assert.Equal("0000A1B20000 10", read);
-            Assert.Equal("0E00", property);
+            Assert.Equal("0E00 1", property);
             Assert.Equal("150,120", balances);
             Assert.Equal("Credit failed", refused);
             Assert.Contains("S A1A2A3 0A 00 00E0 10 0000A1B2000000000000\n", Desfire(dev));

@@ -2293,9 +2293,9 @@ namespace WincePda.Chinese.ISO14443A
 
                 // The file number combo holds hex strings, so it is parsed in base 16.
                 byte btFileNo = System.Convert.ToByte(strFileNo, 16);
-                // Only the first byte of the index is sent. Item 0 (transparent) gives 0 and item
-                // 1 (DES) gives 1, so the combo item order is the wire value.
-                byte[] endType = BitConverter.GetBytes(cbCommSet.SelectedIndex);
+                // Only the first byte is sent. Item 0 (transparent) gives 0 and item 1 (DES) gives
+                // 3, the card's enciphered mode, which GetFileProperty reads back as DES.
+                byte[] endType = BitConverter.GetBytes(cbCommSet.SelectedIndex == 1 ? 3 : 0);
 
                 byte[] rRight = new byte[2];
                 byte bsRRight = System.Convert.ToByte(strRRight, 16);
@@ -2579,8 +2579,8 @@ namespace WincePda.Chinese.ISO14443A
                     return;
                 }
                 byte fileNo = System.Convert.ToByte(this.cmbFileNo.Text, 16);
-                // As above, the index of the encryption combo is the mode byte sent to the card.
-                byte encryption = (byte)cmbEncryption1.SelectedIndex;
+                // As above, the encryption combo's DES item is sent as mode 3.
+                byte encryption = (byte)(cmbEncryption1.SelectedIndex == 1 ? 3 : 0);
 
                 String strRead = this.cmbRead1.Text.Trim();
                 String strWrite = this.cmbWrite1.Text.Trim();
@@ -2653,9 +2653,8 @@ namespace WincePda.Chinese.ISO14443A
                     return;
                 }
                 byte fileno = System.Convert.ToByte(this.cmbValuesFileNo.Text, 16);
-                // The combo index is sent directly as the communication mode, so item order must
-                // stay transparent first, then encrypted.
-                byte endType = (byte)cmbValuesFileCommSet.SelectedIndex;
+                // As for data files, transparent is sent as mode 0 and DES as mode 3.
+                byte endType = (byte)(cmbValuesFileCommSet.SelectedIndex == 1 ? 3 : 0);
                 String strRead = this.cmbRead_ValuesFile.Text;
                 String strWrite = this.cmbWrite_ValuesFile.Text;
                 String strReadWrite = this.cmbReadWrite_ValuesFile.Text;
@@ -2748,9 +2747,8 @@ namespace WincePda.Chinese.ISO14443A
                     return;
                 }
                 byte fileNo = System.Convert.ToByte(this.cmb_fileNo.Text, 16);
-                // As above, the combo index is the mode byte, so the item order must match the
-                // card's numbering.
-                byte encryption = (byte)cmbValuesFileCommSet_P.SelectedIndex;
+                // As above, the DES item is sent as mode 3.
+                byte encryption = (byte)(cmbValuesFileCommSet_P.SelectedIndex == 1 ? 3 : 0);
 
                 String strRead = this.cmbRead_ValuesFile_P.Text.Trim();
                 String strWrite = this.cmbWrite_ValuesFile_P.Text.Trim();
