@@ -114,14 +114,14 @@ namespace SolvoRa
         private void txtBarcode_TextChanged(object sender, EventArgs e)
         {
             lblStatus.Text = string.Empty;
-            // The product lookup runs only when the barcode is 8 to 13 characters long. Any other
-            // length clears the name, price and quantity, so a partial barcode never shows stale
-            // product data.
+            // Every change clears the name, price and quantity, so a partial barcode or one that
+            // names no product never shows stale product data. The product lookup runs only when
+            // the barcode is 8 to 13 characters long.
+            txtName.Text = string.Empty;
+            txtPrice.Text = string.Empty;
+            txtNum.Text = string.Empty;
             if (txtBarcode.Text.Length >= 8 && txtBarcode.Text.Length <= 13)
             {
-                txtName.Text = string.Empty;
-                txtPrice.Text = string.Empty;
-                txtNum.Text = string.Empty;
                 Cursor.Current = Cursors.WaitCursor;
                 SQLiteConnection conn = new SQLiteConnection(@"Data Source = " + Database);
                 try
@@ -154,12 +154,6 @@ namespace SolvoRa
                     conn.Close();
                     Cursor.Current = Cursors.Default;
                 }
-            }
-            else
-            {
-                txtName.Text = string.Empty;
-                txtPrice.Text = string.Empty;
-                txtNum.Text = string.Empty;
             }
         }
 
