@@ -68,6 +68,18 @@ namespace Tests
             timer.Start();
         }
 
+        /// <summary>Logs in on the update screen through its LoginFm.</summary>
+        static void Login(Form f, string user, string pwd)
+        {
+            OnDialog<WincePda.Chinese.Update.LoginFm>(l =>
+            {
+                Ui.Get<TextBox>(l, "txt_name").Text = user;
+                Ui.Get<TextBox>(l, "txt_pwd").Text = pwd;
+                Ui.Click(l, "btnOk");
+            });
+            Ui.Click(f, "btnLogin");
+        }
+
         static void Key(Form f, Keys k)
         {
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { new KeyEventArgs(k) });
@@ -116,21 +128,11 @@ namespace Tests
                 Key(f, Keys.F8);
                 Assert.Equal("Server configuration: 2D,GPS", Ui.Messages.Last());
 
-                Action<string, string> login = (user, pwd) =>
-                {
-                    OnDialog<WincePda.Chinese.Update.LoginFm>(l =>
-                    {
-                        Ui.Get<TextBox>(l, "txt_name").Text = user;
-                        Ui.Get<TextBox>(l, "txt_pwd").Text = pwd;
-                        Ui.Click(l, "btnOk");
-                    });
-                    Ui.Click(f, "btnLogin");
-                };
-                login("ann", "123");                                // wrong password: no files
+                Login(f, "ann", "123");                             // wrong password: no files
                 Assert.Equal("Login failed or no resources", note.Text);
                 Ui.Click(f, "btn_Down");                            // nothing left to download
                 Assert.Equal("Please select a resource to download", Ui.Messages.Last());
-                login("ann", "pw1");                                // her files beside everybody's
+                Login(f, "ann", "pw1");                             // her files beside everybody's
                 Assert.Equal(new[] { "ann.cab", "update.cab" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
                 list.Items[0].Focused = true;
                 Ui.Click(f, "btn_Down");
@@ -153,13 +155,7 @@ namespace Tests
                     Label note = Ui.Get<Label>(f, "lblDownLoad");
                     Assert.True(Ui.Wait(() => note.Text == "Connecting to the server failed"));
                     note.Text = "";
-                    OnDialog<WincePda.Chinese.Update.LoginFm>(l =>
-                    {
-                        Ui.Get<TextBox>(l, "txt_name").Text = "ann";
-                        Ui.Get<TextBox>(l, "txt_pwd").Text = "pw1";
-                        Ui.Click(l, "btnOk");
-                    });
-                    Ui.Click(f, "btnLogin");
+                    Login(f, "ann", "pw1");
                     Assert.Equal("Connecting to the server failed", note.Text);
                 });
             }
